@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel;
+
+using JalroRio;
+
+/// <summary>
+/// Background task that checks the program licence on start-up and ends the program when the check fails.
+/// </summary>
+class LicenseStartupTask : BackgroundWorkerBase
+{
+    public LicenseStartupTask() : base() { }
+   
+    protected override void Backround_DoWork_ExHandled(DoWorkEventArgs e)
+    {
+        // The wait message is shown before the licence check because that check can take time.
+        string WaitLabel = Program.Localizer.Translate(EvaLang.LangKeys.LicenseKey.Msg_LicenceServerWait);
+
+        ReportStatusSimple(WaitLabel, Logger.LogSeverity.Info);
+
+        //
+        // Try to Init Program Version
+        //
+        if (!Program.Controller.LicenseChecker.InitProgramVersion())
+            Environment.Exit(0);
+    }   
+}
