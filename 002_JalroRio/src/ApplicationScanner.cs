@@ -97,7 +97,7 @@ internal class ApplicationScanner
         }
         return p_proposedName;
     }
-    public void ImportFileNodes(FileSystemEntry xNode, EvaDataSet.tbl_ApplicationsDataTable xDataTable, 
+    public void ImportFileNodes(FileSystemEntry xNode, EvaDataSet.ApplicationsDataTable xDataTable, 
         string xBaseDir)
     {
         Type xNodeType = xNode.GetType();
@@ -181,7 +181,7 @@ internal class ApplicationScanner
     }
 
     private void ImportShortcuts(FileSystemEntry xNode, 
-        EvaDataSet.tbl_ApplicationsDataTable xDataTable, string xBaseDir)
+        EvaDataSet.ApplicationsDataTable xDataTable, string xBaseDir)
     {
         Type xNodeType = xNode.GetType();
         Type xSpecialNode = typeof(SizedNode);
@@ -284,7 +284,7 @@ internal class ApplicationScanner
     /// <param name="p_NewWorkingDir">Proposed working directory of the new entry node. Only checked if not null or empty.</param>
     /// <returns>The found row object of an equal entry point, or null.</returns>
     public static EvaDataSet.ApplicationsRow FindExistingRow(
-        EvaDataSet.tbl_ApplicationsDataTable p_Table, string p_NewName, 
+        EvaDataSet.ApplicationsDataTable p_Table, string p_NewName, 
         string p_NewPath, string p_NewArguments, string p_NewWorkingDir)
     {
         foreach (EvaDataSet.ApplicationsRow xLoopRow in p_Table.Rows)

@@ -143,7 +143,7 @@ internal class ApplicationXmlRecord : XmlSettingsBase
     /// Special rows are skipped, so a lookup never matches a Copy, Link or Shortcut marker row;
     /// returns null when no ordinary row has this id.
     /// </summary>
-    private static EvaDataSet.ApplicationsRow FindRowById(EvaDataSet.tbl_ApplicationsDataTable p_Table, Guid p_Id)
+    private static EvaDataSet.ApplicationsRow FindRowById(EvaDataSet.ApplicationsDataTable p_Table, Guid p_Id)
     {
         foreach (EvaDataSet.ApplicationsRow xLoopRow in p_Table.Rows)
         {

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EvaControls.StatusManager;
+using static EvaControls.StatusManager;
 using JalroRio.EvaLang;
 
 internal class BuildWaitForm : BaseControl

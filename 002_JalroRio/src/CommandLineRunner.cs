@@ -1,4 +1,4 @@
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 using System.Windows.Forms;
 
 /// <summary>

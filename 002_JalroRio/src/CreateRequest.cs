@@ -1,5 +1,5 @@
 using System;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 
 /// <summary>
 /// Holds the settings plus optional default name, filter and dialog kind for a create action; the

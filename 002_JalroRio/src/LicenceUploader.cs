@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Web.Services;
 using System.Net;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 using JalroRio;
 using LicenceServerLibrary;
 

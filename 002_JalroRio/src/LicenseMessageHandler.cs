@@ -2,6 +2,7 @@ using System;
 using LicenceServerLibrary;
 using System.Windows.Forms;
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 internal class LicenseMessageHandler : LicenceServerLibrary.LicenseHandler
 {

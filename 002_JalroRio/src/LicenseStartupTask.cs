@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 /// <summary>
 /// Background task that checks the program licence on start-up and ends the program when the check fails.

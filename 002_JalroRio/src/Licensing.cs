@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 
 class Licensing
 {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 
 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 
 class Logger
 {

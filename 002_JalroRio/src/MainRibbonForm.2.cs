@@ -1,4 +1,5 @@
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 using JalroRio.Properties;
 using LicenceServerLibrary;
 using System;

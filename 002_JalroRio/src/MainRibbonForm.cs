@@ -62,7 +62,7 @@ internal partial class MainRibbonForm : RibbonForm {
     private Panel contentPanel;
     private StatusStrip statusStrip;
     private ToolStripStatusLabel statusLabel;
-    private System.Windows.Forms.Timer updateTimer;
+    private System.Windows.Forms.Timer statusTimer;
     private RibbonPanel buildExePanel;
     private RibbonPanel legacyPanel;
     private RibbonOrbOptionButton optionsOrbButton;

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using JalroRio;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 
 /// <summary>
 /// Holds the sandbox path, split into a preset root and a relative part, plus the application name.

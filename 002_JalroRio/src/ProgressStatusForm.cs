@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 /// <summary>
 /// Information form used to alert the user about client progress on certain operations.

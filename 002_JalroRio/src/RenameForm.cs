@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 internal class RenameForm : DocumentForm
 {

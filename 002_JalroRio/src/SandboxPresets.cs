@@ -9,6 +9,7 @@ using System.Security.Principal;
 using Vestris.ResourceLib;
 
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
-using LicenceServerLibrary.LicenseHandler;
+using static LicenceServerLibrary.LicenseHandler;
 using LangKeys = JalroRio.EvaLang.LangKeys;
 
 internal class ScanWorker : BackgroundWorkerBase

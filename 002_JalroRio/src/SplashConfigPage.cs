@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Windows.Forms.Ribbon;
 using EvaControls.PictureBoxEx;
 using LicenceServerLibrary;
 using Font = System.Drawing.Font;

@@ -1,6 +1,6 @@
 using JalroRio;
-using JalroRio.EvaLang.LangKeys;
-using LicenceServerLibrary.LicenseHandler;
+using static JalroRio.EvaLang.LangKeys;
+using static LicenceServerLibrary.LicenseHandler;
 using System;
 
 /// <summary>

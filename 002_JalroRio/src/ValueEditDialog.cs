@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;  // For RegistryKind
 
 using JalroRio;
-using JalroRio.EvaLang.LangKeys;
+using static JalroRio.EvaLang.LangKeys;
 
 /// <summary>
 /// Dialog for adding or editing a registry key or value, a file, a folder, or (merged constructor)

@@ -1,4 +1,5 @@
 using JalroRio;
+using EvaLang = JalroRio.EvaLang;
 using System;
 using System.ComponentModel;
 using System.Drawing;

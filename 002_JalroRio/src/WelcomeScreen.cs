@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using JalroRio.EvaLang;
-using LicenceServerLibrary.LicenseHandler;
+using static LicenceServerLibrary.LicenseHandler;
 using System.Reflection;
 using System.Diagnostics;
 

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LicenceServerLibrary.LicenseHandler;
+using static LicenceServerLibrary.LicenseHandler;
 using EvaControls;
-using EvaControls.StatusManager;
+using static EvaControls.StatusManager;
 using JalroRio.Properties;
 using Wizard = JalroRio.EvaLang.LangKeys.Wizard;
 
