@@ -65,6 +65,11 @@ namespace VelreVex
                         // gives 10; the FileSize guard keeps the division away from zero.
                         worker.ReportProgress(FileSize > 0 ? (int)(b.Position * 100 / FileSize) : 100);
                     }
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        break;
+                    }
                 } while (Length == 1024 * 100);
                 b.Flush();
             }
