@@ -158,15 +158,15 @@ internal class WizardForm : DocumentForm
                 break;
 
             case WizardStep.StandardIsoMode:
-                _wizardView = new ScanGridPage();
+                _wizardView = new StandardIsolationPanel();
                 lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_StandardIsoMode);
                 break;
             case WizardStep.SandboxSettings:
-                _wizardView = new ScanResultsPage();
+                _wizardView = new SandboxSettingsControl();
                 lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_SandboxSettings);
                 break;
             case WizardStep.SplashScreen:
-                _wizardView = new ContainerPage();
+                _wizardView = new SplashConfigPage();
                 lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_SplashScreen);
                 break;
 

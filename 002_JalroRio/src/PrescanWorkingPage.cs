@@ -1,0 +1,9 @@
+using JalroRio.EvaLang;
+
+internal class PrescanWorkingPage : WizardWorkingPage
+{
+	public PrescanWorkingPage()
+		: base(LangKeys.Wizard.lbl_PrescanWorking)
+	{
+	}
+}
