@@ -27,6 +27,10 @@ internal class LicenseMessageHandler : LicenceServerLibrary.LicenseHandler
 
             case LicenseHandler.ShowMsgTypes.Default_InvalidKey_A:
                 MessageDialog.ShowInfo(Program.Localizer.cyq(EvaLang.LangKeys.LicenseKey.Msg_Title_InvalidKey), Program.Localizer.cyq(EvaLang.LangKeys.LicenseKey.Msg_InvalidKey));
+                // A valid key is asked for; the licence library decides on it.
+                LicenseKeyForm licenseKeyForm = new LicenseKeyForm();
+                if (licenseKeyForm.ShowDialog() == DialogResult.OK)
+                    ActivateLicenseKey(licenseKeyForm.LicenseKey);
                 break;
 
             case LicenseHandler.ShowMsgTypes.Default_Invalid_AppVersion:

@@ -21,7 +21,20 @@ class LicenseStartupTask : BackgroundWorkerBase
         //
         // Try to Init Program Version
         //
-        if (!Program.Controller.LicenseChecker.InitProgramVersion())
-            Environment.Exit(0);
+        bool licensed = false;
+        try
+        {
+            licensed = Program.Controller.LicenseChecker.InitProgramVersion();
+        }
+        catch (Exception ex)
+        {
+            // An exception inside the check counts as a refusal.
+            Program.Controller.LicenseChecker.ShowMessage(LicenceServerLibrary.LicenseHandler.ShowMsgTypes.Default_Internal_Exception, null, ex);
+        }
+        finally
+        {
+            if (!licensed)
+                Environment.Exit(0);
+        }
     }   
 }
