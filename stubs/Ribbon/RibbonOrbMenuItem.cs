@@ -1,0 +1,11 @@
+// Stand-in for the Windows Forms ribbon control library (namespace System.Windows.Forms), which no
+// package registry serves: only the members MainRibbonForm uses, drawn plainly.
+namespace System.Windows.Forms
+{
+    /// <summary>
+    /// An entry of the orb menu's main list.
+    /// </summary>
+    public class RibbonOrbMenuItem : RibbonButton
+    {
+    }
+}
