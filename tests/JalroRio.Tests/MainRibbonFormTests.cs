@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// The main window behind the licence check: its ribbon's view buttons and tabs, the build panel's
+/// state, and the registry tab's per-key buttons.
+/// </summary>
+public class MainRibbonFormTests
+{
+    /// <summary>
+    /// Sets up Program's members in the order Main does, with the string pool the program embeds,
+    /// and a licence checker as ConfirmLicense leaves it (the stand-in grants no feature).
+    /// </summary>
+    private static MainRibbonForm CreateForm()
+    {
+        Program.Settings = new AppSettings();
+        Assembly program = typeof(Program).Assembly;
+        string poolName = program.GetManifestResourceNames().First(name => name.EndsWith("StringPool.xml", StringComparison.Ordinal));
+        using (Stream pool = program.GetManifestResourceStream(poolName))
+        using (MemoryStream bytes = new MemoryStream())
+        {
+            pool.CopyTo(bytes);
+            Program.Localizer = new LocalizationStore(bytes.ToArray());
+        }
+        Program.Controller = new ApplicationController();
+        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program.Controller, new LicenseMessageHandler());
+        return new MainRibbonForm();
+    }
+
+    private static T Field<T>(MainRibbonForm form, string name)
+    {
+        return (T)typeof(MainRibbonForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    private static void UpdateRibbonState(MainRibbonForm form)
+    {
+        typeof(MainRibbonForm).GetMethod("UpdateRibbonState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+    }
+
+    private static Control ShownView(MainRibbonForm form)
+    {
+        Panel content = Field<Panel>(form, "contentPanel");
+        Assert.Equal(1, content.Controls.Count);
+        return content.Controls[0];
+    }
+
+    /// <summary>
+    /// A click on a tab header sets the ribbon's ActiveTab.
+    /// </summary>
+    private static void ClickTab(MainRibbonForm form, string tab)
+    {
+        Field<Ribbon>(form, "ribbon").ActiveTab = Field<RibbonTab>(form, tab);
+    }
+
+    private static void ClickButton(MainRibbonForm form, string button, Type view)
+    {
+        Field<RibbonButton>(form, button).PerformClick();
+        Assert.IsType(view, ShownView(form));
+    }
+
+    private static T FindControl<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            T found = child as T ?? FindControl<T>(child);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    [Fact]
+    public void ViewButtonsShowTheirPanels()
+    {
+        using (MainRibbonForm form = CreateForm())
+        {
+            Assert.IsType<EditorHostForm>(ShownView(form));
+            Program.Controller.CurrentProjectState = ApplicationController.ProjectState.ProjectLoaded;
+            UpdateRibbonState(form);
+
+            ClickButton(form, "entryPointButton", typeof(HostForm));
+            ClickButton(form, "sandboxSettingsButton", typeof(SandboxSettingsControl));
+            ClickButton(form, "isoProfilesButton", typeof(StandardIsolationPanel));
+            ClickButton(form, "captureSettingsButton", typeof(EditorHostForm));
+
+            ClickTab(form, "expertTab");
+            ClickButton(form, "splashScreenButton", typeof(SplashConfigPage));
+            ClickButton(form, "environmentVariablesButton", typeof(EnvironmentVariablesPanel));
+            ClickButton(form, "interfaceButton", typeof(InterfaceConfigPanel));
+            ClickButton(form, "logVersionButton", typeof(LogVersionPanel));
+            ClickButton(form, "appProtectionButton", typeof(AppProtectionPanel));
+            ClickButton(form, "extSettingsButton", typeof(LogViewer));
+
+            ClickTab(form, "specialTasksTab");
+            ClickButton(form, "convertAppToProjButton", typeof(LoadBuildPanel));
+            ClickButton(form, "convertButton", typeof(ProjectReinstallControl));
+
+            ClickTab(form, "fileSystemTab");
+            Assert.IsType<FileListPanel>(ShownView(form));
+            ClickTab(form, "registryTab");
+            Assert.IsType<RegistryEditorPanel>(ShownView(form));
+
+            // A tab shows again the view last opened from it.
+            ClickTab(form, "expertTab");
+            Assert.IsType<LogViewer>(ShownView(form));
+            ClickTab(form, "homeTab");
+            Assert.IsType<EditorHostForm>(ShownView(form));
+        }
+    }
+
+    [Fact]
+    public void BuildPanelNeedsACapturedProject()
+    {
+        using (MainRibbonForm form = CreateForm())
+        {
+            RibbonPanel buildPanel = Field<RibbonPanel>(form, "buildExePanel");
+            RibbonButton createExe = Field<RibbonButton>(form, "createExeButton");
+            Assert.False(buildPanel.Enabled);
+            Assert.False(createExe.Enabled);
+
+            Program.Controller.CurrentProjectState = ApplicationController.ProjectState.Session_RunPostscan;
+            UpdateRibbonState(form);
+            Assert.True(buildPanel.Enabled);
+            Assert.True(createExe.Enabled);
+
+            Program.Controller.ResetSession();
+            UpdateRibbonState(form);
+            Assert.False(buildPanel.Enabled);
+        }
+    }
+
+    [Fact]
+    public void RegistryButtonsFollowTheSelectedKey()
+    {
+        using (MainRibbonForm form = CreateForm())
+        {
+            Program.Controller.ReportPrinter.Document.GetOrAddKey("TestKey");
+            ClickTab(form, "registryTab");
+            RegistryEditorPanel panel = Assert.IsType<RegistryEditorPanel>(ShownView(form));
+            RibbonButton[] keyButtons = new[] { "addVirtValueButton", "addRealValueLocalButton", "addVirtKeyButton", "addRealKeyLocalButton" }
+                .Select(name => Field<RibbonButton>(form, name)).ToArray();
+            RibbonButton predefinedKeys = Field<RibbonButton>(form, "logButton");
+            RibbonButton[] isolationButtons = new[] { "firstSceneButton", "oneElementIsoWriteCopyButton", "oneElementIsoMergeButton" }
+                .Select(name => Field<RibbonButton>(form, name)).ToArray();
+            Assert.All(keyButtons, button => Assert.False(button.Enabled));
+            Assert.All(isolationButtons, button => Assert.False(button.Enabled));
+
+            // Selection events need window handles; the panel's Load then builds the tree.
+            TreeView tree = FindControl<TreeView>(panel);
+            ListView list = FindControl<ListView>(panel);
+            IntPtr treeHandle = tree.Handle;
+            IntPtr listHandle = list.Handle;
+            panel.ReloadContent();
+
+            tree.SelectedNode = tree.Nodes[0].Nodes["TestKey"];
+            Assert.All(keyButtons, button => Assert.True(button.Enabled));
+            Assert.False(predefinedKeys.Enabled);
+
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.All(keyButtons, button => Assert.False(button.Enabled));
+            Assert.True(predefinedKeys.Enabled);
+
+            list.Items[0].Selected = true;
+            Assert.All(isolationButtons, button => Assert.True(button.Enabled));
+        }
+    }
+}
