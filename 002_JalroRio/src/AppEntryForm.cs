@@ -118,7 +118,7 @@ internal partial class AppEntryForm : DocumentForm
                 // are all taken from the cleaned copy. For example, a cleaned "C:\Tools\app.exe"
                 // gives the file name "app.exe" and the folder "C:\Tools".
                 string fullPath = row.AppPath;
-                Program.Controller.ReportBuilder.PathHelper.CleanSlashes(ref fullPath);
+                PathHelper.CleanSlashes(ref fullPath);
                 row.FullPath = fullPath;
                 row.AppFileName = System.IO.Path.GetFileName(fullPath);
                 row.AppFolderPath = System.IO.Path.GetDirectoryName(fullPath);
@@ -127,7 +127,7 @@ internal partial class AppEntryForm : DocumentForm
                 // An empty working folder is kept empty and is not passed to CleanSlashes, so
                 // FullWorkingDir is then empty as well.
                 if (!String.IsNullOrEmpty(workingFolder))
-                    Program.Controller.ReportBuilder.PathHelper.CleanSlashes(ref workingFolder);
+                    PathHelper.CleanSlashes(ref workingFolder);
                 row.FullWorkingDir = workingFolder;
                 row.AppCmdLine = txt_AppCmdLine.Text;
                 row.IsSwitchLocked = false;

@@ -363,6 +363,68 @@ class ApplicationController
 		}
 	}
 	
+	public VirtualFileManager FileSystemStore
+	{
+		get
+		{
+			return this.reportBuilder;
+		}
+	}
+	
+	public ProfileElement Profile
+	{
+		get
+		{
+			return exporter;
+		}
+	}
+	
+	public EvaDataSet fae
+	{
+		get
+		{
+			return dataSet;
+		}
+	}
+	
+	public Logger ezl
+	{
+		get
+		{
+			return logger;
+		}
+	}
+	
+	/// <summary>
+	/// The project whose settings hold the isolation level; it is the scan document itself.
+	/// </summary>
+	public ScanDocument CurrentProject
+	{
+		get
+		{
+			return configuration;
+		}
+	}
+	
+	public ScanDocument Setting
+	{
+		get
+		{
+			return configuration;
+		}
+	}
+	
+	/// <summary>
+	/// Registry sub-keys with this name belong to the program itself.
+	/// </summary>
+	public string ProgramName
+	{
+		get
+		{
+			return Application.ProductName;
+		}
+	}
+	
 	public ProfileElement Exporter
 	{
 		get
@@ -847,7 +909,7 @@ class ApplicationController
 	
 	public void UpdateWindowTitle()
 	{
-		Configuration.Signatures.eym = Configuration.Header.ewc + @"\EV.interface";
+		Configuration.Signatures.eym = Configuration.Header.FullPath + @"\EV.interface";
 	}
 	
 	/// <summary>

@@ -60,7 +60,7 @@ class ApplicationInfo : XmlSettingsBase
 	{
 		// Always read from the global configuration, never stored, so OnInitialized checks the
 		// configuration and not this object.
-		get { return Program.Controller.Configuration.Settings.ApplicationName; }
+		get { return Program.Controller.Configuration.Header.AppName; }
 	}
 
 	/// <summary>

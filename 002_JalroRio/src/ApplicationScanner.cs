@@ -264,10 +264,10 @@ internal class ApplicationScanner
         if (!p_SkipShortcuts)
         {
             this.ImportShortcuts(Program.AppRuntime.FileSystemStore.Root, Program.Controller.DataSet.Applications,
-                Program.Controller.Configuration.PathInfo.BaseDirectory);
+                Program.Controller.Configuration.Project.BuildFolder);
         }
         this.ImportFileNodes(Program.AppRuntime.FileSystemStore.Root, Program.Controller.DataSet.Applications,
-            Program.Controller.Configuration.PathInfo.BaseDirectory);
+            Program.Controller.Configuration.Project.BuildFolder);
         UpdateRowPaths();
         ExtractAllIcons();
         // All nodes are flagged at the end so the next refresh only picks up nodes added since.
@@ -334,7 +334,7 @@ internal class ApplicationScanner
             xRow.workingPathS = xNameW;
             // fullPath is the on-disk location used by ExtractIcons, so this must run before icons
             // are extracted.
-            xRow.fullPath = Path.Combine(Program.Controller.Configuration.PathInfo.BaseDirectory, xRow.path);
+            xRow.fullPath = Path.Combine(Program.Controller.Configuration.Project.BuildFolder, xRow.path);
         }
     }
 }

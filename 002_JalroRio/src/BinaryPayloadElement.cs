@@ -9,6 +9,8 @@ class BinaryPayloadElement : ElementNode
 {
     object _data = new List<byte>();//default
     static List<Type> validChilds = new List<Type>();
+    // The type value by which virtElement.ReadXml recreates this element.
+    static readonly string TYPE_ELEMENTDATA = StringTable.Get(48321);
     public BinaryPayloadElement()
         : base()
     {

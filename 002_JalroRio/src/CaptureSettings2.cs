@@ -45,7 +45,7 @@ class CaptureSettings2 : XmlSettingsBase
 			// An empty value falls back to the application name and is stored, so later reads keep
 			// that name even if the application name changes.
 			if (string.IsNullOrEmpty(this.extension))
-				this.extension = Program.Controller.Configuration.Settings.ApplicationName;
+				this.extension = Program.Controller.Configuration.Header.AppName;
 			return this.extension;
 		}
 		set { this.extension = value; }
@@ -101,7 +101,7 @@ class CaptureSettings2 : XmlSettingsBase
 			// Like ScreenshotFileName, the default is computed once and cached, so a later
 			// SaveDirectory change is not reflected until the field is cleared.
 			if (string.IsNullOrEmpty(this.configFilePath))
-				this.configFilePath = System.IO.Path.Combine(this.FilePath, Program.Controller.Configuration.Settings.ApplicationName + "");
+				this.configFilePath = System.IO.Path.Combine(this.FilePath, Program.Controller.Configuration.Header.AppName + "");
 			return this.configFilePath;
 		}
 		set { this.configFilePath = value; }
@@ -112,6 +112,34 @@ class CaptureSettings2 : XmlSettingsBase
 	{
 		get { return this.imageFormat; }
 		set { this.imageFormat = value; }
+	}
+
+	/// <summary>
+	/// The project's isolation level. The isolation panel, the ribbon, the registry editor and the
+	/// file editor set and read it under these names; all of them are ImageFormat.
+	/// </summary>
+	public IsolationProfile.IsolationLevel IsolationLevel
+	{
+		get { return this.imageFormat; }
+		set { this.imageFormat = value; }
+	}
+
+	public IsolationProfile.IsolationLevel Level
+	{
+		get { return this.imageFormat; }
+		set { this.imageFormat = value; }
+	}
+
+	public IsolationProfile.IsolationLevel SyncMode
+	{
+		get { return this.imageFormat; }
+		set { this.imageFormat = value; }
+	}
+
+	/// <summary>The folder that holds the captured files of the project (FilePath).</summary>
+	public string BuildFolder
+	{
+		get { return this.FilePath; }
 	}
 
 	/// <summary>True to Autoupdate the Desktop and Menu Shortcut</summary>

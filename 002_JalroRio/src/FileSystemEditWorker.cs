@@ -106,7 +106,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_RealFile), Logger.LogSeverity.Information, true);
                     PathArgs fArg = ((PathArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddRealFile(fArg.Path);
+                    Program.AppRuntime.FileSystemStore.ImportFileIntoVirtualFolder(fArg.Path);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_RealFile));
                     break;
                 }
@@ -114,7 +114,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_RealFile_ToVirtItem), Logger.LogSeverity.Information, true);
                     PathMappingArgs fArg_ext = ((PathMappingArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddRealFile_ext(fArg_ext.SourcePath, fArg_ext.TargetName);
+                    Program.AppRuntime.FileSystemStore.AttachFileToVirtualFolder(fArg_ext.SourcePath, fArg_ext.TargetName);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_RealFile_ToVirtItem));
                     break;
                 }
@@ -122,7 +122,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_VirtFile_ToVirtItem), Logger.LogSeverity.Information, true);
                     VirtPathArgs fArg_ext2 = ((VirtPathArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddVirtFile_ext(fArg_ext2.SourcePath, fArg_ext2.Isolation, fArg_ext2.TargetName);
+                    Program.AppRuntime.FileSystemStore.AddVirtualFile(fArg_ext2.SourcePath, fArg_ext2.Isolation, fArg_ext2.TargetName);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_VirtFile_ToVirtItem));
                     break;
                 }
@@ -130,7 +130,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_RealFolder), Logger.LogSeverity.Information, true);
                     PathArgs fArg = ((PathArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddRealFolder(fArg.Path);
+                    Program.AppRuntime.FileSystemStore.AttachPathToVirtualTree(fArg.Path);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_RealFolder));
                     break;
                 }
@@ -138,7 +138,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_RealFolder_ToVirtItem), Logger.LogSeverity.Information, true);
                     PathMappingArgs fArg_ext = ((PathMappingArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddRealFolder_ext(fArg_ext.SourcePath, fArg_ext.TargetName);
+                    Program.AppRuntime.FileSystemStore.AttachFolder(fArg_ext.SourcePath, fArg_ext.TargetName);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_RealFolder_ToVirtItem));
                     break;
                 }
@@ -146,7 +146,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_VirtFolder_ToVirtItem), Logger.LogSeverity.Information, true);
                     VirtPathArgs fArg_ext2 = ((VirtPathArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddVirtFolder_ext(fArg_ext2.SourcePath, fArg_ext2.Isolation, fArg_ext2.TargetName);
+                    Program.AppRuntime.FileSystemStore.AddVirtualFolder(fArg_ext2.SourcePath, fArg_ext2.Isolation, fArg_ext2.TargetName);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_VirtFolder_ToVirtItem));
                     break;
                 }
@@ -154,7 +154,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_VirtualVolume), Logger.LogSeverity.Information, true);
                     VolumeArgs fArg = ((VolumeArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddVolume(fArg.Path, fArg.Isolation);
+                    Program.AppRuntime.FileSystemStore.AddVirtualDrive(fArg.Path, fArg.Isolation);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_VirtualVolume));
                     break;
                 }
@@ -162,7 +162,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_VirtualServer), Logger.LogSeverity.Information, true);
                     VolumeArgs fArg = ((VolumeArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddServer(fArg.Path, fArg.Isolation);
+                    Program.AppRuntime.FileSystemStore.AddVirtualServer(fArg.Path, fArg.Isolation);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_VirtualServer));
                     break;
                 }
@@ -170,7 +170,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                 {
                     ReportStatus(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Add_UniFolder), Logger.LogSeverity.Information, true);
                     VolumeArgs fArg = ((VolumeArgs)e.Argument);
-                    Program.AppRuntime.FileSystemStore.AddUniFolder(fArg.Path, fArg.Isolation);
+                    Program.AppRuntime.FileSystemStore.AddVirtualMacro(fArg.Path, fArg.Isolation);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Add_UniFolder));
                     break;
                 }
@@ -180,7 +180,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
                     DeleteArgs fArg = ((DeleteArgs)e.Argument);
                     // All selected paths go to the store in one call, so the store, not this loop,
                     // decides the order and what happens with duplicates.
-                    Program.AppRuntime.FileSystemStore.DeleteMultipleItems(fArg.Paths);
+                    Program.AppRuntime.FileSystemStore.RemoveItems(fArg.Paths);
                     ReportComplete(Program.Localizer2.Translate(LangKeys.Worker_FSEditOperator.Status_Complete_Delete_Item));
                     break;
                 }
@@ -513,7 +513,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
             {
                 return;
             }
-            Program.AppRuntime.FileSystemStore.SetFile_Name(id, diaSetName.EnteredText);
+            Program.AppRuntime.FileSystemStore.RenameItem(id, diaSetName.EnteredText);
         }
         catch (Exception ex)
         {
@@ -528,7 +528,7 @@ internal class FileSystemEditWorker : BackgroundWorkerBase
     {
         try
         {
-            Program.AppRuntime.FileSystemStore.PublishMultipleItems(id, pm);
+            Program.AppRuntime.FileSystemStore.SetIsolationMode(id, pm);
         }
         catch (Exception ex)
         {

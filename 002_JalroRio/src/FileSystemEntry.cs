@@ -16,6 +16,14 @@ internal abstract class FileSystemEntry : IsolatedElement
   private FileAttributes iFileAttributes;
   private string strFullPath;
 
+  // Names of the XML attributes that hold the times, attributes and source path of an entry.
+  private const string kStringCreationTime = "creationTime";
+  private const string kFileTimeLastRefresh = "refreshTime";
+  private const string kStringAccessTime = "accessTime";
+  private const string kStringWriteTime = "writeTime";
+  private const string kFileAttributes = "attributes";
+  private const string kVeryFullPath = "sourcePath";
+
   public abstract UInt64 GetByteSize();
 
   public abstract string FormatPath( bool bFullPath , bool bOSConform , bool bConformToElements );

@@ -53,7 +53,7 @@ class ShellFolderRoot : FileSystemEntry
     public IsolatedElement._IsolationMode GetIsolationMode(string Folder)
     {
         string TmpFolder = Folder.Replace(StringTable.GetString(37462), "");
-        IsolationProfile profile = IsolationProfile.CreateProfile(Program.Controller.Configuration.Project.IsolationSettings);
+        IsolationProfile profile = IsolationProfile.CreateProfile(Program.Controller.Configuration.Project.IsolationLevel);
         if (profile == null)
         {
             return IsolatedElement._IsolationMode.WRITECOPY;
@@ -200,7 +200,7 @@ class ShellFolderRoot : FileSystemEntry
     {
         if (isolated)
         {
-            IsolatedElement._IsolationMode mode = Program.Controller.ReportBuilder.RootFolder.GetIsolationMode(name.ToUpper() + StringTable.GetString(37462));
+            IsolatedElement._IsolationMode mode = Program.Controller.ReportBuilder.VirtualRoot.GetIsolationMode(name.ToUpper() + StringTable.GetString(37462));
             return (PathNode)AddElementWithIsolation(typeof(PathNode), name, mode);
         }
         else
@@ -356,7 +356,7 @@ class ShellFolderRoot : FileSystemEntry
                 pItem = AddContainer(item);
             }
 
-            IsolatedElement._IsolationMode cIsoMode = Program.Controller.ReportBuilder.RootFolder.GetIsolationMode(item64);
+            IsolatedElement._IsolationMode cIsoMode = Program.Controller.ReportBuilder.VirtualRoot.GetIsolationMode(item64);
             pItem.Scope = IsolatedElement.ItemScope.Fixed;
             pItem.Isolation = cIsoMode;
         }
@@ -443,7 +443,8 @@ class ShellFolderRoot : FileSystemEntry
     public bool ReadFromXml(XmlNode time)
     {
         ReadEntries(time);
-        return this.ReadXml(time[StringTable.GetString(49020)]);
+        // The tree node is the child that CreateXml marked with this class's type value.
+        return this.ReadXml(time.SelectSingleNode("*[@" + StringTable.GetString(48904) + "='" + StringTable.GetString(48340) + "']"));
     }
     /// <summary>
     /// Appends to the existing redirects without clearing them. Element names are matched

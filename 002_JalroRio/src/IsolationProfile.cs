@@ -147,7 +147,7 @@ abstract internal class IsolationProfile
     /// </summary>
     private void ApplyIsolation(IsolatedElement item)
     {
-        if (Program.Controller.Project.Settings.IsolationLevel == IsolationLevel.Disabled)
+        if (Program.Controller.CurrentProject.Settings.IsolationLevel == IsolationLevel.Disabled)
         {
             return;
         }
@@ -180,7 +180,7 @@ abstract internal class IsolationProfile
             // modes are not used for them.
             if (!found)
             {
-                switch (Program.Controller.Project.Settings.IsolationLevel)
+                switch (Program.Controller.CurrentProject.Settings.IsolationLevel)
                 {
                     case IsolationLevel.Full:
                         child.Isolation = IsolatedElement._IsolationMode.FULL;
@@ -244,11 +244,11 @@ abstract internal class IsolationProfile
     /// </summary>
     public static void ApplyIsolationFromSettings()
     {
-        IsolationProfile newSettings = IsolationProfile.CreateProfile(Program.Controller.Project.Settings.IsolationLevel);
+        IsolationProfile newSettings = IsolationProfile.CreateProfile(Program.Controller.CurrentProject.Settings.IsolationLevel);
 
         if (newSettings != null)
         {
-            newSettings.ApplyIsolationRules(Program.Controller.FileSystemStore.Root, Program.Controller.RegistryStore.Document);
+            newSettings.ApplyIsolationRules(Program.Controller.FileSystemStore.Root, Program.Controller.ReportPrinter.Merged);
         }
     }
 

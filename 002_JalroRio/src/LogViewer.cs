@@ -51,7 +51,7 @@ class LogViewer : BaseControl
         this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_0));
         this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_1));
         // The two higher levels are offered only when this licence feature is available.
-        if (Program.Controller.fal.Feature_Available(LicenceServerLibrary.LicenseHandler.FeatureList.OBRITON))
+        if (Program.Controller.LicenseChecker.Feature_Available(LicenceServerLibrary.LicenseHandler.FeatureList.OBRITON))
         {
             this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_2));
             this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_3));

@@ -196,6 +196,24 @@ internal class PathHelper
         return buffer.ToString();
     }
 
+    /// <summary>
+    /// Turns alternative separators into the directory separator and collapses repeated ones, so
+    /// "C:/Tools//app.exe" becomes "C:\Tools\app.exe"; a leading pair (UNC path) is kept.
+    /// </summary>
+    internal static void CleanSlashes(ref string path)
+    {
+        if (String.IsNullOrEmpty(path))
+            return;
+
+        string separator = Path.DirectorySeparatorChar.ToString();
+        string cleaned = path.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+        bool isUnc = cleaned.StartsWith(separator + separator);
+        while (cleaned.Contains(separator + separator))
+            cleaned = cleaned.Replace(separator + separator, separator);
+
+        path = isUnc ? separator + cleaned : cleaned;
+    }
+
     internal static string CombinePaths(string path1, string path2)
     {
         // An empty part returns the other one unchanged, so separators are not normalised in that

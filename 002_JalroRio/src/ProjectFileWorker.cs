@@ -46,13 +46,13 @@ class ProjectFileWorker : BackgroundWorkerBase
             case ProjectFileWorker.WorkerOperation.LoadProject:
                 BackgroundWorkerBase.ReportStatus(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_LoadProjectFile), Logger.LogSeverity.Info, true);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
-                Program.Controller.ReportBuilder.Reset(false);
-                Program.Controller.ReportPrinter.Reset(false);
+                Program.Controller.ReportBuilder.InitializeRoots(false);
+                Program.Controller.ReportPrinter.Initialize(false);
                 Program.Controller.Exporter = new ProfileElement();
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
                 try
                 {
-                    this.LoadFile(Program.Controller.ReportBuilder.ProjectFileSystem, Program.Controller.ReportPrinter.ProjectRegistry, Program.Controller.Exporter, null, null, this.FilePath, XmlSettingsBase.EntryFileType.Evp);
+                    this.LoadFile(Program.Controller.ReportBuilder.VirtualRoot, Program.Controller.ReportPrinter.Merged, Program.Controller.Exporter, null, null, this.FilePath, XmlSettingsBase.EntryFileType.Evp);
                 }
                 catch (ProjectFileWorker.MissingProjectException exception)
                 {
@@ -76,7 +76,7 @@ class ProjectFileWorker : BackgroundWorkerBase
             case ProjectFileWorker.WorkerOperation.SaveProject:
                 BackgroundWorkerBase.ReportStatus(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_SaveProjectFile), Logger.LogSeverity.Info, true);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
-                this.SaveFile(Program.Controller.ReportBuilder.ProjectFileSystem, Program.Controller.ReportPrinter.ProjectRegistry, Program.Controller.Exporter, Program.Controller.ReportBuilder.ScanArea, Program.Controller.ReportPrinter.TeachPositions, this.FilePath, XmlSettingsBase.EntryFileType.Evp);
+                this.SaveFile(Program.Controller.ReportBuilder.VirtualRoot, Program.Controller.ReportPrinter.Merged, Program.Controller.Exporter, Program.Controller.ReportBuilder.DriveList, Program.Controller.ReportPrinter.Store, this.FilePath, XmlSettingsBase.EntryFileType.Evp);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
                 Program.Controller.Configuration.Paths.LastProjectFile = this.FilePath;
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
@@ -86,12 +86,12 @@ class ProjectFileWorker : BackgroundWorkerBase
             case ProjectFileWorker.WorkerOperation.LoadPrescan:
                 BackgroundWorkerBase.ReportStatus(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_LoadPrescanFile), Logger.LogSeverity.Info, true);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
-                Program.Controller.ReportBuilder.Reset(false);
-                Program.Controller.ReportPrinter.Reset(false);
+                Program.Controller.ReportBuilder.InitializeRoots(false);
+                Program.Controller.ReportPrinter.Initialize(false);
                 Program.Controller.Exporter = new ProfileElement();
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
-                this.LoadFile(Program.Controller.ReportBuilder.PrescanFileSystem, Program.Controller.ReportPrinter.PrescanRegistry, Program.Controller.Exporter, Program.Controller.ReportBuilder.ScanArea, Program.Controller.ReportPrinter.TeachPositions, this.FilePath, XmlSettingsBase.EntryFileType.Eve);
-                Program.Controller.Configuration.Prescan.Refresh();
+                this.LoadFile(Program.Controller.ReportBuilder.HostRoot, Program.Controller.ReportPrinter.Primary, Program.Controller.Exporter, Program.Controller.ReportBuilder.DriveList, Program.Controller.ReportPrinter.Store, this.FilePath, XmlSettingsBase.EntryFileType.Eve);
+                Program.Controller.Configuration.Environment.WarnPrescanDifferent();
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
                 Program.Controller.CurrentProjectState = ApplicationController.ProjectState.PrescanLoaded;
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
@@ -101,7 +101,7 @@ class ProjectFileWorker : BackgroundWorkerBase
             case ProjectFileWorker.WorkerOperation.SavePrescan:
                 BackgroundWorkerBase.ReportStatus(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_SavePrescanFile), Logger.LogSeverity.Info, true);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ValidateUserInput), Logger.LogSeverity.Verbose);
-                this.SaveFile(Program.Controller.ReportBuilder.PrescanFileSystem, Program.Controller.ReportPrinter.PrescanRegistry, Program.Controller.Exporter, Program.Controller.ReportBuilder.ScanArea, Program.Controller.ReportPrinter.TeachPositions, this.FilePath, XmlSettingsBase.EntryFileType.Eve);
+                this.SaveFile(Program.Controller.ReportBuilder.HostRoot, Program.Controller.ReportPrinter.Primary, Program.Controller.Exporter, Program.Controller.ReportBuilder.DriveList, Program.Controller.ReportPrinter.Store, this.FilePath, XmlSettingsBase.EntryFileType.Eve);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
                 Licensing.SetAutoLoad(this.FilePath);
                 ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Finish, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_FinishWork), Logger.LogSeverity.Verbose);
@@ -176,7 +176,7 @@ class ProjectFileWorker : BackgroundWorkerBase
             {
                 SaveFileDialog dialogSaveFile = new SaveFileDialog();
                 dialogSaveFile.Title = Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.EvaSession.msg_Dialog_TitleText_SaveProject);
-                dialogSaveFile.FileName = Program.Controller.Configuration.Project.Name + ".evp";
+                dialogSaveFile.FileName = Program.Controller.Configuration.Header.AppName + ".evp";
                 dialogSaveFile.InitialDirectory = Program.Controller.Configuration.Paths.SaveDirectory;
                 dialogSaveFile.DefaultExt = ".evp";
                 dialogSaveFile.Filter = ProjectFileWorker.BuildFilter(new List<XmlSettingsBase.EntryFileType>
@@ -246,7 +246,7 @@ class ProjectFileWorker : BackgroundWorkerBase
             if (saveAs)
             {
                 string programFiles = Environment.GetEnvironmentVariable("ProgramW6432") + @"\";
-                string name = Program.Controller.Configuration.Project.Name + @".evp";
+                string name = Program.Controller.Configuration.Header.AppName + @".evp";
                 fileName = programFiles + name;
                 if (!System.IO.Directory.Exists(programFiles))
                     return false;
@@ -255,7 +255,7 @@ class ProjectFileWorker : BackgroundWorkerBase
             {
                 SaveFileDialog dialogSaveFile = new SaveFileDialog();
                 dialogSaveFile.Title = Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.EvaSession.msg_Dialog_TitleText_SavePrescan);
-                dialogSaveFile.FileName = Program.Controller.Configuration.Project.Name + @".evp";
+                dialogSaveFile.FileName = Program.Controller.Configuration.Header.AppName + @".evp";
                 dialogSaveFile.DefaultExt = ".evo";
                 dialogSaveFile.Filter = ProjectFileWorker.BuildFilter(new List<XmlSettingsBase.EntryFileType>
 				{
@@ -369,9 +369,9 @@ class ProjectFileWorker : BackgroundWorkerBase
             System.Xml.XmlElement xmlElement = xmlDocument["EvaProjectFile"];
             System.Xml.XmlElement xmlElement2 = xmlElement["MainConfig"];
             string text = string.Empty;
-            if (xmlElement2.HasAttribute("version"))
+            if (xmlElement2.HasAttribute(StringTable.een(38258)))
             {
-                text = xmlElement2.GetAttribute("version");
+                text = xmlElement2.GetAttribute(StringTable.een(38258));
             }
             ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_LoadFile), Logger.LogSeverity.Verbose);
             if (!string.IsNullOrEmpty(text) && new Version(text) >= new Version(2, 1, 0, 2000))
@@ -422,19 +422,19 @@ class ProjectFileWorker : BackgroundWorkerBase
     private bool LoadLegacy(ShellFolderRoot fileSystem, RegistryDocument registry, ProfileElement virtualColliconsConfig, XmlSettingsBase.EntryFileType projectContentType, XmlElement mainConfig)
     {
         XmlElement xmlElement = mainConfig["MainConfig"];
-        XmlSettingsBase.EntryFileType partType = XmlSettingsBase.ParseFileType(xmlElement.GetAttribute("projectPartType"));
+        XmlSettingsBase.EntryFileType partType = XmlSettingsBase.ParseFileType(xmlElement.GetAttribute(StringTable.een(38213)));
         if (partType != projectContentType)
         {
             throw new Exception(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_LoadScan_wrongType));
         }
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.FileSystem, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_FileSystem), Logger.LogSeverity.Verbose);
         fileSystem.FolderEntries.Clear();
-        fileSystem.ReadFromXml(mainConfig["filesystem"]);
+        fileSystem.ReadFromXml(mainConfig[StringTable.GetString(50588)]);
         fileSystem.RefreshEntries(false);
         fileSystem.SetFlagRecursive(true);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.FileSystem, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_FileSystem), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
-        registry.ReadXmlChild(mainConfig["registry"]);
+        registry.ReadXmlChild(mainConfig[StringTable.een(50576)]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
         virtualColliconsConfig.ReadXmlFrom(mainConfig["virtConfig"]);
@@ -464,19 +464,19 @@ class ProjectFileWorker : BackgroundWorkerBase
     private bool LoadStructure(ShellFolderRoot fileSystem, RegistryDocument registry, ProfileElement virtualColliconsConfig, FlaggedElement scan3DArea, FlaggedElement teachPositions, XmlSettingsBase.EntryFileType projectContentType, System.Xml.XmlElement mainConfig, ApplicationController.LogLevel version)
     {
         XmlElement xmlElement = mainConfig["MainConfig"];
-        XmlSettingsBase.EntryFileType partType = XmlSettingsBase.ParseFileType(xmlElement.GetAttribute("projectPartType"));
+        XmlSettingsBase.EntryFileType partType = XmlSettingsBase.ParseFileType(xmlElement.GetAttribute(StringTable.een(38213)));
         if (partType != projectContentType)
         {
             throw new Exception(Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_LoadScan_wrongType));
         }
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.FileSystem, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_FileSystem), Logger.LogSeverity.Verbose);
         fileSystem.FolderEntries.Clear();
-        fileSystem.ReadFromXml(mainConfig["filesystem"]);
+        fileSystem.ReadFromXml(mainConfig[StringTable.GetString(50588)]);
         fileSystem.RefreshEntries(false);
         fileSystem.SetFlagRecursive(true);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.FileSystem, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_FileSystem), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
-        registry.ReadXmlChild(mainConfig["registry"]);
+        registry.ReadXmlChild(mainConfig[StringTable.een(50576)]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
         virtualColliconsConfig.ReadXmlFrom(mainConfig["virtConfig"]);

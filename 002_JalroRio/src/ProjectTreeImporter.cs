@@ -13,7 +13,7 @@ class ProjectTreeImporter {
     public static void ImportTreeNodes() {
         // Finds the registry key whose children are imported; when it is absent nothing is
         // imported.
-        RegistryContainer root = Program.Controller.RegistryStore.Document.FindByRelativePath(StringTable.GetString(37301), "", typeof(RegistryKeyItem));
+        RegistryContainer root = Program.Controller.ReportPrinter.Merged.FindByRelativePath(StringTable.GetString(37301), "", typeof(RegistryKeyItem));
         //Wenn kein root element vorhanden ist dann tue nichts
         if (root == null) {
             return;

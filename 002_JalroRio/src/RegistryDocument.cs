@@ -76,7 +76,8 @@ internal class RegistryDocument : RegistryContainer
 
 	public bool ReadXmlChild(XmlNode cfg)
 	{
-		return this.ReadXml(cfg[StringTable.een(49012)]);
+		// The tree node is the child that CreateXml marked with this class's type value.
+		return this.ReadXml(cfg.SelectSingleNode("*[@" + StringTable.een(48904) + "='" + StringTable.een(48340) + "']"));
 	}
 
 	public bool LoadFromFile(string filePath)

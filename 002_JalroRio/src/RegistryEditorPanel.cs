@@ -611,7 +611,7 @@ internal partial class RegistryEditorPanel : BaseControl {
                 if (sdp.IncludeSubkeys == false) {
                     // Links each picked value into the key selected in the tree. The cast expects
                     // a key there, and the root check above keeps the document out.
-                    Program.Controller.ReportPrinter.LinkValue((RegistryKeyItem)this._treeView_Registry.SelectedNode.Tag, sdp.KeyPath, sdp.ValueName, openSourceFolder.SelectedIsolation);
+                    Program.Controller.ReportPrinter.ReadValueFrom((RegistryKeyItem)this._treeView_Registry.SelectedNode.Tag, sdp.KeyPath, sdp.ValueName, openSourceFolder.SelectedIsolation);
                 }
             }
             Program.Controller.Configuration.Profile.SyncMode = IsolationProfile.IsolationLevel.ChangeOnly;
@@ -635,7 +635,7 @@ internal partial class RegistryEditorPanel : BaseControl {
                 if (sdp.IncludeSubkeys == false) {
                     // Copies by the picked source key path alone, so where the value ends up
                     // depends on the path and not on the selected tree key.
-                    Program.Controller.ReportPrinter.CopyValue(sdp.KeyPath, sdp.ValueName, openSourceFolder.SelectedIsolation);
+                    Program.Controller.ReportPrinter.CreateValue(sdp.KeyPath, sdp.ValueName, openSourceFolder.SelectedIsolation);
                 }
             }
             Program.Controller.Configuration.Profile.SyncMode = IsolationProfile.IsolationLevel.ChangeOnly;
@@ -660,7 +660,7 @@ internal partial class RegistryEditorPanel : BaseControl {
                 // Only picks flagged with subkeys count as keys here. Value picks from the same
                 // dialog are ignored.
                 if (sdp.IncludeSubkeys == true) {
-                    Program.Controller.ReportPrinter.LinkKey((RegistryKeyItem)this._treeView_Registry.SelectedNode.Tag, sdp.KeyPath, openSourceFolder.SelectedIsolation, openSourceFolder.WithSubnodes, true);
+                    Program.Controller.ReportPrinter.CreateItemAt((RegistryKeyItem)this._treeView_Registry.SelectedNode.Tag, sdp.KeyPath, openSourceFolder.SelectedIsolation, openSourceFolder.WithSubnodes, true);
                 }
             }
             Program.Controller.Configuration.Profile.SyncMode = IsolationProfile.IsolationLevel.ChangeOnly;
@@ -682,7 +682,7 @@ internal partial class RegistryEditorPanel : BaseControl {
             }
             foreach (PickedItem sdp in openSourceFolder.Results) {
                 if (sdp.IncludeSubkeys == true) {
-                    Program.Controller.ReportPrinter.CopyKey(sdp.KeyPath, openSourceFolder.SelectedIsolation, openSourceFolder.WithSubnodes, true);
+                    Program.Controller.ReportPrinter.CreateItem(sdp.KeyPath, openSourceFolder.SelectedIsolation, openSourceFolder.WithSubnodes, true);
                 }
             }
             Program.Controller.Configuration.Profile.SyncMode = IsolationProfile.IsolationLevel.ChangeOnly;

@@ -7,6 +7,7 @@ internal class RegistryMirror {
     private RegistryDocument secondary;
     private RegistryDocument merged;
     private FlaggedElement store;
+    private RegistryKeyItem currentKey;
     /// <summary>
     /// Creates the mirror with the default root keys in its store.
     /// </summary>
@@ -57,6 +58,25 @@ internal class RegistryMirror {
     public RegistryDocument Merged {
         get {
             return merged;
+        }
+    }
+    /// <summary>
+    /// Gets the registry tree of the project (the merged tree), which is saved with a project.
+    /// </summary>
+    public RegistryDocument Document {
+        get {
+            return merged;
+        }
+    }
+    /// <summary>
+    /// Gets or sets the key selected in the registry editor.
+    /// </summary>
+    public RegistryKeyItem CurrentKey {
+        get {
+            return currentKey;
+        }
+        set {
+            currentKey = value;
         }
     }
     /// <summary>
@@ -179,7 +199,7 @@ internal class RegistryMirror {
         // With no parent, the whole path locates the item in the merged tree. With a parent, only
         // the last path segment names the new child.
         if (parentElement == null) {
-            item = (RegistryKeyItem)Merged.GetOrAddElement(typeof(RegistryKeyItem), path, isolation);
+            item = (RegistryKeyItem)Merged.FindByMappedPath(typeof(RegistryKeyItem), path, isolation);
         }
         else {
             // For example, with parent P and path "R\A\B", the child "B" is added under P.
@@ -244,7 +264,7 @@ internal class RegistryMirror {
         if (ni == null) {
             // With no parent item, the key item for bpath is found or created in the merged tree
             // using the given isolation.
-            ni = (RegistryKeyItem)Merged.GetOrAddElement(typeof(RegistryKeyItem), bpath, isolation);
+            ni = (RegistryKeyItem)Merged.FindByMappedPath(typeof(RegistryKeyItem), bpath, isolation);
         }
         Microsoft.Win32.RegistryKey registryKey = OpenKey(bpath);
         // An existing value with the same name is reused and overwritten, not duplicated.

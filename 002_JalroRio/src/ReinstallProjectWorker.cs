@@ -101,7 +101,7 @@ class ReinstallProjectWorker : BackgroundWorkerBase
 			&& Program.Controller.CurrentProjectState != ApplicationController.ProjectState.Session_ReInstall)
 			throw new ApplicationController.SessionException(Program.Localizer.GetString(LangKeys.Worker_ReInstallProjectOperator.Error_InvalidSessionStatus));
 
-		Program.Controller.Configuration.Data.NotifyReInstall();
+		Program.Controller.Configuration.Environment.WarnReinstallDifference();
 	}
 
 	private void CopyFilesystemData()

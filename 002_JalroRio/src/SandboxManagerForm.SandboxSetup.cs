@@ -74,7 +74,7 @@ internal class SandboxSettingsControl : BaseControl
         // Captured before the loop because selecting an item raises
         // cb_evasandboxFolder_SelectedIndexChanged, which overwrites this setting with the
         // preset's Location; it is written back to the text box after the loop.
-        string evasandboxSubFolderName = Program.Controller.Configuration.evh.ewa;
+        string evasandboxSubFolderName = Program.Controller.Configuration.Header.RelativePath;
         foreach (object current in cb_evasandboxFolder.Items)
         {
             if (current.GetType() != typeof(NamedValue) ||
@@ -86,7 +86,7 @@ internal class SandboxSettingsControl : BaseControl
                 continue;
             }
 
-            if (((CreateRequest)((NamedValue)current).Value).Name != Program.Controller.Configuration.evh.evz)
+            if (((CreateRequest)((NamedValue)current).Value).Name != Program.Controller.Configuration.Header.RootPrefix)
             {
                 continue;
             }
@@ -94,7 +94,7 @@ internal class SandboxSettingsControl : BaseControl
             // Raises SelectedIndexChanged, which resets the subfolder text and both folder
             // settings from this preset.
             cb_evasandboxFolder.SelectedItem = current;
-            if (SandboxPresets.BuildPathPreset.Name == Program.Controller.Configuration.evh.evz &&
+            if (SandboxPresets.BuildPathPreset.Name == Program.Controller.Configuration.Header.RootPrefix &&
                 string.IsNullOrEmpty(evasandboxSubFolderName))
             {
                 cb_makePortable.Checked = true;
@@ -176,7 +176,7 @@ internal class SandboxSettingsControl : BaseControl
     {
         // Read before the list is rebuilt, since selecting an entry replaces the stored subfolder
         // with the preset's Location.
-        string subFolderName = Program.Controller.Configuration.evh.ewa;
+        string subFolderName = Program.Controller.Configuration.Header.RelativePath;
         int previousIndex = cb_evasandboxFolder.SelectedIndex;
         cb_evasandboxFolder.Items.Clear();
         int index = 0;
@@ -191,7 +191,7 @@ internal class SandboxSettingsControl : BaseControl
             cb_evasandboxFolder.Items.Add(tempItem);
             // Here the preset name is matched ignoring case; UpdateSandboxState compares it
             // exactly.
-            if (string.Equals(preset.Name, Program.Controller.Configuration.evh.evz, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(preset.Name, Program.Controller.Configuration.Header.RootPrefix, StringComparison.OrdinalIgnoreCase))
             {
                 cb_evasandboxFolder.SelectedIndex = index;
                 tb_sandboxSubFolderName.Text = subFolderName;
@@ -224,7 +224,7 @@ internal class SandboxSettingsControl : BaseControl
         lbl_pathExample.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
         // Stored on every keystroke, so the configuration always holds the current text.
-        Program.Controller.Configuration.evh.ewa = tb_sandboxSubFolderName.Text;
+        Program.Controller.Configuration.Header.RelativePath = tb_sandboxSubFolderName.Text;
     }
 
     private void cb_evasandboxIsclean_CheckedChanged(object sender, EventArgs e)
@@ -256,8 +256,8 @@ internal class SandboxSettingsControl : BaseControl
         tb_sandboxSubFolderName.Text = selected.Location;
         lbl_pathExample.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
-        Program.Controller.Configuration.evh.evz = selected.Name;
-        Program.Controller.Configuration.evh.ewa = selected.Location;
+        Program.Controller.Configuration.Header.RootPrefix = selected.Name;
+        Program.Controller.Configuration.Header.RelativePath = selected.Location;
     }
 
     private void cb_makePortable_CheckedChanged(object sender, EventArgs e)

@@ -22,6 +22,9 @@ class ScanDocument : XmlSettingsBase
     private AnnotationList m_Annotations;
     private DateRangeSettings m_Pages;
     private EnvironmentCapture m_Environment;
+    private ProjectPaths m_Paths;
+    private SessionInfo m_Info;
+    private BuildOptions m_BuildOptions;
 
     public ScanDocument()
     {
@@ -47,6 +50,10 @@ class ScanDocument : XmlSettingsBase
         this._infoParts.Add(this.Pages);
         this.Environment = new EnvironmentCapture();
         this._infoParts.Add(this.Environment);
+
+        this.m_Paths = new ProjectPaths(this);
+        this.m_Info = new SessionInfo(this);
+        this.m_BuildOptions = new BuildOptions();
     }
 
     #region Properties
@@ -105,6 +112,73 @@ class ScanDocument : XmlSettingsBase
     }
 
     /// <summary>
+    /// The capture section under the names its callers use: it holds the capture folder (the
+    /// project's build folder) and the project's isolation level.
+    /// </summary>
+    public CaptureSettings2 Capture
+    {
+        get { return this.m_Thumbnails; }
+    }
+
+    public CaptureSettings2 Project
+    {
+        get { return this.m_Thumbnails; }
+    }
+
+    public CaptureSettings2 Settings
+    {
+        get { return this.m_Thumbnails; }
+    }
+
+    public CaptureSettings2 Profile
+    {
+        get { return this.m_Thumbnails; }
+    }
+
+    /// <summary>
+    /// The client settings (title, description, icon, logo) under the name the splash page uses.
+    /// </summary>
+    public ApplicationInfo config
+    {
+        get { return this.m_Metadata; }
+    }
+
+    public ProjectPaths Paths
+    {
+        get { return this.m_Paths; }
+    }
+
+    public SessionInfo Info
+    {
+        get { return this.m_Info; }
+    }
+
+    public SessionInfo Scan
+    {
+        get { return this.m_Info; }
+    }
+
+    public SessionInfo SystemInfo
+    {
+        get { return this.m_Info; }
+    }
+
+    public BuildOptions BuildSettings
+    {
+        get { return this.m_BuildOptions; }
+    }
+
+    public BuildOptions evl
+    {
+        get { return this.m_BuildOptions; }
+    }
+
+    public BuildOptions evm
+    {
+        get { return this.m_BuildOptions; }
+    }
+
+    /// <summary>
     /// avail only if scan xml was loaded
     /// </summary>
     public Version DocumentVersion
@@ -117,6 +191,8 @@ class ScanDocument : XmlSettingsBase
     public override void ResetState()
     {
         this._verscansys = null;
+        this.m_Paths.LastProjectFile = null;
+        this.m_BuildOptions = new BuildOptions();
 
         foreach (XmlSettingsBase eip in this._infoParts)
         {

@@ -67,7 +67,7 @@ internal class ScanWorker : BackgroundWorkerBase
 
 			ReportScanStatus(ScanStage.ValidateInput, 0, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ValidateUserInput), Logger.LogSeverity.Info);
 			DateTime timeStartFilesystem = DateTime.Now;
-			Program.Controller.Configuration.Paths.Prepare();
+			Program.Controller.Configuration.OnInitialized();
 			ReportScanStatus(ScanStage.ValidateInput, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ValidateUserInput), Logger.LogSeverity.Info);
 			ReportScanStatus(ScanStage.ScanFilesystem, 0, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ScanFilesystem), Logger.LogSeverity.Info);
 			Program.Controller.ReportBuilder.ResetHostRootWithDriveList();
@@ -76,7 +76,7 @@ internal class ScanWorker : BackgroundWorkerBase
 			Program.Controller.ReportPrinter.ResetPrimaryFromStore();
 			ReportScanStatus(ScanStage.ScanRegistry, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ScanRegistryKey), Logger.LogSeverity.Info);
 			ReportScanStatus(ScanStage.Postprocess, 0, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_PostprocessingScans), Logger.LogSeverity.Info);
-			Program.Controller.Configuration.Data.SetEnabled_ScanRoot();
+			Program.Controller.Configuration.Environment.Capture();
 			Program.Controller.Workspace.Time_ScanPrescan = (DateTime.Now - timeStartFilesystem);
 			Program.Controller.CurrentProjectState = ApplicationController.ProjectState.Session_RunPrescan;
 			ReportScanStatus(ScanStage.Postprocess, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_PostprocessingScans), Logger.LogSeverity.Info);
@@ -114,7 +114,7 @@ internal class ScanWorker : BackgroundWorkerBase
 			if (EnsureCaptureFolderEmpty() == false)
 				throw new EvaControls.BackgroundWorkerEx.CancelException();
 
-			Program.Controller.Configuration.Init_TargetFolder();
+			Program.Controller.Configuration.Thumbnails.EnsureOutputDirectory();
 			ReportScanStatus(ScanStage.ValidateInput, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ValidateUserInput), Logger.LogSeverity.Info);
 			ReportScanStatus(ScanStage.ScanFilesystem, 0, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ScanFilesystem), Logger.LogSeverity.Info);
 
@@ -125,7 +125,7 @@ internal class ScanWorker : BackgroundWorkerBase
 			Program.Controller.ReportPrinter.RebuildTrees();
 			ReportScanStatus(ScanStage.ScanRegistry, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_ScanRegistryKey), Logger.LogSeverity.Info);
 			ReportScanStatus(ScanStage.Postprocess, 0, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_PostprocessingScans), Logger.LogSeverity.Info);
-			Program.Controller.Configuration.Data.SetEnabled_ScanRoot();
+			Program.Controller.Configuration.Environment.Capture();
 			Program.Controller.Workspace.Time_ScanPostscan = (DateTime.Now - timeStartFilesystem);
 			SettingsStore.LoadSettingsFrom(Program.Controller.ReportPrinter.Merged);
 			Program.Controller.UpdateWindowTitle();

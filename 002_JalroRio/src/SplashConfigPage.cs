@@ -147,7 +147,7 @@ internal class SplashConfigPage : BaseControl
         // licence offers software licensing and AdvancedMode is off; in every other case they are
         // hidden. Hiding only happens here and is never undone, so once hidden they stay hidden
         // for the life of this page even if the licence or mode changes later.
-        if (Program.Controller.Licensing.Feature_Available(LicenseHandler.FeatureList.Software_licencing) && !AdvancedMode) return;
+        if (Program.Controller.LicenseChecker.Feature_Available(LicenseHandler.FeatureList.Software_licencing) && !AdvancedMode) return;
 
         cb_bt_text.Visible = false;
         cb_bt_version.Visible = false;
@@ -262,7 +262,7 @@ internal class SplashConfigPage : BaseControl
                 Program.Controller.Setting.config.Icon = e.LoadedImage;
             else if (sender == this.pictureBox2_SplashScreen)
                 Program.Controller.Setting.config.Logo = e.LoadedImage;
-            Program.Controller.ShowToolTip(Program.Localizer.GetItemFromCollection_BOX(JalroRio.EvaLang.LangKeys.SplashConfiguration.msg_LoadLogo_Success), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.ToolTip, 0, true);
+            Program.Controller.LogMessage(Program.Localizer.GetItemFromCollection_BOX(JalroRio.EvaLang.LangKeys.SplashConfiguration.msg_LoadLogo_Success), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.ToolTip, 0, true);
         }
         else
         {

@@ -13,6 +13,8 @@ internal class UsageReporter
     private TimeSpan _ConnectDuration;
     private TimeSpan _ReadDuration;
     private TimeSpan _SendDuration;
+    private TimeSpan _TimeScanPrescan;
+    private TimeSpan _TimeScanPostscan;
 
     /// <summary>
     /// The setting is read once here, so later changes to the setting do not reach this instance.
@@ -58,6 +60,35 @@ internal class UsageReporter
         set
         {
             _SendDuration = value;
+        }
+    }
+
+    /// <summary>
+    /// Durations of the last prescan and postscan, set by the scan worker.
+    /// </summary>
+    public TimeSpan Time_ScanPrescan
+    {
+        get
+        {
+            return _TimeScanPrescan;
+        }
+
+        set
+        {
+            _TimeScanPrescan = value;
+        }
+    }
+
+    public TimeSpan Time_ScanPostscan
+    {
+        get
+        {
+            return _TimeScanPostscan;
+        }
+
+        set
+        {
+            _TimeScanPostscan = value;
         }
     }
 

@@ -119,7 +119,7 @@ internal class ValueEditDialog : DocumentForm
             Btn_AddK.Enabled = true;
             CS_HookFile.Visible = true;
 
-            foreach (FolderPaths file in Program.Controller.ReportBuilder.fef.feu)
+            foreach (FolderPaths file in Program.Controller.ReportBuilder.VirtualRoot.FolderEntries)
             {
                 CS_HookFile.Items.Add(file.GetOutputFolder(false));
             }
@@ -129,7 +129,7 @@ internal class ValueEditDialog : DocumentForm
 
             // The preselected isolation mode is looked up from the chosen folder text plus a fixed
             // suffix. CS_HookFile_DropDownClosed repeats this lookup when the selection changes.
-            CB_Isolation.SelectedItem = Program.Controller.ReportBuilder.fef.eab(CS_HookFile.Text + StringTable.een(37462));  
+            CB_Isolation.SelectedItem = Program.Controller.ReportBuilder.VirtualRoot.GetIsolationMode(CS_HookFile.Text + StringTable.een(37462));  
         }
     }
 
@@ -212,9 +212,9 @@ internal class ValueEditDialog : DocumentForm
                 this.editmode = EditDialog.EditDialog_Folder;
             }
 
-            // A new file or folder starts with the isolation mode of fef rather than the first
+            // A new file or folder starts with the isolation mode of the virtual root rather than the first
             // list entry.
-            CB_Isolation.SelectedItem = ((IsolatedElement)Program.Controller.ReportBuilder.fef).Isolation;
+            CB_Isolation.SelectedItem = ((IsolatedElement)Program.Controller.ReportBuilder.VirtualRoot).Isolation;
 
             // Keine Wertfelder
             Lbl_old_value.Visible = false;
@@ -606,7 +606,7 @@ internal class ValueEditDialog : DocumentForm
     {
         // Keeps the isolation selection in step with the folder the user just picked, using the
         // same lookup as the merged constructor.
-        CB_Isolation.SelectedItem = Program.Controller.ReportBuilder.fef.eab(CS_HookFile.Text + StringTable.een(37462));
+        CB_Isolation.SelectedItem = Program.Controller.ReportBuilder.VirtualRoot.GetIsolationMode(CS_HookFile.Text + StringTable.een(37462));
     }
 
     protected override void Dispose(bool disposing)

@@ -18,6 +18,7 @@ internal class VirtualFileManager
 	private ShellFolderRoot _sandboxRoot;
 	private ShellFolderRoot _virtualRoot;
 	private FlaggedElement _driveList;
+	private IsolatedElement _currentItem;
 
 	public VirtualFileManager()
 	{
@@ -80,7 +81,7 @@ internal class VirtualFileManager
 		// Previous build entry rows are cleared only after a successful save; a failed space check
 		// throws and leaves them in place.
 		Program.Controller.DataSet.BuildEntries.Rows.Clear();
-		Program.Controller.ToolsCatalog.Refresh(false);
+		Program.Controller.ToolsCatalog.RefreshApplications(false);
 	}
 
 	/// <summary>
@@ -975,6 +976,12 @@ internal class VirtualFileManager
 	public ShellFolderRoot SandboxRoot {get {return _sandboxRoot;}}
 	public ShellFolderRoot VirtualRoot {get {return _virtualRoot;}}
 	public FlaggedElement DriveList {get {return _driveList;}}
+	public ShellFolderRoot Root {get {return _virtualRoot;}}
+	/// <summary>
+	/// The element selected in the file view; the ribbon's isolation buttons act on it.
+	/// </summary>
+	public IsolatedElement CurrentItem {get {return _currentItem;} set {_currentItem = value;}}
+	public IsolatedElement CurrentElement {get {return _currentItem;} set {_currentItem = value;}}
 
 	/// <summary>
 	/// Bit flags combined with |. Their values must remain distinct powers of two.
