@@ -519,6 +519,7 @@ class ProjectFileWorker : BackgroundWorkerBase
         {
             FlagStore.ApplyRowReferences();
             SettingsStore.SyncRowSettings();
+            Program.Controller.Configuration.Layout.LoadEntries();
         }
         System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
         System.Xml.XmlElement xmlElement = xmlDocument.CreateElement("EvaProjectFile");

@@ -167,14 +167,40 @@ abstract class XmlSettingsBase
         }
     }
 
+    /// <summary>
+    /// The workers name a file by its extension (Evp project, Eve prescan, Evo, Eva package, All for
+    /// the dialog filter) while each section tests the name of the part it belongs to. Names of the
+    /// same file share one value, so a section writes and reads exactly the files it belongs to.
+    /// </summary>
     public enum EntryFileType
     {
         Unspecified = 0,
+        // Project file (.evp): sandbox path and name, application entries, client and capture
+        // settings, capture environment.
         Primary = 1,
+        Evp = 1,
+        Project = 1,
+        CheckoutInfo = 1,
+        CapturedSession = 1,
+        // Prescan file (.eve): application name, capture environment, scan entries.
         Secondary = 2,
+        Eve = 2,
+        Scan = 2,
+        SavedAsroot = 2,
         Tertiary = 3,
+        Evo = 3,
+        // Built package (.eva): the entry point, its segments, the embedded project information.
         Quaternary = 4,
+        Eva = 4,
+        Package = 4,
+        SerializableDataSet = 4,
+        EvaFile = 4,
+        ReProjectInfo = 4,
+        ReProjectEmbedded = 4,
         Quinary = 5,
-        Senary = 6
+        Senary = 6,
+        All = 7,
+        SingleScriptFile = 8,
+        Session = 9
     }
 }
