@@ -437,7 +437,7 @@ class ProjectFileWorker : BackgroundWorkerBase
         registry.ReadXmlChild(mainConfig[StringTable.een(50576)]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
-        virtualColliconsConfig.ReadXmlFrom(mainConfig["virtConfig"]);
+        virtualColliconsConfig.ReadXmlFrom(mainConfig[UConst.Root_ItemName]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Configuration, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Config), Logger.LogSeverity.Verbose);
         Program.Controller.Configuration.ReadXml(xmlElement, ApplicationController.LogLevel.V1_2, partType);
@@ -479,7 +479,7 @@ class ProjectFileWorker : BackgroundWorkerBase
         registry.ReadXmlChild(mainConfig[StringTable.een(50576)]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Registry, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_Registry), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
-        virtualColliconsConfig.ReadXmlFrom(mainConfig["virtConfig"]);
+        virtualColliconsConfig.ReadXmlFrom(mainConfig[UConst.Root_ItemName]);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.VirtualConfig, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_virtConfig), Logger.LogSeverity.Verbose);
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.ScanArea, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_Processing_ScanArea), Logger.LogSeverity.Verbose);
         if (XmlSettingsBase.EntryFileType.Eve == projectContentType)
