@@ -28,7 +28,15 @@ class StatusFormManager : EvaControls.StatusManager
     {
         Indeterminate = 1,
         Determinate = 2,
-        Percentage = 3
+        Percentage = 3,
+        // Progress reports carry a percent and status reports only a text, so they use the bar
+        // modes that show them. The other destinations leave the bar as it is.
+        Progress = Percentage,
+        Status = Determinate,
+        Main = 4,
+        Normal = 5,
+        StatusLogOnly = 6,
+        ToolTip = 7
     }
 
     private StatusFormManager()

@@ -1,0 +1,4 @@
+namespace FoldingControls
+{
+    public delegate void GroupBoxFoldEventHaldler(object sender, FoldEventArgs e);
+}
