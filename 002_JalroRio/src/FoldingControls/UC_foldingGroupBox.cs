@@ -41,8 +41,8 @@ namespace FoldingControls
             layoutPanel.Dock = DockStyle.Fill;
 
             foldButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            foldButton.FlatStyle = FlatStyle.Flat;
-            foldButton.Size = new Size(18, 18);
+            foldButton.Padding = Padding.Empty;
+            foldButton.Size = new Size(24, 22);
             foldButton.Location = new Point(contentGroupBox.Width - foldButton.Width - 4, 0);
             foldButton.TabStop = false;
             foldButton.Text = "-";
