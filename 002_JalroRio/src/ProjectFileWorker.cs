@@ -512,7 +512,7 @@ class ProjectFileWorker : BackgroundWorkerBase
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.LoadedData, 100, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_ProcessingLoadedData), Logger.LogSeverity.Verbose);
         return true;
     }
-    private void SaveFile(ShellFolderRoot fileSystem, RegistryDocument registry, ProfileElement virtualColliconsConfig, FlaggedElement scan3DArea, FlaggedElement teachPositions, string filePath, XmlSettingsBase.EntryFileType projectContentType)
+    internal void SaveFile(ShellFolderRoot fileSystem, RegistryDocument registry, ProfileElement virtualColliconsConfig, FlaggedElement scan3DArea, FlaggedElement teachPositions, string filePath, XmlSettingsBase.EntryFileType projectContentType)
     {
         ProjectFileWorker.ReportStatus(ProjectFileWorker.ProgressStage.Data, 0, Program.Localizer.GetString(JalroRio.EvaLang.LangKeys.Worker_EvaFileOperator.Status_PrepareData), Logger.LogSeverity.Verbose);
         if (XmlSettingsBase.EntryFileType.Evp == projectContentType)
