@@ -38,11 +38,37 @@ internal class CommandLineRunner
         }
     }
 
+    /// <summary>
+    /// Reads "/project &lt;file&gt; /build &lt;folder&gt; [/export &lt;log file&gt;]". True when
+    /// they make a headless run; false for no arguments or for wrong ones.
+    /// </summary>
     public bool ParseArguments(string[] ArgsPackList)
     {
         IsHeadless = false;
+        _HasArguments = ArgsPackList != null && ArgsPackList.Length > 0;
+        if (!_HasArguments)
+            return false;
 
-        return false;
+        for (int i = 0; i + 1 < ArgsPackList.Length; i += 2)
+        {
+            switch (ArgsPackList[i].ToLowerInvariant())
+            {
+                case "/project":
+                    _ProjectPath = ArgsPackList[i + 1];
+                    break;
+                case "/build":
+                    _BuildPath = ArgsPackList[i + 1];
+                    break;
+                case "/export":
+                    _ExportPath = ArgsPackList[i + 1];
+                    break;
+                default:
+                    return false;
+            }
+        }
+
+        IsHeadless = ArgsPackList.Length % 2 == 0 && !string.IsNullOrEmpty(_ProjectPath) && !string.IsNullOrEmpty(_BuildPath);
+        return IsHeadless;
     }
 
     /// <summary>
