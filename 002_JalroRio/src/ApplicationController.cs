@@ -723,7 +723,8 @@ class ApplicationController
 	/// </summary>
 	public static Boolean IsMachineFlagSet()
 	{
-		string architecture = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE", EnvironmentVariableTarget.Machine);
+		// Only Windows keeps machine-level variables; elsewhere the value follows the OS's bitness.
+		string architecture = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE", EnvironmentVariableTarget.Machine) ?? (Environment.Is64BitOperatingSystem ? "AMD64" : "x86");
 		Boolean result = false;
 		if (!architecture.Contains("64"))
 		{
