@@ -208,5 +208,17 @@ namespace JalroRio.Properties {
                 this[StringTable.een(53027)] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8085/")]
+        public string WebServiceUrl {
+            get {
+                return ((string)(this["WebServiceUrl"]));
+            }
+            set {
+                this["WebServiceUrl"] = value;
+            }
+        }
     }
 }
