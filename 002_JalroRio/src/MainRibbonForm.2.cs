@@ -21,20 +21,17 @@ internal partial class MainRibbonForm : RibbonForm
 	{
 		try
 		{
-			ISOAP_LatestVersion isoap_LatestVersion = new ISOAP_LatestVersion(null);
-			ProxySettings2.ApplyToClient(isoap_LatestVersion);
-			string branchSpecificEvaVersionURL = isoap_LatestVersion.GetLatestVersion();
-			// Throws if the server string is not a dotted version; the catch below turns that into
-			// a reported error rather than a crash.
-			Version version = new Version(branchSpecificEvaVersionURL);
 			// Only a strictly newer server version shows the dialog; an equal or older one just
 			// logs that the check ran.
-			if (version > Assembly.GetExecutingAssembly().GetName().Version)
+			if (IsNewerVersionOffered())
 			{
-				// This runs inside the worker's DoWork handler, so the dialog is shown from the
-				// background thread, not the UI thread.
-				NewVersionForm newVersionForm = new NewVersionForm();
-				newVersionForm.ShowDialog();
+				// This runs inside the worker's DoWork handler, so the dialog is shown on the
+				// window's thread.
+				Invoke((MethodInvoker)delegate
+				{
+					NewVersionForm newVersionForm = new NewVersionForm();
+					newVersionForm.ShowDialog();
+				});
 			}
 			else
 			{
@@ -45,6 +42,29 @@ internal partial class MainRibbonForm : RibbonForm
 		{
 			BackgroundWorkerBase.ReportError(Program.Localizer.GetText(EvaLang.LangKeys.MainForm.msg_error_VersionCheck), ex, false, false);
 		}
+	}
+
+	/// <summary>
+	/// Asks the version service for its latest version and compares it with this program's.
+	/// </summary>
+	internal static bool IsNewerVersionOffered()
+	{
+		ISOAP_LatestVersion isoap_LatestVersion = new ISOAP_LatestVersion(null);
+		ProxySettings2.ApplyToClient(isoap_LatestVersion);
+		string branchSpecificEvaVersionURL = isoap_LatestVersion.GetLatestVersion();
+		// Throws if the server string is not a dotted version; the caller turns that into a
+		// reported error rather than a crash.
+		Version version = new Version(branchSpecificEvaVersionURL);
+		return version > Assembly.GetExecutingAssembly().GetName().Version;
+	}
+
+	/// <summary>
+	/// When the window closes, the session's usage data is uploaded if the user agreed to it.
+	/// </summary>
+	protected override void OnFormClosed(FormClosedEventArgs e)
+	{
+		Program.Controller.Workspace.UploadUsageData();
+		base.OnFormClosed(e);
 	}
 
 	private void ExitClicked(object e, EventArgs x)
