@@ -106,9 +106,11 @@ static const char *strip_prefix(const char *path)
 static int win_error(int e)
 {
     switch (e) {
-    case ENOENT: return ERROR_PATH_NOT_FOUND;
+    case ENOENT: case ENOTDIR: return ERROR_PATH_NOT_FOUND;
     case EEXIST: return ERROR_ALREADY_EXISTS;
-    case EACCES: case EPERM: case EROFS: return ERROR_ACCESS_DENIED;
+    case EACCES: case EPERM: case EROFS: case EISDIR: return ERROR_ACCESS_DENIED;
+    case ENOSPC: return 112; /* ERROR_DISK_FULL */
+    case ENAMETOOLONG: return 206; /* ERROR_FILENAME_EXCED_RANGE */
     default: return e;
     }
 }
