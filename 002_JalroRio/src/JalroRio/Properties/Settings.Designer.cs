@@ -67,6 +67,18 @@ namespace JalroRio.Properties {
             }
         }
         
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8085/")]
+        public string WebServiceUrl {
+            get {
+                return ((string)(this["WebServiceUrl"]));
+            }
+            set {
+                this["WebServiceUrl"] = value;
+            }
+        }
+        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
@@ -206,18 +218,6 @@ namespace JalroRio.Properties {
             }
             set {
                 this[StringTable.een(53027)] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8085/")]
-        public string WebServiceUrl {
-            get {
-                return ((string)(this["WebServiceUrl"]));
-            }
-            set {
-                this["WebServiceUrl"] = value;
             }
         }
     }
