@@ -267,7 +267,7 @@ internal class FileListPanel : BaseControl
     private void OnFolderClicked(object sender, VirtTreeControl.NodeClickEventArgs e)
     {
         this.itemList.Node_Reference = e.Virt_Item;
-        Program.Controller.ReportBuilder.CurrentItem = e.Virt_Item;
+        Program.Controller.ReportBuilder.CurrentItem = e.Virt_Item as IsolatedElement;
     }
 
     private void OnRefreshListItem(object sender, VirtElementListView.RefreshItemEventArgs e)

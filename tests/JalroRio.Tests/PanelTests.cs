@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using JalroRio;
+using JalroRio.virtTree;
+using Xunit;
+
+public class PanelTests
+{
+    /// <summary>
+    /// Runs the action while a timer hands every modal dialog it opens to the handler (once per
+    /// dialog); dialogs the handler leaves alone are closed. Returns the types of all dialogs seen.
+    /// </summary>
+    private static List<Type> RunWithDialogs(Action action, Action<Form> handler)
+    {
+        List<Type> shown = new List<Type>();
+        HashSet<Form> handled = new HashSet<Form>();
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 100;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Modal && !handled.Contains(form)).ToArray())
+                {
+                    handled.Add(form);
+                    shown.Add(form.GetType());
+                    handler(form);
+                    if (form.Visible && form.Modal)
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            action();
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// Pumps messages until the condition holds (the edit worker may finish on its own thread).
+    /// </summary>
+    private static bool WaitFor(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(20);
+        while (!condition())
+        {
+            if (DateTime.Now > end)
+            {
+                return false;
+            }
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+        return true;
+    }
+
+    /// <summary>Answers the name dialog of the virtual items.</summary>
+    private static Action<Form> EnterName(string name)
+    {
+        return form =>
+        {
+            ValueEditDialog dialog = form as ValueEditDialog;
+            if (dialog != null)
+            {
+                dialog.Name = name;
+                dialog.IsolationMode = IsolatedElement._IsolationMode.WRITECOPY;
+                dialog.DialogResult = DialogResult.OK;
+            }
+        };
+    }
+
+    /// <summary>
+    /// Answers the open-file dialog as a user does: types the path into its file name box and
+    /// presses its accept button.
+    /// </summary>
+    private static Action<Form> ChooseFile(string path)
+    {
+        return form =>
+        {
+            ComboBox fileName = AllControls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+            IButtonControl accept = form.AcceptButton;
+            if (fileName != null && accept != null)
+            {
+                fileName.Text = path;
+                accept.PerformClick();
+            }
+        };
+    }
+
+    private static IEnumerable<Control> AllControls(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control grandChild in AllControls(child))
+            {
+                yield return grandChild;
+            }
+        }
+    }
+
+    private static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
+    private static void SelectFolder(VirtTreeControl tree, virtElement folder)
+    {
+        Assert.True(WaitFor(() =>
+        {
+            tree.SelectElement(folder);
+            return tree.SelectedVirtElement == folder;
+        }));
+    }
+
+    [Fact]
+    public void AddingAVirtualFolderAndARealFileThroughTheFileCommandsChangesTheProjectTree()
+    {
+        Program.Initialize();
+        string captureFolder = Path.Combine(Path.GetTempPath(), "PanelTests_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(captureFolder);
+        string realFile = Path.Combine(captureFolder, "readme.txt");
+        File.WriteAllText(realFile, "content");
+        Program.Controller.Configuration.Thumbnails.SaveDirectory = captureFolder;
+        ShellFolderRoot root = Program.Controller.ReportBuilder.VirtualRoot;
+        try
+        {
+            using (Form host = new Form())
+            {
+                FileListPanel panel = new FileListPanel();
+                panel.Dock = DockStyle.Fill;
+                host.Controls.Add(panel);
+                host.Show();
+                VirtTreeControl tree = Find<VirtTreeControl>(panel, "folderTree");
+
+                // Folders are added below a volume, so the volume comes first.
+                RunWithDialogs(panel.ExecuteCommandSeven, EnterName("D"));
+                Assert.True(WaitFor(() => root.FindItem_InPath("D") != null));
+                SelectFolder(tree, root.FindItem_InPath("D"));
+
+                RunWithDialogs(panel.ExecuteCommandFour, EnterName("Data"));
+                string folderPath = Path.Combine("D", "Data");
+                Assert.True(WaitFor(() => root.FindItem_InPath(folderPath) != null));
+                Assert.IsType<FolderNode>(root.FindItem_InPath(folderPath));
+                SelectFolder(tree, root.FindItem_InPath(folderPath));
+
+                RunWithDialogs(panel.ExecuteCommandThree, ChooseFile(realFile));
+                string filePath = Path.Combine(folderPath, "readme.txt");
+                Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
+                SizedNode file = Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
+                Assert.Equal(IsolatedElement.ItemScope.Physical, file.Scope);
+                Assert.True(File.Exists(Path.Combine(Program.Controller.Configuration.Project.BuildFolder, filePath)));
+            }
+        }
+        finally
+        {
+            Directory.Delete(captureFolder, true);
+        }
+    }
+
+    [Fact]
+    public void AnEnvironmentVariableIsAddedAndASecondOneWithTheSameKeyIsRefused()
+    {
+        Program.Initialize();
+        EvaDataSet.EnvironmentVariablesDataTable table = Program.Controller.DataSet.EnvironmentVariables;
+        int before = table.Rows.Count;
+
+        using (EnvironmentVariableForm first = new EnvironmentVariableForm(null))
+        {
+            first.Show();
+            Find<TextBox>(first, "txt_Key").Text = "PANEL_TEST_PATH";
+            Find<TextBox>(first, "txt_Value").Text = "one";
+            List<Type> messages = RunWithDialogs(Find<Button>(first, "btn_Ok").PerformClick, form => form.DialogResult = DialogResult.OK);
+            Assert.Empty(messages);
+            Assert.Equal(DialogResult.OK, first.DialogResult);
+        }
+        Assert.Equal(before + 1, table.Rows.Count);
+
+        using (EnvironmentVariableForm second = new EnvironmentVariableForm(null))
+        {
+            second.Show();
+            Find<TextBox>(second, "txt_Key").Text = "PANEL_TEST_PATH";
+            Find<TextBox>(second, "txt_Value").Text = "two";
+            List<Type> messages = RunWithDialogs(Find<Button>(second, "btn_Ok").PerformClick, form => form.DialogResult = DialogResult.OK);
+            Assert.Equal(new List<Type> { typeof(MessageDialog) }, messages);
+            Assert.NotEqual(DialogResult.OK, second.DialogResult);
+        }
+        Assert.Equal(before + 1, table.Rows.Count);
+    }
+
+    [Fact]
+    public void TheOptionsSavedWithOkAreTheOnesReadAtTheNextStart()
+    {
+        Program.Initialize();
+        bool autoSaveProject = Program.Settings.CheckAutoSaveProject;
+        bool versionCheck = Program.Settings.SearchForUpdates;
+        try
+        {
+            using (OptionsForm form = new OptionsForm())
+            {
+                form.Show();
+                Find<CheckBox>(form, "chk_AutoSaveProject").Checked = !autoSaveProject;
+                Find<CheckBox>(form, "chk_VersionCheck").Checked = !versionCheck;
+                Find<Button>(form, "btn_Ok").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            // The next start reads the stored settings afresh.
+            JalroRio.Properties.Settings.Instance.Reload();
+            Program.Initialize();
+            Assert.Equal(!autoSaveProject, Program.Settings.CheckAutoSaveProject);
+            Assert.Equal(!versionCheck, Program.Settings.SearchForUpdates);
+        }
+        finally
+        {
+            Program.Settings.CheckAutoSaveProject = autoSaveProject;
+            Program.Settings.SearchForUpdates = versionCheck;
+            JalroRio.Properties.Settings.Instance.Save();
+        }
+    }
+}
