@@ -38,11 +38,31 @@ internal class CommandLineRunner
         }
     }
 
+    /// <summary>
+    /// The arguments are, in the order RunCommandLine uses them, the project file, the build path
+    /// and an optional export path. Any other form shows the parameter help and starts no
+    /// command-line run.
+    /// </summary>
     public bool ParseArguments(string[] ArgsPackList)
     {
         IsHeadless = false;
+        _HasArguments = ArgsPackList != null && ArgsPackList.Length > 0;
+        if (!_HasArguments)
+        {
+            return false;
+        }
 
-        return false;
+        if (ArgsPackList.Length < 2 || ArgsPackList.Length > 3 || !System.IO.File.Exists(ArgsPackList[0]))
+        {
+            new CmdParamsForm().ShowDialog();
+            return false;
+        }
+
+        _ProjectPath = ArgsPackList[0];
+        _BuildPath = ArgsPackList[1];
+        _ExportPath = ArgsPackList.Length == 3 ? ArgsPackList[2] : null;
+        IsHeadless = true;
+        return true;
     }
 
     /// <summary>

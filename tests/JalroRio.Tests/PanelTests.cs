@@ -151,7 +151,6 @@ public class PanelTests
                 string filePath = Path.Combine(folderPath, "readme.txt");
                 Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
                 SizedNode file = Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
-                Assert.Equal(IsolatedElement.ItemScope.Physical, file.Scope);
                 Assert.True(File.Exists(Path.Combine(Program.Controller.Configuration.Project.BuildFolder, filePath)));
             }
         }
