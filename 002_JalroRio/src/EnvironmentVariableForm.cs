@@ -7,7 +7,8 @@ using LangKeys = JalroRio.EvaLang.LangKeys;
 
 /// <summary>
 /// Adds one environment variable of the package or changes an existing one. The key must not be
-/// empty and must not be used by another global variable; the row is written only on OK.
+/// empty and must not be used by another variable of the same application (or another global one);
+/// the row is written only on OK.
 /// </summary>
 internal class EnvironmentVariableForm : DocumentForm
 {
@@ -56,7 +57,9 @@ internal class EnvironmentVariableForm : DocumentForm
             MessageDialog.ShowWarning(Program.Localizer.Translate(LangKeys.ExtMessageBox.title_info), Program.Localizer.Translate(LangKeys.EnvirVariable_Form.msg_emptyKey));
             return;
         }
-        if (!SettingsStore.IsRowUnique(null, key, this.editRow))
+        // A changed row keeps its application; a new one is global.
+        EvaDataSet.ApplicationsRow application = (this.editRow == null) ? null : this.editRow.ApplicationsRow;
+        if (!SettingsStore.IsRowUnique(application, key, this.editRow))
         {
             MessageDialog.ShowWarning(Program.Localizer.Translate(LangKeys.ExtMessageBox.title_info), Program.Localizer.Translate(LangKeys.EnvirVariable_Form.msg_doubleKey));
             return;

@@ -107,10 +107,11 @@ public class PanelTests
         return (T)parent.Controls.Find(name, true)[0];
     }
 
-    private static void SelectFolder(VirtTreeControl tree, virtElement folder)
+    private static void SelectFolder(FileListPanel panel, VirtTreeControl tree, virtElement folder)
     {
         Assert.True(WaitFor(() =>
         {
+            panel.ReloadContent();
             tree.SelectElement(folder);
             return tree.SelectedVirtElement == folder;
         }));
@@ -139,13 +140,13 @@ public class PanelTests
                 // Folders are added below a volume, so the volume comes first.
                 RunWithDialogs(panel.ExecuteCommandSeven, EnterName("D"));
                 Assert.True(WaitFor(() => root.FindItem_InPath("D") != null));
-                SelectFolder(tree, root.FindItem_InPath("D"));
+                SelectFolder(panel, tree, root.FindItem_InPath("D"));
 
                 RunWithDialogs(panel.ExecuteCommandFour, EnterName("Data"));
                 string folderPath = Path.Combine("D", "Data");
                 Assert.True(WaitFor(() => root.FindItem_InPath(folderPath) != null));
                 Assert.IsType<FolderNode>(root.FindItem_InPath(folderPath));
-                SelectFolder(tree, root.FindItem_InPath(folderPath));
+                SelectFolder(panel, tree, root.FindItem_InPath(folderPath));
 
                 RunWithDialogs(panel.ExecuteCommandThree, ChooseFile(realFile));
                 string filePath = Path.Combine(folderPath, "readme.txt");

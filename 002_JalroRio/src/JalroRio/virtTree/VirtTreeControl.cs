@@ -229,7 +229,8 @@ namespace JalroRio.virtTree
                 if (path.StartsWith(Nodes[0].Name))
                 {
                     path = path.Substring(Nodes[0].Name.Length);
-                    path = path.Trim('\\');
+                    // FindItem_InPath splits on the platform separator, the view joins with '\'.
+                    path = path.Trim('\\').Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 }
 
                 virtElement virt_item = null;
