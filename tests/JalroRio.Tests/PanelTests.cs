@@ -27,7 +27,7 @@ public class PanelTests
                     handled.Add(form);
                     shown.Add(form.GetType());
                     handler(form);
-                    if (form.Visible && form.Modal)
+                    if (form.Visible && form.DialogResult == DialogResult.None)
                     {
                         form.Close();
                     }
