@@ -25,8 +25,11 @@ internal class FileAssociationForm : DocumentForm
 
     protected override void OnSessionChanged()
     {
-        this.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.txt_NewAssociation);
+        this.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.lbl_newfileassociation);
         this.lbl_NewFileAssociation.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.lbl_newfileassociation);
+        // The preset entry is selected, so typing replaces it.
+        this.txt_NewAssociation.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.txt_NewAssociation);
+        this.txt_NewAssociation.SelectAll();
         this.btn_Ok.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.btn_ok);
         this.btn_Cancel.Text = Program.Localizer.Translate(LangKeys.NewFileAssociation.btn_cancel);
     }
