@@ -303,7 +303,7 @@ internal class FileListPanel : BaseControl
     private void OnListDoubleClick(object sender, EventArgs e)
     {
         virtElement[] selected = this.itemList.SelectedVirtElements;
-        if (selected == null || selected.Length != 1 || selected[0] == null || selected[0].ChildCount == 0 && selected[0] is SizedNode)
+        if (selected == null || selected.Length != 1 || selected[0] == null || selected[0] is SizedNode)
         {
             return;
         }
