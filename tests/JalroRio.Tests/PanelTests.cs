@@ -73,20 +73,25 @@ public class PanelTests
     }
 
     /// <summary>
-    /// Answers the open-file dialog as a user does: types the path into its file name box and
-    /// presses its accept button.
+    /// Answers the folder dialog as a user does: the folder is selected in it and its accept
+    /// button pressed.
     /// </summary>
-    private static Action<Form> ChooseFile(string path)
+    private static Action<Form> ChooseFolder(string path)
     {
         return form =>
         {
-            ComboBox fileName = AllControls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-            IButtonControl accept = form.AcceptButton;
-            if (fileName != null && accept != null)
+            TreeView folders = AllControls(form).OfType<TreeView>().FirstOrDefault();
+            if (folders == null || form.AcceptButton == null)
             {
-                fileName.Text = path;
-                accept.PerformClick();
+                return;
             }
+            // The dialog's folder tree knows the dialog it belongs to; selecting the path there is
+            // what clicking the folder does.
+            FolderBrowserDialog dialog = (FolderBrowserDialog)folders.GetType()
+                .GetField("parentDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(folders);
+            dialog.SelectedPath = path;
+            form.AcceptButton.PerformClick();
         };
     }
 
@@ -118,13 +123,13 @@ public class PanelTests
     }
 
     [Fact]
-    public void AddingAVirtualFolderAndARealFileThroughTheFileCommandsChangesTheProjectTree()
+    public void AddingAVirtualFolderAndARealFolderWithItsFileThroughTheFileCommandsChangesTheProjectTree()
     {
         Program.Initialize();
         string captureFolder = Path.Combine(Path.GetTempPath(), "PanelTests_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(captureFolder);
-        string realFile = Path.Combine(captureFolder, "readme.txt");
-        File.WriteAllText(realFile, "content");
+        string realFolder = Path.Combine(captureFolder, "source", "Docs");
+        Directory.CreateDirectory(realFolder);
+        File.WriteAllText(Path.Combine(realFolder, "readme.txt"), "content");
         Program.Controller.Configuration.Thumbnails.SaveDirectory = captureFolder;
         ShellFolderRoot root = Program.Controller.ReportBuilder.VirtualRoot;
         try
@@ -148,10 +153,11 @@ public class PanelTests
                 Assert.IsType<FolderNode>(root.FindItem_InPath(folderPath));
                 SelectFolder(panel, tree, root.FindItem_InPath(folderPath));
 
-                RunWithDialogs(panel.ExecuteCommandThree, ChooseFile(realFile));
-                string filePath = Path.Combine(folderPath, "readme.txt");
+                // The real folder is copied into the build folder and mirrored with its file.
+                RunWithDialogs(panel.ExecuteCommandSix, ChooseFolder(realFolder));
+                string filePath = Path.Combine(folderPath, "Docs", "readme.txt");
                 Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
-                SizedNode file = Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
+                Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
                 Assert.True(File.Exists(Path.Combine(Program.Controller.Configuration.Project.BuildFolder, filePath)));
             }
         }
