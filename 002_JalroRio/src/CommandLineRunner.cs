@@ -39,36 +39,30 @@ internal class CommandLineRunner
     }
 
     /// <summary>
-    /// Reads "/project &lt;file&gt; /build &lt;folder&gt; [/export &lt;log file&gt;]". True when
-    /// they make a headless run; false for no arguments or for wrong ones.
+    /// The arguments are, in the order RunCommandLine uses them, the project file, the build path
+    /// and an optional export path. Any other form shows the parameter help and starts no
+    /// command-line run.
     /// </summary>
     public bool ParseArguments(string[] ArgsPackList)
     {
         IsHeadless = false;
         _HasArguments = ArgsPackList != null && ArgsPackList.Length > 0;
         if (!_HasArguments)
-            return false;
-
-        for (int i = 0; i + 1 < ArgsPackList.Length; i += 2)
         {
-            switch (ArgsPackList[i].ToLowerInvariant())
-            {
-                case "/project":
-                    _ProjectPath = ArgsPackList[i + 1];
-                    break;
-                case "/build":
-                    _BuildPath = ArgsPackList[i + 1];
-                    break;
-                case "/export":
-                    _ExportPath = ArgsPackList[i + 1];
-                    break;
-                default:
-                    return false;
-            }
+            return false;
         }
 
-        IsHeadless = ArgsPackList.Length % 2 == 0 && !string.IsNullOrEmpty(_ProjectPath) && !string.IsNullOrEmpty(_BuildPath);
-        return IsHeadless;
+        if (ArgsPackList.Length < 2 || ArgsPackList.Length > 3 || !System.IO.File.Exists(ArgsPackList[0]))
+        {
+            new CmdParamsForm().ShowDialog();
+            return false;
+        }
+
+        _ProjectPath = ArgsPackList[0];
+        _BuildPath = ArgsPackList[1];
+        _ExportPath = ArgsPackList.Length == 3 ? ArgsPackList[2] : null;
+        IsHeadless = true;
+        return true;
     }
 
     /// <summary>
