@@ -227,5 +227,7 @@ internal class AccessTree {
         None = 0,
         ReadOnly = 1,
         ReadWrite = 2,
+        READ_ONLY = ReadOnly,
+        FULL = ReadWrite,
     }
 }

@@ -134,7 +134,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // applicationsBindingSource
         // 
-        this.applicationsBindingSource.Filter = "(esg='M')";
+        this.applicationsBindingSource.Filter = "(IsAdditionalApp = false)";
         // 
         // gridContextMenu
         // 
@@ -379,7 +379,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // activeColumn
         // 
         this.activeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-        this.activeColumn.DataPropertyName = "eps";
+        this.activeColumn.DataPropertyName = "IsSelected";
         this.activeColumn.FalseValue = "false";
         this.activeColumn.HeaderText = "";
         this.activeColumn.Name = "cbActive";
@@ -389,7 +389,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // imageColumn
         // 
         this.imageColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-        this.imageColumn.DataPropertyName = "daj";
+        this.imageColumn.DataPropertyName = "AppIcon16";
         this.imageColumn.HeaderText = "";
         this.imageColumn.ImageLayout = System.Windows.Forms.DataGridViewImageCellLayout.Zoom;
         this.imageColumn.Name = "ImageColumn";
@@ -398,7 +398,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // nameColumn
         // 
-        this.nameColumn.DataPropertyName = "edb";
+        this.nameColumn.DataPropertyName = "Name";
         this.nameColumn.HeaderText = "Name";
         this.nameColumn.Name = "TextColumn1";
         this.nameColumn.ReadOnly = true;
@@ -406,7 +406,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // pathColumn
         // 
-        this.pathColumn.DataPropertyName = "ebp";
+        this.pathColumn.DataPropertyName = "AppPath";
         this.pathColumn.HeaderText = "Path";
         this.pathColumn.Name = "TextColumn2";
         this.pathColumn.ReadOnly = true;
@@ -415,7 +415,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // commandColumn
         // 
-        this.commandColumn.DataPropertyName = "ebo";
+        this.commandColumn.DataPropertyName = "AppCmdLine";
         this.commandColumn.HeaderText = "Command";
         this.commandColumn.Name = "TextColumn3";
         this.commandColumn.ReadOnly = true;
@@ -424,7 +424,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // workDirColumn
         // 
-        this.workDirColumn.DataPropertyName = "ebq";
+        this.workDirColumn.DataPropertyName = "AppWorkingDir";
         this.workDirColumn.HeaderText = "Working Directory";
         this.workDirColumn.Name = "TextColumn4";
         this.workDirColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
@@ -432,7 +432,7 @@ internal partial class AppSettingsPanel : BaseControl {
         // 
         // rowkeyColumn
         // 
-        this.rowkeyColumn.DataPropertyName = "epw";
+        this.rowkeyColumn.DataPropertyName = "Id";
         this.rowkeyColumn.HeaderText = "Rowkey";
         this.rowkeyColumn.Name = "TextColumn5";
         this.rowkeyColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;

@@ -15,7 +15,11 @@ class ApplicationController
 	public enum LanguageOption
 	{
 		Default = 1,
-		Alternate = 2
+		Alternate = 2,
+		// The theme list offers these two; it selects the item whose value equals Language, which
+		// only ever returns Default or Alternate.
+		German = Default,
+		English = Alternate
 	}
 	
 	public enum ProjectState
@@ -23,14 +27,31 @@ class ApplicationController
 		None = 0,
 		Opened = 1,
 		Edited = 2,
-		Locked = 3
+		Locked = 3,
+		// A loaded project is an opened one, a modification an edit, and a session with no scan
+		// yet is the state a reset leaves (None).
+		ProjectLoaded = Opened,
+		Modified = Edited,
+		Session_Normal = None,
+		New = 4,
+		Created = 5,
+		Saved = 6,
+		Closed = 7,
+		PrescanLoaded = 8,
+		Session_RunPrescan = 9,
+		Session_RunPostscan = 10,
+		Session_ReInstall = 11
 	}
 	
 	public enum ViewMode2
 	{
 		Tiles = 0,
 		List = 1,
-		Details = 2
+		Details = 2,
+		// The wizard puts back Default when it closes; the controller starts in Tiles.
+		Default = Tiles,
+		Wizard = 3,
+		Specefically = 4
 	}
 	
 	public enum LogLevel
@@ -41,7 +62,16 @@ class ApplicationController
 		Info = 3,
 		Debug = 4,
 		Trace = 5,
-		Verbose = 6
+		Verbose = 6,
+		// File-format versions passed to the settings readers. The project loader's names match
+		// the scan document's thresholds: 1.2.0.16 = Version4, 2.0.3.0 = Version5,
+		// 2.1.0.2000 = Version6.
+		Version4 = 10,
+		Version5 = 11,
+		Version6 = 12,
+		V1_2 = Version4,
+		V2_0 = Version5,
+		V2_1 = Version6
 	}
 	public delegate void LogEventHandler(object sender, LogEventArgs e);
 	public class LogEventArgs : EventArgs

@@ -9,7 +9,19 @@ internal abstract class IsolatedElement : virtElement
             Default = 0,
             Partial = 1,
             Shared = 2,
-            Exclusive = 3
+            Exclusive = 3,
+            // The re-install copies only items of scope OK and starts at the file tree's root,
+            // which is Physical, and at the merged registry's root, which is System: items found
+            // on the machine are the default scope, and are written without a scope attribute.
+            Physical = Default,
+            System = Default,
+            OK = Default,
+            Virtual = 4,
+            MERGED = 5,
+            Modified = 6,
+            Removed = 7,
+            PARENT_STRUCTURE_REMOVED = 8,
+            Fixed = 9
         }
 
         public enum _IsolationMode

@@ -89,7 +89,14 @@ abstract internal class IsolationProfile
         Full = 0,
         WriteCopy = 1,
         Merged = 2,
-        Disabled = 3
+        Disabled = 3,
+        Merge = Merged,
+        // An edited tree keeps its own modes, which is what Disabled does: no profile is applied
+        // over them, and the level is written and read back under the Disabled name.
+        Custom = Disabled,
+        ChangeOnly = Disabled,
+        // The capture settings reset to this; WriteCopy is the level read for a missing value.
+        Desktop = WriteCopy
     }
 
     /// <summary>

@@ -10,7 +10,19 @@ class Logger
 {
     public enum LogLevel { Off, Minimal, Moderate, Full }
 
-    public enum LogSeverity { Debug, Info, Warning, Error }
+    public enum LogSeverity
+    {
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Verbose,
+        Information = Info,
+        // Completion messages go to the main window, whose status label takes values below 3.
+        Complete = Info,
+        // The per-folder scan messages are marked "ausführlich" (verbose) where they are raised.
+        Detail = Verbose
+    }
 
     private struct LogEntry
     {

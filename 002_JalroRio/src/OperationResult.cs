@@ -63,6 +63,14 @@ internal class OperationResult
         Ok,
         Warning,
         Failure,
-        Cancelled
+        Cancelled,
+        Unknown,
+        Ignore,
+        TryAgain,
+        Overwrite,
+        // The re-install worker's names for the conflict form's three choices.
+        RETRY = TryAgain,
+        OVERWRITE = Overwrite,
+        PROTECT = Ignore
     }
 }

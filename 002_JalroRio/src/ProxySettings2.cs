@@ -68,7 +68,7 @@ class ProxySettings2
     /// Values start at 1, so a stored 0 matches neither None nor Manual.
     /// </summary>
     public enum ProxyType2
-    { None = 1, Manual = 2 }
+    { None = 1, Manual = 2, FromSystem = 3 }
 
     private static void Save_Proxy_Settings_to_Evasettings(ProxyType2 pru, string hostname, int port, string username, string password, string domain)
     {

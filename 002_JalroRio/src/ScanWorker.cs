@@ -12,7 +12,10 @@ internal class ScanWorker : BackgroundWorkerBase
 		ScanFilesystem,
 		ScanRegistry,
 		Postprocess,
-		Complete
+		Complete,
+		// Progress groups of the folder and key scans inside their stages.
+		Running = ScanFilesystem,
+		Registry = ScanRegistry
 	}
 
 	private enum ScanPhase

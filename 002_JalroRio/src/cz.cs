@@ -72,7 +72,8 @@ internal class MessageDialog : DocumentForm
     {
         NoIcon = 0,
         Error = 1,
-        Warning = 2
+        Warning = 2,
+        Question = 3
     }
 
 
