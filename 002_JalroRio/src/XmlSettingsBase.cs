@@ -175,24 +175,6 @@ abstract class XmlSettingsBase
         Tertiary = 3,
         Quaternary = 4,
         Quinary = 5,
-        Senary = 6,
-        // Names the workers and the sections use.
-        Evp = 7,
-        Eve = 8,
-        Evo = 9,
-        Eva = 10,
-        All = 11,
-        EvaFile = 12,
-        CapturedSession = 13,
-        CheckoutInfo = 14,
-        Package = 15,
-        Project = 16,
-        ReProjectEmbedded = 17,
-        ReProjectInfo = 18,
-        SavedAsroot = 19,
-        Scan = 20,
-        SerializableDataSet = 21,
-        Session = 22,
-        SingleScriptFile = 23
+        Senary = 6
     }
 }
