@@ -106,8 +106,9 @@ class BinaryPayloadElement : ElementNode
         // needs a terminator to find its end.
         if ((string)obj != null)
             sw.Write(((string)obj).ToCharArray());
-        // This constant marks the end of the text on read. FromBytes stops at the first zero char,
-        // so the marker and the chars that follow it are not returned by that loop.
+        // A zero char ends the text on read, followed by this constant. FromBytes stops at the
+        // first zero char, so the marker and the chars that follow it are not returned by that loop.
+        sw.Write('\0');
         sw.Write("^+}<lsLa!<Gs(AQtf_')f8?Qf/Z?(:lsLa!".ToCharArray());
         return ms.ToArray();
     }

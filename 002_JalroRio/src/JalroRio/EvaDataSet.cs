@@ -122,6 +122,7 @@ namespace JalroRio
             public DataColumn NameColumn { get { return Columns["Name"]; } }
             public DataColumn IsSelectedColumn { get { return Columns["IsSelected"]; } }
             public DataColumn IsAdditionalAppColumn { get { return Columns["IsAdditionalApp"]; } }
+            public int Count { get { return Rows.Count; } }
 
             public ApplicationsRow NewApplicationsRow() { return (ApplicationsRow)NewRow(); }
             public void AddRow(ApplicationsRow row) { Rows.Add(row); }
