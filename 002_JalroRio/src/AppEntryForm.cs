@@ -77,7 +77,7 @@ internal partial class AppEntryForm : DocumentForm
 
     private void updateText(bool edit)
     {
-        Text = Program.Localizer.Translate(edit ? AppEntryKeys.title_edit : AppEntryKeys.title_add);
+        Text = Program.Localizer.Translate(edit ? AppEntryKeys.AppEntry_Form_Title_Change : AppEntryKeys.AppEntry_Form_Title_Add);
         label1.Text = Program.Localizer.Translate(AppEntryKeys.lbl_appName);
         lbl_appPath.Text = Program.Localizer.Translate(AppEntryKeys.lbl_appPath);
         label2.Text = Program.Localizer.Translate(AppEntryKeys.lbl_CmdLine);

@@ -10,6 +10,8 @@ internal class AppSettings {
 
     public event EventHandler NewVersionCheckChanged;
 
+    public event EventHandler SettingsChanged;
+
     /// <summary>
     /// Any property change on the settings instance marks this wrapper as changed, including
     /// changes made from outside it.
@@ -30,6 +32,9 @@ internal class AppSettings {
 
     private void app_Setting_OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
         sh_Setting = true;
+        if (SettingsChanged != null) {
+            SettingsChanged(this, new EventArgs());
+        }
     }
 
     #region properties
@@ -37,6 +42,11 @@ internal class AppSettings {
     public string ThemeColor {
         get { return JalroRio.Properties.Settings.Instance.ThemeColor; }
         set { JalroRio.Properties.Settings.Instance.ThemeColor = value; }
+    }
+
+    public string ewn {
+        get { return ThemeColor; }
+        set { ThemeColor = value; }
     }
 
     public string Language {
@@ -78,6 +88,10 @@ internal class AppSettings {
     public StringCollection ProjectHistory {
         get { return JalroRio.Properties.Settings.Instance.ProjectHistory; }
         set { JalroRio.Properties.Settings.Instance.ProjectHistory = value; }
+    }
+
+    public StringCollection RecentProjects {
+        get { return ProjectHistory; }
     }
 
     public bool CheckWelcomeScreen {

@@ -255,9 +255,9 @@ class ApplicationController
 			}
 		}
 
-		// The first licence form appears only while ewr is false and no command-line arguments
-		// were given. Accepting it sets ewr, so it is skipped afterwards.
-		if (Program.Settings.ewr == false)
+		// The first licence form appears only while LicenceAgreementAccepted is false and no
+		// command-line arguments were given. Accepting it sets it, so it is skipped afterwards.
+		if (Program.Settings.LicenceAgreementAccepted == false)
 		{
 			if (Preferences.HasArguments == false)
 			{
@@ -265,7 +265,7 @@ class ApplicationController
 				if (licenseForm.ShowDialog() == DialogResult.OK)
 				{
 					Program.Controller.LogMessage(Program.Localizer.cyq(LangKeys.MainForm.log_license_accepted), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.Normal, 0, true);
-					Program.Settings.ewr = true;
+					Program.Settings.LicenceAgreementAccepted = true;
 				}
 				else
 				{

@@ -222,4 +222,18 @@ class LocalizationStore
         // Passing false means a missing translation returns null and does not throw.
         return Choose(keygroup, key.ToString(), LanguageId, false);
     }
+
+    // The callers name Translate and Region under these names as well.
+    public string GetString(object key) { return Translate(key); }
+    public string GetText(object key) { return Translate(key); }
+    public string cyq(object key) { return Translate(key); }
+    public string GetFormText(object key) { return Translate(key); }
+    public string GetItemFromCollection_BOX(object key) { return Translate(key); }
+    public string TransText(object key) { return Translate(key); }
+    public string GetLangEntryFromKey(object key) { return Translate(key); }
+    public string getTextByKey(object key) { return Translate(key); }
+    public string GetLocMessageText(object key) { return Translate(key); }
+    public string Lang(object key) { return Translate(key); }
+    public RegionKind fdc { get { return Region; } }
+    public RegionKind Lang_Version { get { return Region; } }
 }

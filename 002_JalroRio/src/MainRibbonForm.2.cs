@@ -131,7 +131,7 @@ internal partial class MainRibbonForm : RibbonForm
 		OpenRecentProject((string)ribbonOrbRecentItem.Tag);
 	}
 
-	private void OpenRecentProject(string e)
+	internal void OpenRecentProject(string e)
 	{
 		// Asks before replacing an open project; any answer but Yes keeps the current one.
 		if (Program.Controller.CurrentProjectState != ApplicationController.ProjectState.None)

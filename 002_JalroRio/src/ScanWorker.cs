@@ -81,7 +81,7 @@ internal class ScanWorker : BackgroundWorkerBase
 			Program.Controller.CurrentProjectState = ApplicationController.ProjectState.Session_RunPrescan;
 			ReportScanStatus(ScanStage.Postprocess, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_PostprocessingScans), Logger.LogSeverity.Info);
 
-			if (Program.Settings.qp_openProjectView != false && Program.Controller.LicenseChecker.Feature_Available(FeatureList.ProjectCaptureViewer) == false)
+			if (Program.Settings.CheckAutoSavePrescan != false && Program.Controller.LicenseChecker.Feature_Available(FeatureList.ProjectCaptureViewer) == false)
 			{
 				ProjectFileWorker f = new ProjectFileWorker();
 				f.WorkInBackground = false;
@@ -133,7 +133,7 @@ internal class ScanWorker : BackgroundWorkerBase
 			Program.Controller.CurrentProjectState = ApplicationController.ProjectState.Session_RunPostscan;
 			ReportScanStatus(ScanStage.Postprocess, 100, Program.Localizer.GetString(LangKeys.Worker_ScanOperator.Status_PostprocessingScans), Logger.LogSeverity.Info);
 
-			if (Program.Settings.qp_showPostscanView == true)
+			if (Program.Settings.CheckAutoSaveProject == true)
 			{
 				ProjectFileWorker f = new ProjectFileWorker();
 				f.WorkInBackground = false;

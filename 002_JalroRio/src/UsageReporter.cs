@@ -19,7 +19,7 @@ internal class UsageReporter
     /// </summary>
     public UsageReporter()
     {
-        UploadEnabled = Program.Settings.SessionLog_Enabled;
+        UploadEnabled = Program.Settings.UploadBuildData;
     }
 
     public TimeSpan ConnectDuration

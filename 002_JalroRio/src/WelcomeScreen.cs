@@ -108,7 +108,7 @@ class WelcomeScreen : DocumentForm
         btn4LastProject4.Enabled = false;
 
         // show last projects on screen 
-        StringCollection Projects = Program.Settings.LastProjects;
+        StringCollection Projects = Program.Settings.ProjectHistory;
         if (Projects != null)
         {
             if (Projects.Count > 0)
@@ -162,9 +162,9 @@ class WelcomeScreen : DocumentForm
         }
 
         chkRateAppOnStart.Checked = Program.Settings.UploadBuildData;
-        chkUpdateCheckOnStart.Checked = Program.Settings.SearchForUpdates;
+        chkUpdateCheckOnStart.Checked = Program.Settings.CheckNewVersion;
 
-        chkNoWelcomeScreenOnStart.Checked = Program.Settings.NoWelcomeScreen;
+        chkNoWelcomeScreenOnStart.Checked = !Program.Settings.CheckWelcomeScreen;
     }
 
     /// <summary>
@@ -302,7 +302,7 @@ class WelcomeScreen : DocumentForm
 
     private void chkUpdateCheckOnStart_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Settings.SearchForUpdates = chkUpdateCheckOnStart.Checked;
+        Program.Settings.CheckNewVersion = chkUpdateCheckOnStart.Checked;
     }
 
     private void btnExpandSettings_Click(object sender, EventArgs e)
@@ -324,7 +324,7 @@ class WelcomeScreen : DocumentForm
 
     private void chkNoWelcomeScreenOnStart_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Settings.NoWelcomeScreen = chkNoWelcomeScreenOnStart.Checked;
+        Program.Settings.CheckWelcomeScreen = !chkNoWelcomeScreenOnStart.Checked;
     }
 
     /// <summary>

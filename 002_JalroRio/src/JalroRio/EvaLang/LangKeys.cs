@@ -112,7 +112,7 @@ namespace JalroRio.EvaLang
         {
             /// <summary>
             /// The trailing comma leaves the last member,
-            /// msg_Title_CapEnvironmentDiff_ForReInstall, at 6.
+            /// msg_Descr_CapEnvironmentDiff_ForReInstall, at 8.
             /// </summary>
             msg_Title_PrescanDifferent,
             msg_sysArchitectureDifferent,
@@ -121,6 +121,8 @@ namespace JalroRio.EvaLang
             msg_Question_LoadPrescan,
             msg_Question_Continue_ReInstall,
             msg_Title_CapEnvironmentDiff_ForReInstall,
+            msg_Descr_PrescanDifferent,
+            msg_Descr_CapEnvironmentDiff_ForReInstall,
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace JalroRio.Properties {
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
         
         public Settings() {
+            UseRequestedNames();
         }
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
@@ -207,6 +208,34 @@ namespace JalroRio.Properties {
             set {
                 this[StringTable.een(53027)] = value;
             }
+        }
+        
+        // Each setting is stored under the name that its property asks for (a hidden string, so its
+        // placeholder): the name is taken from the property's setter and the setting renamed to it.
+        private string requestedName;
+        
+        public override object this[string propertyName] {
+            get {
+                return base[propertyName];
+            }
+            set {
+                if (requestedName != null) {
+                    requestedName = propertyName;
+                    return;
+                }
+                base[propertyName] = value;
+            }
+        }
+        
+        private void UseRequestedNames() {
+            foreach (global::System.Configuration.SettingsProperty property in new global::System.Collections.ArrayList(Properties)) {
+                requestedName = string.Empty;
+                GetType().GetProperty(property.Name).SetValue(this, null, null);
+                Properties.Remove(property.Name);
+                property.Name = requestedName;
+                Properties.Add(property);
+            }
+            requestedName = null;
         }
     }
 }
