@@ -70,6 +70,11 @@ internal class AppSettings {
         }
     }
 
+    public bool SearchForUpdates {
+        get { return CheckNewVersion; }
+        set { CheckNewVersion = value; }
+    }
+
     public bool LicenceAgreementAccepted {
         get { return JalroRio.Properties.Settings.Instance.LicenceAgreementAccepted; }
         set { JalroRio.Properties.Settings.Instance.LicenceAgreementAccepted = value; }
@@ -126,6 +131,11 @@ internal class AppSettings {
     public string ProxyPassword {
         get { return StringUtil.DecryptString(JalroRio.Properties.Settings.Instance.ProxyPasswort); }
         set { JalroRio.Properties.Settings.Instance.ProxyPasswort = StringUtil.EncryptString(value); }
+    }
+
+    public bool NoWelcomeScreen {
+        get { return !CheckWelcomeScreen; }
+        set { CheckWelcomeScreen = !value; }
     }
 
     public string ProxyDomain {

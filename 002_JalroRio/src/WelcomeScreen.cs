@@ -162,9 +162,9 @@ class WelcomeScreen : DocumentForm
         }
 
         chkRateAppOnStart.Checked = Program.Settings.UploadBuildData;
-        chkUpdateCheckOnStart.Checked = Program.Settings.CheckNewVersion;
+        chkUpdateCheckOnStart.Checked = Program.Settings.SearchForUpdates;
 
-        chkNoWelcomeScreenOnStart.Checked = !Program.Settings.CheckWelcomeScreen;
+        chkNoWelcomeScreenOnStart.Checked = Program.Settings.NoWelcomeScreen;
     }
 
     /// <summary>
@@ -302,7 +302,7 @@ class WelcomeScreen : DocumentForm
 
     private void chkUpdateCheckOnStart_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Settings.CheckNewVersion = chkUpdateCheckOnStart.Checked;
+        Program.Settings.SearchForUpdates = chkUpdateCheckOnStart.Checked;
     }
 
     private void btnExpandSettings_Click(object sender, EventArgs e)
@@ -324,7 +324,7 @@ class WelcomeScreen : DocumentForm
 
     private void chkNoWelcomeScreenOnStart_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Settings.CheckWelcomeScreen = !chkNoWelcomeScreenOnStart.Checked;
+        Program.Settings.NoWelcomeScreen = chkNoWelcomeScreenOnStart.Checked;
     }
 
     /// <summary>
