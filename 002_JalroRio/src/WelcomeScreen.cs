@@ -108,7 +108,7 @@ class WelcomeScreen : DocumentForm
         btn4LastProject4.Enabled = false;
 
         // show last projects on screen 
-        StringCollection Projects = Program.Settings.LastProjects;
+        StringCollection Projects = Program.Settings.ProjectHistory;
         if (Projects != null)
         {
             if (Projects.Count > 0)
