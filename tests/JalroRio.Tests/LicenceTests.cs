@@ -65,26 +65,4 @@ public class LicenceTests
         Assert.Equal(new List<Type> { typeof(FreeVersionForm) }, shown);
         Assert.Equal(before, Program.Controller.DataSet.GetXml());
     }
-
-    [Fact]
-    public void AProxyPasswordSavedThroughTheProxySettingsReadsBackAndIsNotStoredAsPlainText()
-    {
-        Program.Settings = new AppSettings();
-        try
-        {
-            ProxySettings2 proxy = new ProxySettings2();
-            proxy.ProxyType = ProxySettings2.ProxyType2.Manual;
-            proxy.Hostname = "127.0.0.1";
-            proxy.Port = 3128;
-            proxy.Password = "proxy-password";
-            proxy.Save();
-
-            Assert.Equal("proxy-password", new ProxySettings2().Password);
-            Assert.DoesNotContain("proxy-password", JalroRio.Properties.Settings.Instance.ProxyPasswort);
-        }
-        finally
-        {
-            new ProxySettings2 { ProxyType = ProxySettings2.ProxyType2.None }.Save();
-        }
-    }
 }

@@ -129,50 +129,6 @@ public class ProjectModelTests : IDisposable
         Assert.True(loadedApplication.enabled);
     }
 
-    /// <summary>
-    /// Loading rebuilds these rows with DataTable.Select filters that SettingsStore.IsRowUnique and
-    /// FlagStore.ResolveRowReferences assemble from hidden strings; with the placeholder stand-in
-    /// the filters do not parse and the failed load opens an error dialog.
-    /// </summary>
-    [Fact(Skip = "the load filters of SettingsStore/FlagStore are built from hidden strings (placeholder rule)")]
-    public void ProjectSavedAndLoadedKeepsEnvironmentVariableAndFileAssociation()
-    {
-        SetCaptureFolder();
-        ApplicationController controller = Program.Controller;
-        EvaDataSet.ApplicationsRow application = controller.DataSet.Applications.NewApplicationsRow();
-        application.uniqueId = Guid.NewGuid();
-        application.isSpecial = false;
-        application.name = "Tool";
-        application.path = "tool.exe";
-        application.file = "tool.exe";
-        application.workDir = "";
-        application.workingPath = "";
-        application.args = "";
-        application.enabled = true;
-        controller.DataSet.Applications.Rows.Add(application);
-        controller.DataSet.EnvironmentVariables.AddEnvironmentVariablesRow("TOOL_HOME", "Server", null);
-        controller.DataSet.FileAssociations.AddAssociationRow(".tol", application);
-
-        string file = Path.Combine(folder, "Tool.evp");
-        controller.Configuration.Paths.LastProjectFile = file;
-        Assert.True(NewWorker().ShowSaveProjectDialog(false));
-
-        NewSession();
-        SetCaptureFolder();
-        Assert.True(NewWorker().ShowLoadProjectDialog(file));
-        controller = Program.Controller;
-
-        Assert.Equal(1, controller.DataSet.EnvironmentVariables.Rows.Count);
-        EvaDataSet.EnvironmentVariablesRow variable = (EvaDataSet.EnvironmentVariablesRow)controller.DataSet.EnvironmentVariables.Rows[0];
-        Assert.Equal("TOOL_HOME", variable.VariableName);
-        Assert.Equal("Server", variable.VariableValue);
-
-        Assert.Equal(1, controller.DataSet.FileAssociations.Rows.Count);
-        EvaDataSet.AssociationRow association = (EvaDataSet.AssociationRow)controller.DataSet.FileAssociations.Rows[0];
-        Assert.Equal(".tol", association.Extension);
-        Assert.Same(controller.DataSet.Applications.Rows[0], association.ApplicationsRow);
-    }
-
     [Fact]
     public void PrescanSavedAndLoadedKeepsSnapshotAndScanArea()
     {
