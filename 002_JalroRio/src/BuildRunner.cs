@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
 using JalroRio;
 using JalroRio.EvaLang;
@@ -37,6 +38,15 @@ class BuildRunner : BackgroundWorkerBase
     {
         try
         {
+            // The ribbon builds into the wizard's output folder; without one the folder is asked for.
+            if (string.IsNullOrEmpty(outputPath))
+            {
+                FolderBrowserDialog dialog = new FolderBrowserDialog();
+                dialog.Description = Program.Localizer.GetString(LangKeys.EvaSession.msg_Dialog_TitleText_RunBuild);
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return false;
+                outputPath = dialog.SelectedPath;
+            }
             this.outputPath = outputPath;
             base.RunWorker(null);
             return true;
@@ -119,7 +129,7 @@ class BuildRunner : BackgroundWorkerBase
             XmlDocument entryConfiguration = configuration.CreateDocument(XmlSettingsBase.EntryFileType.EvaFile, row);
             entryConfiguration.DocumentElement.SetAttribute(BuildIdAttribute, buildId);
             entryConfiguration.DocumentElement.SetAttribute(ContainerAttribute, containerName);
-            WriteEntryPoint(Path.Combine(this.outputPath, row.AppName + ".exe"), Resources.ByteArrayResource06, entryConfiguration);
+            WriteEntryPoint(Path.Combine(this.outputPath, Path.ChangeExtension(row.AppName, ".exe")), Resources.ByteArrayResource06, entryConfiguration);
         }
         ReportStatus(ProgressStage.EntryPoints, 100, LangKeys.Worker_BuildOperator.Status_CreateEntryPoint);
 
