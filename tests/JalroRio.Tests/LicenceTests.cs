@@ -32,7 +32,7 @@ public class LicenceTests
     /// <summary>
     /// Runs the action and closes every modal dialog it opens, returning their types.
     /// </summary>
-    private static List<Type> DialogsShownBy(Action action)
+    internal static List<Type> DialogsShownBy(Action action)
     {
         List<Type> shown = new List<Type>();
         using (Timer timer = new Timer())
