@@ -194,6 +194,10 @@ internal class RegistryKeyItem : RegistryContainer
 						thread.Join();
 				}
 			}
+			// A subkey opened by this scan is closed once read; Mono's registry reads a key's values
+			// again only after its open keys are closed.
+			if (depth > 0 && rk != null)
+				rk.Close();
 		}
 	}
 }
