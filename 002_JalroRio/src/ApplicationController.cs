@@ -1077,7 +1077,7 @@ class ApplicationController
 		dialog.FileName = string.Empty;
 		dialog.InitialDirectory = string.Empty;
 		dialog.DefaultExt = string.Empty;
-		dialog.Filter = "All (*.exe)|*.exe|";
+		dialog.Filter = "All (*.exe)|*.exe";
 		List<XmlSettingsBase.EntryFileType> fileTypes = new List<XmlSettingsBase.EntryFileType>();
 		fileTypes.Add(XmlSettingsBase.EntryFileType.All);
 		dialog.Filter = BuildFileFilter(fileTypes);
