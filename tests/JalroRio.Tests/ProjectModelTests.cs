@@ -179,7 +179,7 @@ public class ProjectModelTests : IDisposable
         SetCaptureFolder();
         ApplicationController controller = Program.Controller;
 
-        controller.ReportBuilder.HostRoot.AddFolder("Windows").AddFolder("Fonts");
+        controller.ReportBuilder.HostRoot.LoadItem("Windows", false).AddFolder("Fonts");
         controller.ReportPrinter.Primary.GetOrAddKey("Software").GetOrAddKey("Vendor");
         controller.ReportBuilder.DriveList.AddChildNamed("D:").Selected = true;
 
