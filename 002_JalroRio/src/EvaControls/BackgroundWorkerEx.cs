@@ -198,7 +198,16 @@ namespace EvaControls
             thread.SetApartmentState(ApartmentState.STA);
             thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            thread.Start(argument);
+            if (modal && statusFormShown)
+            {
+                // Started from the modal loop below, so that a dialog the work opens comes after the
+                // status form (Windows Forms under Mono disables the open forms of every thread).
+                uiContext.Post(delegate { thread.Start(argument); }, null);
+            }
+            else
+            {
+                thread.Start(argument);
+            }
 
             if (!WaitForAsynchOperation)
             {
