@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using JalroRio.EvaLang;
@@ -47,6 +48,30 @@ public class StartTests
         finally
         {
             Program.Settings.UploadBuildData = before;
+        }
+    }
+
+    [Fact]
+    public void MainRibbonFormShowsItsRibbonAndViewBehindTheLicenceCheck()
+    {
+        Program.Initialize();
+        // ConfirmLicense leaves the checker behind; the stand-in grants no feature.
+        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(Program.Controller, new LicenseMessageHandler());
+        using (MainRibbonForm form = new MainRibbonForm())
+        {
+            form.Show();
+            Application.DoEvents();
+
+            Ribbon ribbon = (Ribbon)typeof(MainRibbonForm).GetField("ribbon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Panel content = (Panel)typeof(MainRibbonForm).GetField("contentPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.True(ribbon.Visible);
+            Assert.NotEmpty(ribbon.Tabs);
+            Assert.True(content.Visible);
+            Assert.IsType<EditorHostForm>(Assert.Single(content.Controls.Cast<Control>()));
+
+            form.Close();
+            Assert.False(form.Visible);
         }
     }
 }
