@@ -3,9 +3,6 @@ using System.IO;
 using VelreVex;
 using Xunit;
 
-// Windows Forms under Mono cannot start on two test threads at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class Form3Tests
 {
     [Fact]
