@@ -48,8 +48,12 @@ internal class FileAssociationForm : DocumentForm
         {
             extension = "." + extension;
         }
-        DataRow[] existing = Program.Controller.DataSet.FileAssociations.Select(Program.Controller.DataSet.FileAssociations.ExtensionColumn.ColumnName + " = '" + extension.Replace("'", "''") + "'");
-        if (existing.Length == 0)
+        bool exists = false;
+        foreach (JalroRio.EvaDataSet.AssociationRow row in Program.Controller.DataSet.FileAssociations.Rows)
+        {
+            exists |= row.RowState != DataRowState.Deleted && row.Extension == extension;
+        }
+        if (!exists)
         {
             Program.Controller.DataSet.FileAssociations.AddAssociationRow(extension, null);
             Program.Controller.CurrentProjectState = ApplicationController.ProjectState.Modified;
