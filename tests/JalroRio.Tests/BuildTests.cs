@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using JalroRio;
 using JalroRio.EvaLang;
 using Xunit;
@@ -20,34 +19,13 @@ public class BuildTests : IDisposable
     {
         folder = Path.Combine(Path.GetTempPath(), "JalroRioBuild" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        Program.Settings = new AppSettings();
-        Assembly program = typeof(Program).Assembly;
-        string pool = program.GetManifestResourceNames().Single(name => name.EndsWith("StringPool.xml"));
-        using (Stream stream = program.GetManifestResourceStream(pool))
-        using (MemoryStream bytes = new MemoryStream())
-        {
-            stream.CopyTo(bytes);
-            Program.Localizer = new LocalizationStore(bytes.ToArray());
-        }
-        Program.Localizer2 = Program.Localizer;
-        NewSession();
+        TestSupport.StartBehindTheCheck();
+        TestSupport.NewSession();
     }
 
     public void Dispose()
     {
         try { Directory.Delete(folder, true); } catch (IOException) { }
-    }
-
-    /// <summary>A fresh controller, as after a restart of the program behind the licence check.</summary>
-    private static void NewSession()
-    {
-        Program.Controller = new ApplicationController();
-        Program.AppRuntime = Program.Controller;
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(Program.Controller, new LicenseMessageHandler());
-        Program.Controller.Preferences.IsHeadless = true;
-        StatusFormManager.GetInstance().StatusFormEnabled = false;
-        BackgroundWorkerBase.SetStatusFormVisible(false);
     }
 
     /// <summary>
@@ -89,13 +67,6 @@ public class BuildTests : IDisposable
         }
     }
 
-    private static BuildRunner NewBuildRunner()
-    {
-        BuildRunner builder = new BuildRunner();
-        builder.WorkInBackground = false;
-        return builder;
-    }
-
     [Fact]
     public void ABuildOfASavedProjectLoadsBackWithItsApplicationsFilesAndRegistryValues()
     {
@@ -104,14 +75,14 @@ public class BuildTests : IDisposable
         Program.Controller.Configuration.Paths.LastProjectFile = project;
         Assert.True(new ProjectFileWorker { WorkInBackground = false }.ShowSaveProjectDialog(false));
 
-        NewSession();
+        TestSupport.NewSession();
         Assert.True(new ProjectFileWorker { WorkInBackground = false }.ShowLoadProjectDialog(project));
         string output = Path.Combine(folder, "output");
-        BuildRunner builder = NewBuildRunner();
+        BuildRunner builder = new BuildRunner { WorkInBackground = false };
         Assert.True(builder.RunBuild(output));
         Assert.Equal(EvaControls.BackgroundWorkerEx.ResultStatusType.OK, builder.ResultStatus);
 
-        NewSession();
+        TestSupport.NewSession();
         string target = Path.Combine(folder, "loaded");
         BuildLoadOperator loader = new BuildLoadOperator { WorkInBackground = false };
         Assert.True(loader.SelectEntryPointsAndTarget(Directory.GetFiles(output, "*.exe"), target));
@@ -144,9 +115,9 @@ public class BuildTests : IDisposable
         List<string> messages = new List<string>();
         Program.Controller.LogMessageRaised += (sender, e) => messages.Add(e.Message);
         string output = Path.Combine(folder, "output");
-        BuildRunner builder = NewBuildRunner();
+        BuildRunner builder = new BuildRunner { WorkInBackground = false };
 
-        List<Type> shown = LicenceTests.DialogsShownBy(() => builder.RunBuild(output));
+        List<Type> shown = TestSupport.DialogsShownBy(() => builder.RunBuild(output));
 
         Assert.Equal(new List<Type> { typeof(MessageDialog) }, shown);
         Assert.Contains(messages, message => message.EndsWith(Program.Localizer.GetString(LangKeys.EvaSession.msg_error_RunBuild_NoAppSelected)));
@@ -160,7 +131,7 @@ public class BuildTests : IDisposable
         CommandLineRunner runner = new CommandLineRunner();
         bool parsed = true;
 
-        List<Type> shown = LicenceTests.DialogsShownBy(() => parsed = runner.ParseArguments(new[] { Path.Combine(folder, "missing.evp"), folder }));
+        List<Type> shown = TestSupport.DialogsShownBy(() => parsed = runner.ParseArguments(new[] { Path.Combine(folder, "missing.evp"), folder }));
 
         Assert.False(parsed);
         Assert.Equal(new List<Type> { typeof(CmdParamsForm) }, shown);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,28 +11,12 @@ using Xunit;
 public class MainRibbonFormTests
 {
     /// <summary>
-    /// Sets up Program's members in the order Main does, with the string pool the program embeds,
-    /// and a licence checker as ConfirmLicense leaves it (the stand-in grants no feature).
+    /// The main window with Program's members set up as Main does, behind the licence check.
     /// </summary>
     private static MainRibbonForm CreateForm()
     {
-        Program.Settings = new AppSettings();
-        Assembly program = typeof(Program).Assembly;
-        string poolName = program.GetManifestResourceNames().First(name => name.EndsWith("StringPool.xml", StringComparison.Ordinal));
-        using (Stream pool = program.GetManifestResourceStream(poolName))
-        using (MemoryStream bytes = new MemoryStream())
-        {
-            pool.CopyTo(bytes);
-            Program.Localizer = new LocalizationStore(bytes.ToArray());
-        }
-        Program.Controller = new ApplicationController();
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program.Controller, new LicenseMessageHandler());
+        TestSupport.StartBehindTheCheck();
         return new MainRibbonForm();
-    }
-
-    private static T Field<T>(MainRibbonForm form, string name)
-    {
-        return (T)typeof(MainRibbonForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
 
     private static void UpdateRibbonState(MainRibbonForm form)
@@ -43,7 +26,7 @@ public class MainRibbonFormTests
 
     private static Control ShownView(MainRibbonForm form)
     {
-        Panel content = Field<Panel>(form, "contentPanel");
+        Panel content = TestSupport.Field<Panel>(form, "contentPanel");
         Assert.Equal(1, content.Controls.Count);
         return content.Controls[0];
     }
@@ -53,26 +36,13 @@ public class MainRibbonFormTests
     /// </summary>
     private static void ClickTab(MainRibbonForm form, string tab)
     {
-        Field<Ribbon>(form, "ribbon").ActiveTab = Field<RibbonTab>(form, tab);
+        TestSupport.Field<Ribbon>(form, "ribbon").ActiveTab = TestSupport.Field<RibbonTab>(form, tab);
     }
 
     private static void ClickButton(MainRibbonForm form, string button, Type view)
     {
-        Field<RibbonButton>(form, button).PerformClick();
+        TestSupport.Field<RibbonButton>(form, button).PerformClick();
         Assert.IsType(view, ShownView(form));
-    }
-
-    private static T FindControl<T>(Control parent) where T : Control
-    {
-        foreach (Control child in parent.Controls)
-        {
-            T found = child as T ?? FindControl<T>(child);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
     }
 
     [Fact]
@@ -119,8 +89,8 @@ public class MainRibbonFormTests
     {
         using (MainRibbonForm form = CreateForm())
         {
-            RibbonPanel buildPanel = Field<RibbonPanel>(form, "buildExePanel");
-            RibbonButton createExe = Field<RibbonButton>(form, "createExeButton");
+            RibbonPanel buildPanel = TestSupport.Field<RibbonPanel>(form, "buildExePanel");
+            RibbonButton createExe = TestSupport.Field<RibbonButton>(form, "createExeButton");
             Assert.False(buildPanel.Enabled);
             Assert.False(createExe.Enabled);
 
@@ -144,16 +114,16 @@ public class MainRibbonFormTests
             ClickTab(form, "registryTab");
             RegistryEditorPanel panel = Assert.IsType<RegistryEditorPanel>(ShownView(form));
             RibbonButton[] keyButtons = new[] { "addVirtValueButton", "addRealValueLocalButton", "addVirtKeyButton", "addRealKeyLocalButton" }
-                .Select(name => Field<RibbonButton>(form, name)).ToArray();
-            RibbonButton predefinedKeys = Field<RibbonButton>(form, "logButton");
+                .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
+            RibbonButton predefinedKeys = TestSupport.Field<RibbonButton>(form, "logButton");
             RibbonButton[] isolationButtons = new[] { "firstSceneButton", "oneElementIsoWriteCopyButton", "oneElementIsoMergeButton" }
-                .Select(name => Field<RibbonButton>(form, name)).ToArray();
+                .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
             Assert.All(keyButtons, button => Assert.False(button.Enabled));
             Assert.All(isolationButtons, button => Assert.False(button.Enabled));
 
             // Selection events need window handles; the panel's Load then builds the tree.
-            TreeView tree = FindControl<TreeView>(panel);
-            ListView list = FindControl<ListView>(panel);
+            TreeView tree = TestSupport.Find<TreeView>(panel);
+            ListView list = TestSupport.Find<ListView>(panel);
             IntPtr treeHandle = tree.Handle;
             IntPtr listHandle = list.Handle;
             panel.ReloadContent();

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using JalroRio;
 using JalroRio.virtTree;
@@ -9,36 +7,6 @@ using Xunit;
 
 public class PanelTests
 {
-    /// <summary>
-    /// Runs the action while a timer hands every modal dialog it opens to the handler (once per
-    /// dialog); dialogs the handler leaves alone are closed. Returns the types of all dialogs seen.
-    /// </summary>
-    private static List<Type> RunWithDialogs(Action action, Action<Form> handler)
-    {
-        List<Type> shown = new List<Type>();
-        HashSet<Form> handled = new HashSet<Form>();
-        using (Timer timer = new Timer())
-        {
-            timer.Interval = 100;
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Modal && !handled.Contains(form)).ToArray())
-                {
-                    handled.Add(form);
-                    shown.Add(form.GetType());
-                    handler(form);
-                    if (form.Visible && form.DialogResult == DialogResult.None)
-                    {
-                        form.Close();
-                    }
-                }
-            };
-            timer.Start();
-            action();
-        }
-        return shown;
-    }
-
     /// <summary>
     /// Pumps messages until the condition holds (the edit worker may finish on its own thread).
     /// </summary>
@@ -80,7 +48,7 @@ public class PanelTests
     {
         return form =>
         {
-            TreeView folders = AllControls(form).OfType<TreeView>().FirstOrDefault();
+            TreeView folders = TestSupport.Find<TreeView>(form);
             if (folders == null || form.AcceptButton == null)
             {
                 return;
@@ -93,23 +61,6 @@ public class PanelTests
             dialog.SelectedPath = path;
             form.AcceptButton.PerformClick();
         };
-    }
-
-    private static IEnumerable<Control> AllControls(Control parent)
-    {
-        foreach (Control child in parent.Controls)
-        {
-            yield return child;
-            foreach (Control grandChild in AllControls(child))
-            {
-                yield return grandChild;
-            }
-        }
-    }
-
-    private static T Find<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true)[0];
     }
 
     private static void SelectFolder(FileListPanel panel, VirtTreeControl tree, virtElement folder)
@@ -140,21 +91,21 @@ public class PanelTests
                 panel.Dock = DockStyle.Fill;
                 host.Controls.Add(panel);
                 host.Show();
-                VirtTreeControl tree = Find<VirtTreeControl>(panel, "folderTree");
+                VirtTreeControl tree = TestSupport.Find<VirtTreeControl>(panel, "folderTree");
 
                 // Folders are added below a volume, so the volume comes first.
-                RunWithDialogs(panel.ExecuteCommandSeven, EnterName("D"));
+                TestSupport.DialogsShownBy(panel.ExecuteCommandSeven, EnterName("D"));
                 Assert.True(WaitFor(() => root.FindItem_InPath("D") != null));
                 SelectFolder(panel, tree, root.FindItem_InPath("D"));
 
-                RunWithDialogs(panel.ExecuteCommandFour, EnterName("Data"));
+                TestSupport.DialogsShownBy(panel.ExecuteCommandFour, EnterName("Data"));
                 string folderPath = Path.Combine("D", "Data");
                 Assert.True(WaitFor(() => root.FindItem_InPath(folderPath) != null));
                 Assert.IsType<FolderNode>(root.FindItem_InPath(folderPath));
                 SelectFolder(panel, tree, root.FindItem_InPath(folderPath));
 
                 // The real folder is copied into the build folder and mirrored with its file.
-                RunWithDialogs(panel.ExecuteCommandSix, ChooseFolder(realFolder));
+                TestSupport.DialogsShownBy(panel.ExecuteCommandSix, ChooseFolder(realFolder));
                 string filePath = Path.Combine(folderPath, "Docs", "readme.txt");
                 Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
                 Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
@@ -178,9 +129,9 @@ public class PanelTests
             using (OptionsForm form = new OptionsForm())
             {
                 form.Show();
-                Find<CheckBox>(form, "chk_AutoSaveProject").Checked = !autoSaveProject;
-                Find<CheckBox>(form, "chk_VersionCheck").Checked = !versionCheck;
-                Find<Button>(form, "btn_Ok").PerformClick();
+                TestSupport.Find<CheckBox>(form, "chk_AutoSaveProject").Checked = !autoSaveProject;
+                TestSupport.Find<CheckBox>(form, "chk_VersionCheck").Checked = !versionCheck;
+                TestSupport.Find<Button>(form, "btn_Ok").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 

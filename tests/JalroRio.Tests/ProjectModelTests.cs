@@ -18,37 +18,13 @@ public class ProjectModelTests : IDisposable
     {
         folder = Path.Combine(Path.GetTempPath(), "JalroRioModel" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        StartProgram();
+        TestSupport.StartBehindTheCheck();
+        TestSupport.NewSession();
     }
 
     public void Dispose()
     {
         try { Directory.Delete(folder, true); } catch (IOException) { }
-    }
-
-    private static void StartProgram()
-    {
-        Program.Settings = new AppSettings();
-        System.Reflection.Assembly program = typeof(Program).Assembly;
-        string pool = Array.Find(program.GetManifestResourceNames(), name => name.EndsWith("StringPool.xml", StringComparison.OrdinalIgnoreCase));
-        using (Stream stream = program.GetManifestResourceStream(pool))
-        using (MemoryStream data = new MemoryStream())
-        {
-            stream.CopyTo(data);
-            Program.Localizer = new LocalizationStore(data.ToArray());
-        }
-        Program.Localizer2 = Program.Localizer;
-        NewSession();
-    }
-
-    /// <summary>A fresh controller, as after a restart of the program.</summary>
-    private static void NewSession()
-    {
-        Program.Controller = new ApplicationController();
-        Program.AppRuntime = Program.Controller;
-        Program.Controller.Preferences.IsHeadless = true;
-        StatusFormManager.GetInstance().StatusFormEnabled = false;
-        BackgroundWorkerBase.SetStatusFormVisible(false);
     }
 
     private void SetCaptureFolder()
@@ -99,7 +75,7 @@ public class ProjectModelTests : IDisposable
         Assert.True(NewWorker().ShowSaveProjectDialog(false));
         Assert.True(File.Exists(file));
 
-        NewSession();
+        TestSupport.NewSession();
         SetCaptureFolder();
         Assert.True(NewWorker().ShowLoadProjectDialog(file));
         controller = Program.Controller;
@@ -156,7 +132,7 @@ public class ProjectModelTests : IDisposable
         string file = programFiles + @"\" + "Notepad.evp";
         Assert.True(File.Exists(file));
 
-        NewSession();
+        TestSupport.NewSession();
         Assert.True(NewWorker().ShowLoadPrescanDialog(file));
         controller = Program.Controller;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using JalroRio;
 using JalroRio.EvaLang;
 using Microsoft.Win32;
@@ -21,20 +20,7 @@ public class ScanTests : IDisposable
 
     public ScanTests()
     {
-        Program.Settings = new AppSettings();
-        Assembly program = typeof(Program).Assembly;
-        string pool = program.GetManifestResourceNames().Single(name => name.EndsWith("StringPool.xml"));
-        using (Stream stream = program.GetManifestResourceStream(pool))
-        using (MemoryStream bytes = new MemoryStream())
-        {
-            stream.CopyTo(bytes);
-            Program.Localizer = new LocalizationStore(bytes.ToArray());
-        }
-        Program.Localizer2 = Program.Localizer;
-        Program.Controller = new ApplicationController();
-        Program.AppRuntime = Program.Controller;
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(Program.Controller, new LicenseMessageHandler());
+        TestSupport.StartBehindTheCheck();
         // The postscan would ask where to save the project.
         autoSaveProject = Program.Settings.CheckAutoSaveProject;
         Program.Settings.CheckAutoSaveProject = false;

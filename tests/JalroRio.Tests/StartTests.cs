@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using JalroRio.EvaLang;
 using Xunit;
@@ -30,16 +29,13 @@ public class StartTests
     [Fact]
     public void UploadConsentFromWelcomeScreenIsReadByUsageUpload()
     {
-        Program.Initialize();
-        // Behind the licence check: the checker exists without running the check.
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(Program.Controller, new LicenseMessageHandler());
+        TestSupport.StartBehindTheCheck();
         bool before = Program.Settings.UploadBuildData;
         try
         {
             using (WelcomeScreen welcomeScreen = new WelcomeScreen())
             {
-                CheckBox consent = (CheckBox)welcomeScreen.Controls.Find("chkRateAppOnStart", true)[0];
+                CheckBox consent = TestSupport.Find<CheckBox>(welcomeScreen, "chkRateAppOnStart");
                 consent.Checked = !before;
             }
 
@@ -54,17 +50,14 @@ public class StartTests
     [Fact]
     public void MainRibbonFormShowsItsRibbonAndViewBehindTheLicenceCheck()
     {
-        Program.Initialize();
-        // ConfirmLicense leaves the checker behind; the stand-in grants no feature.
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(Program.Controller, new LicenseMessageHandler());
+        TestSupport.StartBehindTheCheck();
         using (MainRibbonForm form = new MainRibbonForm())
         {
             form.Show();
             Application.DoEvents();
 
-            Ribbon ribbon = (Ribbon)typeof(MainRibbonForm).GetField("ribbon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            Panel content = (Panel)typeof(MainRibbonForm).GetField("contentPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Ribbon ribbon = TestSupport.Field<Ribbon>(form, "ribbon");
+            Panel content = TestSupport.Field<Panel>(form, "contentPanel");
             Assert.True(ribbon.Visible);
             Assert.NotEmpty(ribbon.Tabs);
             Assert.True(content.Visible);

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using JalroRio.EvaLang;
@@ -14,23 +12,6 @@ public class WizardTests
 {
     private static readonly FieldInfo StepField = typeof(WizardForm).GetField("_wizardPageViewIndex", BindingFlags.Instance | BindingFlags.NonPublic);
 
-    private static void StartBehindTheCheck()
-    {
-        Program.Settings = new AppSettings();
-        Assembly program = typeof(Program).Assembly;
-        string pool = program.GetManifestResourceNames().Single(name => name.EndsWith("StringPool.xml"));
-        using (Stream stream = program.GetManifestResourceStream(pool))
-        using (MemoryStream bytes = new MemoryStream())
-        {
-            stream.CopyTo(bytes);
-            Program.Localizer = new LocalizationStore(bytes.ToArray());
-        }
-        Program.Localizer2 = Program.Localizer;
-        Program.Controller = new ApplicationController();
-        typeof(ApplicationController).GetField("licenseChecker", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(Program.Controller, new LicenseMessageHandler());
-    }
-
     /// <summary>
     /// Puts the wizard on the step, clicks Next and returns the texts of the message dialogs it
     /// shows, each closed by a timer.
@@ -38,29 +19,22 @@ public class WizardTests
     private static List<string> ClickNextOn(WizardForm wizard, string step)
     {
         StepField.SetValue(wizard, Enum.Parse(StepField.FieldType, step));
-        FieldInfo messageLabel = typeof(MessageDialog).GetField("lblMessage", BindingFlags.Instance | BindingFlags.NonPublic);
         List<string> messages = new List<string>();
-        using (Timer timer = new Timer())
+        List<Type> shown = TestSupport.DialogsShownBy(TestSupport.Field<Button>(wizard, "btn_next").PerformClick, form =>
         {
-            timer.Interval = 100;
-            timer.Tick += (sender, e) =>
+            if (form is MessageDialog)
             {
-                foreach (MessageDialog dialog in Application.OpenForms.OfType<MessageDialog>().Where(form => form.Modal).ToArray())
-                {
-                    messages.Add(((Label)messageLabel.GetValue(dialog)).Text);
-                    dialog.Close();
-                }
-            };
-            timer.Start();
-            ((Button)typeof(WizardForm).GetField("btn_next", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard)).PerformClick();
-        }
+                messages.Add(TestSupport.Field<Label>(form, "lblMessage").Text);
+            }
+        });
+        Assert.All(shown, type => Assert.Equal(typeof(MessageDialog), type));
         return messages;
     }
 
     [Fact]
     public void NextLeavesTheApplicationListOnlyWithAnApplication()
     {
-        StartBehindTheCheck();
+        TestSupport.StartBehindTheCheck();
         using (WizardForm wizard = new WizardForm())
         {
             wizard.Show();
@@ -78,7 +52,7 @@ public class WizardTests
     [Fact]
     public void NextLeavesThePreBuildStepOnlyWithAnOutputPath()
     {
-        StartBehindTheCheck();
+        TestSupport.StartBehindTheCheck();
         using (WizardForm wizard = new WizardForm())
         {
             wizard.Show();

@@ -15,25 +15,7 @@ public class WorkerTests : IDisposable
 
     public WorkerTests()
     {
-        if (Program.Settings == null)
-            Program.Settings = new AppSettings();
-        if (Program.Localizer == null)
-        {
-            var assembly = typeof(Program).Assembly;
-            string name = assembly.GetManifestResourceNames().First(n => n.EndsWith("StringPool.xml"));
-            using (var stream = assembly.GetManifestResourceStream(name))
-            using (var memory = new MemoryStream())
-            {
-                stream.CopyTo(memory);
-                Program.Localizer = new LocalizationStore(memory.ToArray());
-            }
-            Program.Localizer2 = Program.Localizer;
-        }
-        if (Program.Controller == null)
-        {
-            Program.Controller = new ApplicationController();
-            Program.AppRuntime = Program.Controller;
-        }
+        TestSupport.StartBehindTheCheck();
         Program.Controller.LogMessageRaised += OnLogMessage;
         tempDir = Path.Combine(Path.GetTempPath(), "WorkerTests_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(tempDir);
