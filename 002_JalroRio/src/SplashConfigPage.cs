@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Forms.Ribbon;
 using EvaControls.PictureBoxEx;
 using LicenceServerLibrary;
 using Font = System.Drawing.Font;

@@ -50,8 +50,6 @@ namespace System.Management
 			this.items = items;
 		}
 
-		public int Count { get { return items.Count; } }
-
 		public ManagementObjectEnumerator GetEnumerator()
 		{
 			return new ManagementObjectEnumerator(items);

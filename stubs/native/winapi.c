@@ -250,11 +250,6 @@ static int create_directory(const char *path)
     return 1;
 }
 
-int CreateDirectoryA(const char *path, void *sa)
-{
-    return create_directory(path);
-}
-
 int CreateDirectoryW(const wchar16 *path, void *sa)
 {
     char *p = utf16_to_utf8(path);
@@ -302,11 +297,6 @@ static int get_file_attributes(const char *path, int level, file_attribute_data 
     d->sizeHigh = S_ISDIR(st.st_mode) ? 0 : (uint32_t)((uint64_t)st.st_size >> 32);
     d->sizeLow = S_ISDIR(st.st_mode) ? 0 : (uint32_t)st.st_size;
     return 1;
-}
-
-int GetFileAttributesExA(const char *path, int level, file_attribute_data *d)
-{
-    return get_file_attributes(path, level, d);
 }
 
 int GetFileAttributesExW(const wchar16 *path, int level, file_attribute_data *d)
@@ -365,11 +355,6 @@ static int copy_file(const char *src, const char *dst, int failIfExists)
     return 1;
 }
 
-int CopyFileA(const char *src, const char *dst, int failIfExists)
-{
-    return copy_file(src, dst, failIfExists);
-}
-
 int CopyFileW(const wchar16 *src, const wchar16 *dst, int failIfExists)
 {
     char *s = utf16_to_utf8(src), *d = utf16_to_utf8(dst);
@@ -417,23 +402,6 @@ static char *full_path(const char *path)
     res[o] = 0;
     free(src);
     return res;
-}
-
-uint32_t GetFullPathNameA(const char *path, uint32_t cap, char *buf, char **filePart)
-{
-    char *full;
-    uint32_t r;
-    if (path == NULL || *path == 0 || (full = full_path(path)) == NULL) {
-        errno = ERROR_PATH_NOT_FOUND;
-        return 0;
-    }
-    r = give_a(full, buf, cap);
-    if (filePart != NULL && r < cap) {
-        char *slash = strrchr(buf, '/');
-        *filePart = slash != NULL && slash[1] ? slash + 1 : NULL;
-    }
-    free(full);
-    return r;
 }
 
 uint32_t GetFullPathNameW(const wchar16 *path, uint32_t cap, wchar16 *buf, wchar16 **filePart)

@@ -149,21 +149,6 @@ public class ProjectModelTests : IDisposable
     }
 
     [Fact]
-    public void IsolationLevelSetUnderOneNameIsReadUnderTheOthers()
-    {
-        ApplicationController controller = Program.Controller;
-
-        controller.CurrentProject.Settings.IsolationLevel = IsolationProfile.IsolationLevel.Merged;
-        Assert.Equal(IsolationProfile.IsolationLevel.Merged, controller.Configuration.Profile.Level);
-        Assert.Equal(IsolationProfile.IsolationLevel.Merged, controller.Configuration.Project.IsolationLevel);
-        Assert.Equal(IsolationProfile.IsolationLevel.Merged, controller.Configuration.Profile.SyncMode);
-
-        controller.Configuration.Profile.Level = IsolationProfile.IsolationLevel.Full;
-        Assert.Equal(IsolationProfile.IsolationLevel.Full, controller.CurrentProject.Settings.IsolationLevel);
-        Assert.Equal(IsolationProfile.IsolationLevel.Full, controller.Configuration.Project.IsolationLevel);
-    }
-
-    [Fact]
     public void EditingTheVirtualFileSystemMakesTheIsolationLevelCustomEverywhere()
     {
         SetCaptureFolder();

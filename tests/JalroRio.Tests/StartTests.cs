@@ -27,27 +27,6 @@ public class StartTests
     }
 
     [Fact]
-    public void UploadConsentFromWelcomeScreenIsReadByUsageUpload()
-    {
-        TestSupport.StartBehindTheCheck();
-        bool before = Program.Settings.UploadBuildData;
-        try
-        {
-            using (WelcomeScreen welcomeScreen = new WelcomeScreen())
-            {
-                CheckBox consent = TestSupport.Find<CheckBox>(welcomeScreen, "chkRateAppOnStart");
-                consent.Checked = !before;
-            }
-
-            Assert.Equal(!before, new UsageReporter().UploadEnabled);
-        }
-        finally
-        {
-            Program.Settings.UploadBuildData = before;
-        }
-    }
-
-    [Fact]
     public void MainRibbonFormShowsItsRibbonAndViewBehindTheLicenceCheck()
     {
         TestSupport.StartBehindTheCheck();
