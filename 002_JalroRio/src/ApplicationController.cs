@@ -639,6 +639,10 @@ class ApplicationController
 		set
 		{
 			currentProjectState = value;
+			if (projectDocument != null)
+			{
+				projectDocument.OnProjectStateChanged();
+			}
 		}
 	}
 	

@@ -47,6 +47,20 @@ internal class FileListPanel : BaseControl
         InitializeComponent();
     }
 
+    /// <summary>A folder of the tree was selected.</summary>
+    public event VirtTreeControl.NodeClickHandler FolderSelected
+    {
+        add { this.folderTree.NodeClicked += value; }
+        remove { this.folderTree.NodeClicked -= value; }
+    }
+
+    /// <summary>The selection in the item list changed; null arguments when the list lost focus.</summary>
+    public event VirtElementListView.SelectionChangedHandler ElementSelectionChanged
+    {
+        add { this.itemList.SelectionChangedEvent += value; }
+        remove { this.itemList.SelectionChangedEvent -= value; }
+    }
+
     protected override void OnSettingsChanged()
     {
         this.columnHeader_Name.Text = Program.Localizer.Translate(LangKeys.UC_FileSystem.ColumnHeader_FileName);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using JalroRio.EvaLang;
+using JalroRio.virtTree;
 
 internal partial class MainRibbonForm : RibbonForm
 {
@@ -29,7 +30,12 @@ internal partial class MainRibbonForm : RibbonForm
         switch (kind)
         {
             case PanelKind.FileSystem:
-                return new FileListPanel();
+                FileListPanel filePanel = new FileListPanel();
+                filePanel.FolderSelected += new VirtTreeControl.NodeClickHandler(OnFileFolderSelected);
+                filePanel.ElementSelectionChanged += new VirtElementListView.SelectionChangedHandler(OnFileElementsSelected);
+                // Nothing is selected in the new panel until it reports a selection.
+                OnFileFolderSelected(filePanel, null);
+                return filePanel;
             case PanelKind.Registry:
                 RegistryEditorPanel registryPanel = new RegistryEditorPanel();
                 registryPanel.KeySelected += new RegistryEditorPanel.NodeSelectedHandler(OnRegistryKeySelected);
@@ -102,6 +108,38 @@ internal partial class MainRibbonForm : RibbonForm
     }
 
     /// <summary>
+    /// The add commands act on the selected folder below the root (the store takes no file into the
+    /// root itself); the per-element isolation items act on the selected list entries, or else on
+    /// that folder.
+    /// </summary>
+    private void OnFileFolderSelected(object sender, VirtTreeControl.NodeClickEventArgs e)
+    {
+        bool selected = e != null && e.Virt_Item.Parent != null;
+        addVirtFileButton.Enabled = selected;
+        addRealFileLocalButton.Enabled = selected;
+        addVirtFolderButton.Enabled = selected;
+        addRealFolderLocalButton.Enabled = selected;
+        fullIsolationMenuButton.Enabled = selected;
+        onlyElementIsoWriteCopyButton.Enabled = selected;
+        mergedIsolationMenuButton.Enabled = selected;
+    }
+
+    /// <summary>
+    /// Null arguments only tell that the list lost focus (to the ribbon, too); its selection stays.
+    /// </summary>
+    private void OnFileElementsSelected(object sender, VirtElementListView.SelectionChangedEventArgs e)
+    {
+        if (e == null)
+        {
+            return;
+        }
+        bool selected = e.Virt_Items != null || addVirtFileButton.Enabled;
+        fullIsolationMenuButton.Enabled = selected;
+        onlyElementIsoWriteCopyButton.Enabled = selected;
+        mergedIsolationMenuButton.Enabled = selected;
+    }
+
+    /// <summary>
     /// Virtual and linked keys and values go into a key, so they are offered below the document
     /// root only; the predefined keys are offered at the root only, as in the panel's own menu.
     /// </summary>
@@ -113,6 +151,8 @@ internal partial class MainRibbonForm : RibbonForm
         addVirtKeyButton.Enabled = isKey;
         addRealKeyLocalButton.Enabled = isKey;
         logButton.Enabled = e.SelectedKey is RegistryDocument;
+        // The default isolation items of the registry tab act on this key.
+        Program.Controller.ReportPrinter.CurrentKey = e.SelectedKey as RegistryKeyItem;
     }
 
     /// <summary>
@@ -255,6 +295,22 @@ internal partial class MainRibbonForm : RibbonForm
             || state == ApplicationController.ProjectState.Modified;
         buildExePanel.Enabled = captured;
         createExeButton.Enabled = captured;
+    }
+
+    /// <summary>
+    /// The controller calls this whenever the project state is set, from worker threads too, so
+    /// that the build panel follows edits.
+    /// </summary>
+    internal void OnProjectStateChanged()
+    {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new MethodInvoker(UpdateRibbonState));
+        }
+        else
+        {
+            UpdateRibbonState();
+        }
     }
 
     /// <summary>

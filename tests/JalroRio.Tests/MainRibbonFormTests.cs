@@ -102,6 +102,11 @@ public class MainRibbonFormTests
             Program.Controller.ResetSession();
             UpdateRibbonState(form);
             Assert.False(buildPanel.Enabled);
+
+            // An edit of the new project makes it buildable at once.
+            Program.Controller.ReportBuilder.AddVirtualDrive("D", IsolatedElement._IsolationMode.FULL);
+            Assert.True(buildPanel.Enabled);
+            Assert.True(createExe.Enabled);
         }
     }
 
@@ -110,7 +115,7 @@ public class MainRibbonFormTests
     {
         using (MainRibbonForm form = CreateForm())
         {
-            Program.Controller.ReportPrinter.Document.GetOrAddKey("TestKey");
+            RegistryKeyItem key = Program.Controller.ReportPrinter.Document.GetOrAddKey("TestKey");
             ClickTab(form, "registryTab");
             RegistryEditorPanel panel = Assert.IsType<RegistryEditorPanel>(ShownView(form));
             RibbonButton[] keyButtons = new[] { "addVirtValueButton", "addRealValueLocalButton", "addVirtKeyButton", "addRealKeyLocalButton" }
@@ -132,12 +137,52 @@ public class MainRibbonFormTests
             Assert.All(keyButtons, button => Assert.True(button.Enabled));
             Assert.False(predefinedKeys.Enabled);
 
+            // The default isolation items act on the selected key.
+            TestSupport.Field<RibbonButton>(form, "regIsoMergeButton").PerformClick();
+            Assert.Equal(IsolatedElement._IsolationMode.MERGED, key.Isolation);
+            TestSupport.Field<RibbonButton>(form, "regIsoFullButton").PerformClick();
+            Assert.Equal(IsolatedElement._IsolationMode.FULL, key.Isolation);
+
             tree.SelectedNode = tree.Nodes[0];
             Assert.All(keyButtons, button => Assert.False(button.Enabled));
             Assert.True(predefinedKeys.Enabled);
 
             list.Items[0].Selected = true;
             Assert.All(isolationButtons, button => Assert.True(button.Enabled));
+        }
+    }
+
+    [Fact]
+    public void FileTabButtonsFollowTheSelectedFolderAndActOnTheSelectedElement()
+    {
+        using (MainRibbonForm form = CreateForm())
+        {
+            Program.Controller.ReportBuilder.AddVirtualDrive("D", IsolatedElement._IsolationMode.FULL);
+            Program.Controller.ReportBuilder.AddVirtualFile("readme.txt", IsolatedElement._IsolationMode.FULL, "D");
+            ClickTab(form, "fileSystemTab");
+            FileListPanel panel = Assert.IsType<FileListPanel>(ShownView(form));
+            RibbonButton[] folderButtons = new[] { "addVirtFileButton", "addRealFileLocalButton", "addVirtFolderButton", "addRealFolderLocalButton", "onlyElementIsoWriteCopyButton" }
+                .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
+            Assert.All(folderButtons, button => Assert.False(button.Enabled));
+
+            // Selection events need window handles; the panel's reload then builds the tree.
+            JalroRio.virtTree.VirtTreeControl tree = TestSupport.Find<JalroRio.virtTree.VirtTreeControl>(panel);
+            ListView list = TestSupport.Find<ListView>(panel);
+            IntPtr treeHandle = tree.Handle;
+            IntPtr listHandle = list.Handle;
+            panel.ReloadContent();
+
+            // Nothing is added to the root itself.
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.All(folderButtons, button => Assert.False(button.Enabled));
+
+            JalroRio.virtElement readme = Program.Controller.ReportBuilder.VirtualRoot.FindItem_InPath(System.IO.Path.Combine("D", "readme.txt"));
+            tree.SelectElement(readme.Parent);
+            Assert.All(folderButtons, button => Assert.True(button.Enabled));
+
+            list.Items[0].Selected = true;
+            folderButtons[4].PerformClick();
+            Assert.Equal(IsolatedElement._IsolationMode.WRITECOPY, ((IsolatedElement)readme).Isolation);
         }
     }
 }
