@@ -1,8 +1,12 @@
+using System.Xml;
+using JalroRio;
+
 /// <summary>
-/// Options of the sandbox and build steps that the wizard and the sandbox page set for the current
-/// session.
+/// Options of the sandbox and build steps that the wizard and the sandbox page set. The sandbox
+/// clean options and the runtime choice are saved with the project; the output and project paths
+/// hold for the current session only.
 /// </summary>
-class BuildOptions
+class BuildOptions : XmlSettingsBase
 {
     private bool cleanSandbox;
     private bool autoCleanSandbox;
@@ -49,5 +53,48 @@ class BuildOptions
     {
         get { return useLoggingVersion; }
         set { useLoggingVersion = value; }
+    }
+
+    public override void ResetState()
+    {
+        cleanSandbox = false;
+        autoCleanSandbox = false;
+        outputPath = null;
+        projectPath = null;
+        useLoggingVersion = false;
+    }
+
+    public override void CreateXml(XmlElement parent, EntryFileType FileType, EvaDataSet.ApplicationsRow EntryPointRow)
+    {
+        if (FileType != EntryFileType.Project)
+            return;
+
+        XmlElement elementRoot = parent.OwnerDocument.CreateElement("BuildOptions");
+        parent.AppendChild(elementRoot);
+        SetBoolAttribute(elementRoot, "CleanSandbox", cleanSandbox);
+        SetBoolAttribute(elementRoot, "AutoCleanSandbox", autoCleanSandbox);
+        SetBoolAttribute(elementRoot, "UseLoggingVersion", useLoggingVersion);
+    }
+
+    /// <summary>
+    /// Files of the older formats carry no build options, so the current values are kept.
+    /// </summary>
+    protected override void ReadVersion4(XmlElement item, EntryFileType FileType)
+    {
+    }
+
+    protected override void ReadVersion5(XmlElement item, EntryFileType FileType)
+    {
+    }
+
+    protected override void ReadVersion6(XmlElement item, EntryFileType FileType)
+    {
+        XmlElement elementRoot = item["BuildOptions"];
+        if (FileType != EntryFileType.Project || elementRoot == null)
+            return;
+
+        cleanSandbox = GetBoolAttributeOrFalse(elementRoot, "CleanSandbox");
+        autoCleanSandbox = GetBoolAttributeOrFalse(elementRoot, "AutoCleanSandbox");
+        useLoggingVersion = GetBoolAttributeOrFalse(elementRoot, "UseLoggingVersion");
     }
 }

@@ -54,6 +54,7 @@ class ScanDocument : XmlSettingsBase
         this.m_Paths = new ProjectPaths(this);
         this.m_Info = new SessionInfo(this);
         this.m_BuildOptions = new BuildOptions();
+        this._infoParts.Add(this.m_BuildOptions);
     }
 
     #region Properties
@@ -192,7 +193,6 @@ class ScanDocument : XmlSettingsBase
     {
         this._verscansys = null;
         this.m_Paths.LastProjectFile = null;
-        this.m_BuildOptions = new BuildOptions();
 
         foreach (XmlSettingsBase eip in this._infoParts)
         {

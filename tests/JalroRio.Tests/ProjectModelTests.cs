@@ -69,6 +69,9 @@ public class ProjectModelTests : IDisposable
         controller.DataSet.Applications.Rows.Add(application);
 
         controller.CurrentProject.Settings.IsolationLevel = IsolationProfile.IsolationLevel.Full;
+        controller.Configuration.evl.eyr = true;
+        controller.Configuration.evl.eys = true;
+        controller.Configuration.BuildSettings.UseLoggingVersion = true;
 
         string file = Path.Combine(folder, "Tool.evp");
         controller.Configuration.Paths.LastProjectFile = file;
@@ -83,6 +86,9 @@ public class ProjectModelTests : IDisposable
         Assert.Equal(file, controller.Configuration.Paths.LastProjectFile);
         Assert.Equal("Notepad", controller.Configuration.Header.AppName);
         Assert.Equal(IsolationProfile.IsolationLevel.Full, controller.Configuration.Project.IsolationLevel);
+        Assert.True(controller.Configuration.evl.eyr);
+        Assert.True(controller.Configuration.evl.eys);
+        Assert.True(controller.Configuration.BuildSettings.UseLoggingVersion);
 
         JalroRio.virtElement server = controller.FileSystemStore.Root.FindItem_InPath("Server");
         Assert.NotNull(server);
