@@ -181,7 +181,7 @@ public class MainRibbonFormTests
             Assert.All(folderButtons, button => Assert.True(button.Enabled));
 
             list.Items[0].Selected = true;
-            folderButtons[4].PerformClick();
+            TestSupport.Field<RibbonButton>(form, "onlyElementIsoWriteCopyButton").PerformClick();
             Assert.Equal(IsolatedElement._IsolationMode.WRITECOPY, ((IsolatedElement)readme).Isolation);
         }
     }
