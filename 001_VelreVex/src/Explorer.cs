@@ -788,6 +788,10 @@ namespace VelreVex
 						{
 							using (FileStream fs = File.Create(m_source_path)){ }
 						}
+						if (string.Equals(Path.GetFullPath(m_source_path), Path.GetFullPath(m_target_path), StringComparison.OrdinalIgnoreCase))
+						{
+							continue;
+						}
 						// An existing file of the same name in the target is deleted first, so the
 						// copy replaces it.
 						if (File.Exists(m_target_path) )//file exists in target
@@ -828,7 +832,7 @@ namespace VelreVex
 								foreach (DirectoryInfo directory in CurrentDirectories)  
 								{
 									string newZiel = Path.Combine(m_target_path, directory.Name);
-									Directory.Move(directory.FullName, newZiel);
+									CopyDirectoryTree(directory.FullName, newZiel);
 								}
 							}  
 						}
@@ -842,6 +846,19 @@ namespace VelreVex
 				}
 				GC.Collect();
 			}  
+		}
+
+		private static void CopyDirectoryTree(string sourceDir, string targetDir)
+		{
+			Directory.CreateDirectory(targetDir);
+			foreach (string sourceFile in Directory.GetFiles(sourceDir))
+			{
+				File.Copy(sourceFile, Path.Combine(targetDir, Path.GetFileName(sourceFile)), true);
+			}
+			foreach (string subDir in Directory.GetDirectories(sourceDir))
+			{
+				CopyDirectoryTree(subDir, Path.Combine(targetDir, Path.GetFileName(subDir)));
+			}
 		}
 
 		private string getFullPathFromNodeCwDestination(TreeNode Node)
@@ -1103,22 +1120,8 @@ namespace VelreVex
 					path_string[0] = file_item_ctn_string;
 					path_string[1] = GetPathName(fullFilename);
 					path_string[2] = formatSize(fileSize);
-					if (!System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtCreationTimeFile) ) 
-					{
-						path_string[3] = formatDate(dtCreationTimeFile.AddHours(1.00));
-					}
-					else
-					{
-						path_string[3] = formatDate(dtCreationTimeFile); 
-					}
-					if (!System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtLastWriteFile) ) 
-					{
-						path_string[4] = formatDate(dtLastWriteFile.AddHours(1.00));
-					}
-					else
-					{
-						path_string[4] = formatDate(dtLastWriteFile); 
-					}
+					path_string[3] = formatDate(dtCreationTimeFile); 
+					path_string[4] = formatDate(dtLastWriteFile); 
 
 					bool isPDFXControlInstalled = false;
 					a.j targetPDFXConformance = a.j.kPDFXUnknown;
@@ -1531,6 +1534,7 @@ namespace VelreVex
 			// PopulateDirectory must run before the recursion, because it creates the child nodes
 			// the next segment is matched against.
 			PopulateDirectory(treeNode_find, treeNode_find.Nodes); treeNode_find.Expand();
+			request_from_hotfolder_or_folder_selection = true; treeView_dirs.SelectedNode = treeNode_find;
 			if (Dirs.Length > 1)
 			{string path2 = "";	for (int i = 1; i < Dirs.Length; i++)
 				{if (!(string.IsNullOrEmpty(path2))){path2 = path2 + Path.DirectorySeparatorChar; } path2 = path2 + Dirs[i];	} //reassempl all other string parts 
