@@ -70,7 +70,7 @@ namespace VelreVex
                         e.Cancel = true;
                         break;
                     }
-                } while (Length == 1024 * 100);
+                } while (Length > 0);
                 b.Flush();
             }
 
