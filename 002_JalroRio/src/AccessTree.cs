@@ -50,9 +50,8 @@ internal class AccessTree {
         if (path.Length <= iw) {
             return AccessTree.Access.None;
         }
-        // This name comparison is ordinal and case-sensitive, unlike PruneTree, so a path must
-        // match the stored case exactly.
-        if (!required && path[iw] != name) {
+        // This name comparison is ordinal and ignores case, like PruneTree.
+        if (!required && !string.Equals(path[iw], name, System.StringComparison.OrdinalIgnoreCase)) {
             return AccessTree.Access.None;
         }
         // The first child returning a non-None access wins, so insertion order decides between
