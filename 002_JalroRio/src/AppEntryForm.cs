@@ -110,6 +110,8 @@ internal partial class AppEntryForm : DocumentForm
                 // With no row given, a new row is built here but only added to the table further
                 // down, after the name and path fields have been filled in.
                 row = currentRow == null ? Program.Controller.DataSet.Applications.NewApplicationsRow() : currentRow;
+                if (currentRow != null)
+                    currentRow.BeginEdit();
                 // The row being edited is passed along so it can be told apart from the other
                 // entries when the name is made unique.
                 row.AppName = Program.Controller.ToolsCatalog.GenerateUniqueName(txt_appName.Text, currentRow);
@@ -198,6 +200,8 @@ internal partial class AppEntryForm : DocumentForm
                 {
                     RowInfoStore.RemoveTertiaryInfo(row);
                 }
+                if (currentRow != null)
+                    currentRow.EndEdit();
                 e.Cancel = false;
             }
             catch (FileSystemEntry.PathNotRootedException)
@@ -211,6 +215,11 @@ internal partial class AppEntryForm : DocumentForm
             catch (Exception ex)
             {
                 BackgroundWorkerBase.ReportError(ex.Message, ex, true, false);
+            }
+            finally
+            {
+                if (e.Cancel && currentRow != null)
+                    currentRow.CancelEdit();
             }
         }
     }
