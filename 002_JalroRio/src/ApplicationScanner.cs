@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 
 using JalroRio;
 
@@ -139,6 +140,9 @@ internal class ApplicationScanner
         }
     }
 
+    [DllImport("user32.dll", SetLastError = true)]
+    private static extern bool DestroyIcon(IntPtr hIcon);
+
     public static void ExtractIcons(EvaDataSet.ApplicationsRow xAR)
     {
         // Exception handler to prevent failure of whole application if one entry icons cause an exception
@@ -153,11 +157,19 @@ internal class ApplicationScanner
             {
                 if (lIcon[0] != IntPtr.Zero)
                 {
-                    xAR.icon = System.Drawing.Icon.FromHandle(lIcon[0]).ToBitmap();
+                    using (Icon xIcon = System.Drawing.Icon.FromHandle(lIcon[0]))
+                    {
+                        xAR.icon = xIcon.ToBitmap();
+                    }
+                    DestroyIcon(lIcon[0]);
                 }
                 if (sIcon[0] != IntPtr.Zero)
                 {
-                    xAR.iconSmall = System.Drawing.Icon.FromHandle(sIcon[0]).ToBitmap();
+                    using (Icon xIcon = System.Drawing.Icon.FromHandle(sIcon[0]))
+                    {
+                        xAR.iconSmall = xIcon.ToBitmap();
+                    }
+                    DestroyIcon(sIcon[0]);
                 }
             }
             else
