@@ -107,7 +107,7 @@ internal class FileAssociationPanel : BaseControl {
 	}
 
 	private void OnGridKeyPress(object sender, KeyPressEventArgs e) {
-		// Delete is noted in KeyDown and acted on here in KeyPress. The flag is cleared on every
+		// Delete raises no KeyPress, so it is acted on in KeyDown. The flag is cleared on every
 		// key press, so a stale Delete never removes a row later.
 		if(deletePressed) {
 			RemoveSelectedAssociation();
@@ -118,7 +118,7 @@ internal class FileAssociationPanel : BaseControl {
 
 	private void OnGridKeyDown(object sender, KeyEventArgs e) {
 		if(e.KeyCode == Keys.Delete) {
-			deletePressed = true;
+			RemoveSelectedAssociation();
 		}
 	}
 	private void OnRollbackCheckStateChanged(object sender, EventArgs e) {
@@ -171,11 +171,13 @@ internal class FileAssociationPanel : BaseControl {
 			this.associationTable.Rows.Add(row);
 			if(!association.xp()) {
 				int actualcolumn = 0;
+				bool found = false;
 				for(int actualfile = 0; actualfile < Program.Controller.fae.Applications.Rows.Count; actualfile++) {
 					EvaDataSet.ApplicationsRow app = (EvaDataSet.ApplicationsRow)Program.Controller.fae.Applications.Rows[actualfile];
 					if(app.eps && !app.epv) {
 						actualcolumn++;
 						if(app == association.erm) {
+							found = true;
 							break;
 						}
 					}
@@ -184,7 +186,7 @@ internal class FileAssociationPanel : BaseControl {
 				// applications that pass the same eps/!epv test as the header loop gives this
 				// association's column. With shown A, hidden B and shown C, an erm of C gives
 				// column 2.
-				row[actualcolumn] = true;
+				if(found) row[actualcolumn] = true;
 			}
 		}
 	}
