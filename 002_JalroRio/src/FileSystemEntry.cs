@@ -410,13 +410,27 @@ internal abstract class FileSystemEntry : IsolatedElement
       if (itemTemp.GetType() == typeof(RegistryRootItem))
       {
         itemstrCompare = (FileSystemEntry)searchItem.FindItem(itemTemp.Name, new List<Type>() { typeof(RegistryRootItem) });
-        // For these two types, no null check is made on the match before recursing.
-        MergeChildren(itemstrCompare, itemTemp, parentDirectory);
+        // For these two types, a node without a match is added as new, like a folder.
+        if (itemstrCompare != null)
+          MergeChildren(itemstrCompare, itemTemp, parentDirectory);
+        else
+        {
+          parentDirectory.AddItem_WithPath(itemTemp, false, false);
+          itemTemp.PropagateIsolation(IsolatedElement._IsolationMode.FULL);
+          itemTemp.Scope = IsolatedElement.ItemScope.Modified;
+        }
       }
       else if (itemTemp.GetType() == typeof(PathNode))
       {
         itemstrCompare = (FileSystemEntry)searchItem.FindItem(itemTemp.Name, new List<Type>() { typeof(PathNode) });
-        MergeChildren(itemstrCompare, itemTemp, parentDirectory);
+        if (itemstrCompare != null)
+          MergeChildren(itemstrCompare, itemTemp, parentDirectory);
+        else
+        {
+          parentDirectory.AddItem_WithPath(itemTemp, false, false);
+          itemTemp.PropagateIsolation(IsolatedElement._IsolationMode.FULL);
+          itemTemp.Scope = IsolatedElement.ItemScope.Modified;
+        }
       }
       else if (itemTemp.GetType() == typeof(FolderNode))
       {

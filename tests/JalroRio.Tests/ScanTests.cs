@@ -59,6 +59,26 @@ public class ScanTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// Runs a postscan and gives the files of the virtual root when it starts to copy them into
+    /// the build folder. The copy reads each file from its drive's path, which ends in a hidden
+    /// string; with its placeholder the copy fails and the program drops the file's entry.
+    /// </summary>
+    private static List<string> RunPostscan()
+    {
+        ScanWorker postscan = new ScanWorker();
+        postscan.WorkInBackground = false;
+        string copying = Program.Localizer.GetLangEntryFromKey(LangKeys.Worker_ScanOperator.Status_SaveChildrenInFolder);
+        List<string> filesFound = null;
+        postscan.Worker_ProgressChangedEx += (sender, e) =>
+        {
+            if (filesFound == null && (string)e.UserState == copying)
+                filesFound = Descendants(Program.Controller.ReportBuilder.VirtualRoot).OfType<SizedNode>().Select(file => file.FormatPath(false, false, false)).ToList();
+        };
+        Assert.True(postscan.TryRunPostscan());
+        return filesFound;
+    }
+
     [Fact]
     public void PostscanFindsExactlyTheFileAndRegistryValueAddedAfterThePrescan()
     {
@@ -71,24 +91,31 @@ public class ScanTests : IDisposable
         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyName, true))
             key.SetValue("Added", "added");
 
-        // The files found are those of the virtual root when the postscan starts to copy them into
-        // the build folder. The copy reads each file from its drive's path, which ends in a hidden
-        // string; with its placeholder the copy fails and the program drops the file's entry.
-        ScanWorker postscan = new ScanWorker();
-        postscan.WorkInBackground = false;
-        string copying = Program.Localizer.GetLangEntryFromKey(LangKeys.Worker_ScanOperator.Status_SaveChildrenInFolder);
-        List<string> filesFound = null;
-        postscan.Worker_ProgressChangedEx += (sender, e) =>
-        {
-            if (filesFound == null && (string)e.UserState == copying)
-                filesFound = Descendants(Program.Controller.ReportBuilder.VirtualRoot).OfType<SizedNode>().Select(file => file.FormatPath(false, false, false)).ToList();
-        };
-        Assert.True(postscan.TryRunPostscan());
+        List<string> filesFound = RunPostscan();
         Assert.Equal(ApplicationController.ProjectState.Session_RunPostscan, Program.Controller.CurrentProjectState);
 
         Assert.Equal(new[] { Path.Combine(scratch.TrimStart(Path.DirectorySeparatorChar), "area", "added.txt") }, filesFound);
         RegistryValueElement value = Assert.Single(Descendants(Program.Controller.ReportPrinter.Merged).OfType<RegistryValueElement>());
         Assert.Equal("Added", value.Name);
         Assert.Equal("added", value.Value2);
+    }
+
+    [Fact]
+    public void PostscanOfADriveThePrescanDidNotSeeTakesItsFilesAsNew()
+    {
+        ScanWorker prescan = new ScanWorker();
+        prescan.WorkInBackground = false;
+        Assert.True(prescan.TryRunPrescan());
+
+        string second = Path.Combine(scratch, "second");
+        Directory.CreateDirectory(second);
+        File.WriteAllText(Path.Combine(second, "new.txt"), "new");
+        Program.Controller.ReportBuilder.DriveList.AddChildNamed(second).Selected = true;
+
+        List<string> filesFound = null;
+        // An error the merge reports shows a message box, which is closed.
+        Assert.Empty(TestSupport.DialogsShownBy(() => filesFound = RunPostscan()));
+
+        Assert.Equal(new[] { Path.Combine(second.TrimStart(Path.DirectorySeparatorChar), "new.txt") }, filesFound);
     }
 }
