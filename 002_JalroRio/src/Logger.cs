@@ -144,6 +144,10 @@ class Logger
 
     private Boolean IsSeverityLogged(LogSeverity aMsgType, LogLevel aLogType)
     {
+        // Verbose messages are details, logged only where Debug ones are.
+        if (aMsgType == LogSeverity.Verbose)
+            aMsgType = LogSeverity.Debug;
+
         switch (aLogType)
         {
             case LogLevel.Off:
@@ -152,14 +156,14 @@ class Logger
             }
             case LogLevel.Minimal:
             {
-                if (aMsgType > LogSeverity.Info)
+                if (aMsgType < LogSeverity.Warning)
                     return false;
 
                 break;
             }
             case LogLevel.Moderate:
             {
-                if (aMsgType > LogSeverity.Warning)
+                if (aMsgType < LogSeverity.Info)
                     return false;
 
                 break;
@@ -193,11 +197,16 @@ class Logger
 
         mEntries.Add(aLogItem);
 
-        mLock.ReleaseMutex();
-
-        if (Enabled == true)
+        try
         {
-            AppendToFile(DateTime.Now.ToString(StringTable.een(38709)) + StringTable.een(38098) + strMsg + (e != null ? StringTable.een(38097) + e.ToString() : ""));
+            if (Enabled == true)
+            {
+                AppendToFile(DateTime.Now.ToString(StringTable.een(38709)) + StringTable.een(38098) + strMsg + (e != null ? StringTable.een(38097) + e.ToString() : ""));
+            }
+        }
+        finally
+        {
+            mLock.ReleaseMutex();
         }
     }
 }

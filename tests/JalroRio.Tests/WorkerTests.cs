@@ -98,6 +98,8 @@ public class WorkerTests : IDisposable
         Assert.Equal(1, worker.StagesReached);
         string stopped = Program.Localizer.GetLocMessageText(LangKeys.EvaSession.msg_error_WorkerStopped);
         Assert.Contains(messages, m => m.Message == stopped && m.Severity == Logger.LogSeverity.Error);
+        // The log keeps errors at its default level, the least it offers.
+        Assert.Contains(stopped, Program.Controller.ezl.Contents);
     }
 
     [Fact]
