@@ -92,7 +92,7 @@ internal class ProfileElement : ElementNode
             return false;
 
 
-        XmlElement rootForReadXml = xmlFile[UConst.Tree_DatabaseName];
+        XmlElement rootForReadXml = AbsolutRoot[UConst.Tree_DatabaseName];
 
         if (rootForReadXml == null)
             return false;
