@@ -190,6 +190,12 @@ class ProgressStatusForm : DocumentForm
         // Log messages are ignored while the manager reports the status form as disabled.
         if (StatusFormManager.GetInstance().StatusFormEnabled)
         {
+            // The progress bar belongs to the UI thread, so updates from other threads are queued there.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new ApplicationController.LogEventHandler(OnLogMessageRaised), sender, e);
+                return;
+            }
             // The log event fields are reused as status inputs. ShowInLog drives the title update,
             // Destination sets the mode, and Code gives the percent.
             SetStatus(e.Message, e.ShowInLog, e.Destination, e.Code);
