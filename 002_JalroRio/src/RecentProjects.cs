@@ -73,8 +73,8 @@ class RecentProjects {
             return false;
         }
 
-        // Assumes the stored history exists; a null history throws here.
+        // A null history means nothing has been stored yet.
         StringCollection Project_History = Program.Settings.ProjectHistory;
-        return Project_History.Contains(item);
+        return Project_History != null && Project_History.Contains(item);
     }
 }
