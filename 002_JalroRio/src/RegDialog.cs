@@ -383,7 +383,8 @@ internal class ItemPickerDialog : DocumentForm
             NodeKind status = (NodeKind)e.Node.Tag;
             while(true)
             {
-                if (status != NodeKind.Key)
+                bool unloaded = e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Tag != null && (NodeKind)e.Node.Nodes[0].Tag == NodeKind.Placeholder;
+                if (status != NodeKind.Key && !(status == NodeKind.Partial && unloaded))
                     break;
                 
                 if(restore)
@@ -427,14 +428,17 @@ internal class ItemPickerDialog : DocumentForm
             else
             {
                 // After an uncheck, the walk stops as soon as any sibling on the way up is still
-                // checked or partial. The cascade to children below only runs when no such sibling
-                // is found.
-                while (tn.Parent != null)
+                // checked or partial. The cascade to children below runs in either case.
+                bool stop = false;
+                while (tn.Parent != null && !stop)
                 {
                     foreach (TreeNode subNode in tn.Parent.Nodes)
                     {
                         if (subNode.Checked || (NodeKind)subNode.Tag == NodeKind.Partial)
-                            return;
+                        {
+                            stop = true;
+                            break;
+                        }
                     }
                     tn = tn.Parent;
                 }
