@@ -271,6 +271,10 @@ internal class RegistryMirror {
         RegistryValueElement valueItem = ni.GetOrAddValue(keyName);
         ((IsolatedElement)valueItem).Isolation = isolation;
         ((IsolatedElement)valueItem).Scope = IsolatedElement.ItemScope.System;
+        // A key that cannot be opened leaves the value item in the tree, but with no data.
+        if (registryKey == null) {
+            return valueItem;
+        }
         valueItem.Value2 = registryKey.GetValue(keyName);
         valueItem.ValueKind = registryKey.GetValueKind(keyName);
         return valueItem;
