@@ -136,8 +136,8 @@ internal class UsageReporter
                 App_Row.App_Version = dll_version;
                 App_Row.App_Mode = (int)Program.Controller.LicenseChecker.ProgramVersion;
                 App_Row.OS_Type = Get_OS_Description();
-                App_Row.OS_Version = Environment.OSVersion.ServicePack;
-                App_Row.OS_ServicePack = Environment.OSVersion.Version.ToString();
+                App_Row.OS_Version = Environment.OSVersion.Version.ToString();
+                App_Row.OS_ServicePack = Environment.OSVersion.ServicePack;
 
                 // OS_Arch stays unset when the variable is missing or empty.
                 var proc_id = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
