@@ -327,6 +327,7 @@ internal class ValueEditDialog : DocumentForm
             // We couldnt convert the value
             MessageDialog.ShowError(Program.Localizer.cyq(ExtMessageBox.title_error), 
                 Program.Localizer.cyq(ExtMessageBox.StandardErrorNews), ex);
+            kindOfValue = RegistryValueKind.Unknown;
         }
     }
 
@@ -423,10 +424,11 @@ internal class ValueEditDialog : DocumentForm
         }
         
         // Editing an existing value skips the empty-name check below and returns OK after
-        // conversion, even when the conversion reported an error.
+        // conversion, unless the conversion reported an error.
         if (isValue && (!isNew))
         {
             ConvertToValue();
+            if (kindOfValue == RegistryValueKind.Unknown) return;
             this.DialogResult = DialogResult.OK;
             return;
         }
