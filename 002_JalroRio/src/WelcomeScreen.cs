@@ -341,8 +341,13 @@ class WelcomeScreen : DocumentForm
     private void btnLastProject_Click(object sender, EventArgs e)
     {
         // get last project path to open
+        Button button = sender as Button;
+        if (button == null)
+        {
+            return;
+        }
         LoadRequested = true;
-        ProjectToLoad = (string)((Button)sender).Tag;
+        ProjectToLoad = (string)button.Tag;
         Close();
     }
 
