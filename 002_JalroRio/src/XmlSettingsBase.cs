@@ -48,6 +48,12 @@ abstract class XmlSettingsBase
         if (String.Compare(strFileType, StringTable.een(37958), true) == 0)
             return EntryFileType.Tertiary;
 
+        if (String.Compare(strFileType, StringTable.een(38014), true) == 0)
+            return EntryFileType.Quaternary;
+
+        if (String.Compare(strFileType, StringTable.een(37990), true) == 0)
+            return EntryFileType.Quinary;
+
         return EntryFileType.Unspecified;
     }
 
