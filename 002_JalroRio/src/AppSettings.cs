@@ -44,11 +44,6 @@ internal class AppSettings {
         set { JalroRio.Properties.Settings.Instance.ThemeColor = value; }
     }
 
-    public string ewn {
-        get { return ThemeColor; }
-        set { ThemeColor = value; }
-    }
-
     public string Language {
         get { return JalroRio.Properties.Settings.Instance.Language; }
         set { JalroRio.Properties.Settings.Instance.Language = value; }

@@ -278,7 +278,7 @@ class ApplicationController
 	{
 		if (Program.Controller.Preferences.IsHeadless == false)
 		{
-			if (Program.Localizer.fdc == 0)
+			if (Program.Localizer.Region == 0)
 			{
 				LanguageForm languageForm = new LanguageForm();
 				languageForm.ShowDialog();
@@ -294,12 +294,12 @@ class ApplicationController
 				LicenseForm licenseForm = new LicenseForm(false);
 				if (licenseForm.ShowDialog() == DialogResult.OK)
 				{
-					Program.Controller.LogMessage(Program.Localizer.cyq(LangKeys.MainForm.log_license_accepted), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.Normal, 0, true);
+					Program.Controller.LogMessage(Program.Localizer.Translate(LangKeys.MainForm.log_license_accepted), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.Normal, 0, true);
 					Program.Settings.LicenceAgreementAccepted = true;
 				}
 				else
 				{
-					BackgroundWorkerBase.ReportError(Program.Localizer.cyq(LangKeys.MainForm.log_license_decline), null, false, false);
+					BackgroundWorkerBase.ReportError(Program.Localizer.Translate(LangKeys.MainForm.log_license_decline), null, false, false);
 					return false;
 				}
 			}
@@ -316,10 +316,10 @@ class ApplicationController
 				LicenseForm2 licenseForm2 = new LicenseForm2();
 				if (licenseForm2.ShowDialog() != DialogResult.OK)
 				{
-					BackgroundWorkerBase.ReportError(Program.Localizer.cyq(LangKeys.MainForm.log_license_decline), null, false, false);
+					BackgroundWorkerBase.ReportError(Program.Localizer.Translate(LangKeys.MainForm.log_license_decline), null, false, false);
 					return false;
 				}
-				Program.Controller.LogMessage(Program.Localizer.cyq(LangKeys.MainForm.log_license_accepted), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.Normal, 0, true);
+				Program.Controller.LogMessage(Program.Localizer.Translate(LangKeys.MainForm.log_license_accepted), false, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.Normal, 0, true);
 				break;
 			case LicenseHandler.Program_Version.EvaDemo:
 				
@@ -406,22 +406,6 @@ class ApplicationController
 		get
 		{
 			return exporter;
-		}
-	}
-	
-	public EvaDataSet fae
-	{
-		get
-		{
-			return dataSet;
-		}
-	}
-	
-	public Logger ezl
-	{
-		get
-		{
-			return logger;
 		}
 	}
 	
@@ -545,18 +529,18 @@ class ApplicationController
 			// through to creating a row.
 			foreach (EvaDataSet.ApplicationsRow row in rows)
 			{
-				row.eps = value;
+				row.IsSelected = value;
 				return;
 			}
 			
 
 			EvaDataSet.ApplicationsRow newRow = dataSet.Applications.NewApplicationsRow();
-			newRow.eps = value;
-			newRow.epv = true;
-			newRow.epm = "Eva1.exe";
+			newRow.IsSelected = value;
+			newRow.IsAdditionalApp = true;
+			newRow.Name = "Eva1.exe";
 			// The helper path is built under the system directory.
-			newRow.epw = Path.Combine(Environment.SystemDirectory, "Eva1.exe");
-			newRow.eqc = System.Guid.NewGuid();
+			newRow.AppPath = Path.Combine(Environment.SystemDirectory, "Eva1.exe");
+			newRow.AppId = System.Guid.NewGuid();
 			dataSet.Applications.AddRow(newRow);
 		}
 	}
@@ -572,18 +556,18 @@ class ApplicationController
 			EvaDataSet.ApplicationsRow[] rows = (EvaDataSet.ApplicationsRow[])(dataSet.Applications.Select(dataSet.Applications.IsAdditionalAppColumn.ColumnName + StringTable.een(45927) + dataSet.Applications.NameColumn.ColumnName + StringTable.een(45863)));
 			foreach (EvaDataSet.ApplicationsRow row in rows)
 			{
-				row.eps = value;
+				row.IsSelected = value;
 				return;
 			}
 			
 
 			EvaDataSet.ApplicationsRow newRow = dataSet.Applications.NewApplicationsRow();
-			newRow.eps = value;
-			newRow.epv = true;
-			newRow.epm = "Eva2.exe";
+			newRow.IsSelected = value;
+			newRow.IsAdditionalApp = true;
+			newRow.Name = "Eva2.exe";
 			// The helper path is built under the ProgramFiles environment variable.
-			newRow.epw = Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"), "Eva2.exe");
-			newRow.eqc = System.Guid.NewGuid();
+			newRow.AppPath = Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"), "Eva2.exe");
+			newRow.AppId = System.Guid.NewGuid();
 			dataSet.Applications.AddRow(newRow);
 		}
 	}
@@ -599,18 +583,18 @@ class ApplicationController
 			EvaDataSet.ApplicationsRow[] rows = (EvaDataSet.ApplicationsRow[])(dataSet.Applications.Select(dataSet.Applications.IsAdditionalAppColumn.ColumnName + StringTable.een(45927) + dataSet.Applications.NameColumn.ColumnName + StringTable.een(45301)));
 			foreach (EvaDataSet.ApplicationsRow row in rows)
 			{
-				row.eps = value;
+				row.IsSelected = value;
 				return;
 			}
 			
 
 			EvaDataSet.ApplicationsRow newRow = dataSet.Applications.NewApplicationsRow();
-			newRow.eps = value;
-			newRow.epv = true;
-			newRow.epm = "PresentAuto.exe";
+			newRow.IsSelected = value;
+			newRow.IsAdditionalApp = true;
+			newRow.Name = "PresentAuto.exe";
 			// The helper path is a bare file name and resolves against the working folder.
-			newRow.epw = "PresentAuto.exe";
-			newRow.eqc = System.Guid.NewGuid();
+			newRow.AppPath = "PresentAuto.exe";
+			newRow.AppId = System.Guid.NewGuid();
 			dataSet.Applications.AddRow(newRow);
 		}
 	}
@@ -711,12 +695,12 @@ class ApplicationController
 		get
 		{
 			// A null or unrecognised setting reads as Default.
-			if (string.Equals(Program.Settings.ewn, StringTable.een(45212)))
+			if (string.Equals(Program.Settings.ThemeColor, StringTable.een(45212)))
 			{
 				return LanguageOption.Default;
 			}
 			
-			if (string.Equals(Program.Settings.ewn, StringTable.een(45201)))
+			if (string.Equals(Program.Settings.ThemeColor, StringTable.een(45201)))
 			{
 				return LanguageOption.Alternate;
 			}
@@ -729,15 +713,15 @@ class ApplicationController
 			{
 				case LanguageOption.Default:
 					
-					Program.Settings.ewn = StringTable.een(45212);
+					Program.Settings.ThemeColor = StringTable.een(45212);
 					break;
 				case LanguageOption.Alternate:
 					
-					Program.Settings.ewn = StringTable.een(45201);
+					Program.Settings.ThemeColor = StringTable.een(45201);
 					break;
 				default:
 					
-					Program.Settings.ewn = StringTable.een(45212);
+					Program.Settings.ThemeColor = StringTable.een(45212);
 					break;
 			}
 		}
@@ -778,7 +762,7 @@ class ApplicationController
 	{
 		if (Program.Controller.CurrentProjectState != ProjectState.None)
 		{
-			MessageDialog dialog = new MessageDialog(Program.Localizer.cyq(LangKeys.MainForm.msg_newProject_title), Program.Localizer.cyq(LangKeys.MainForm.msg_newProject_text), MessageDialog.IconKind.Question, MessageDialog.ButtonMode.YesNo, false, null);
+			MessageDialog dialog = new MessageDialog(Program.Localizer.Translate(LangKeys.MainForm.msg_newProject_title), Program.Localizer.Translate(LangKeys.MainForm.msg_newProject_text), MessageDialog.IconKind.Question, MessageDialog.ButtonMode.YesNo, false, null);
 			if (dialog.ShowDialog() != DialogResult.Yes)
 			{
 				return false;
@@ -888,7 +872,7 @@ class ApplicationController
 			toolTip.IsBalloon = true;
 			// The balloon sits 30 px right of the box and three box heights above it, and it
 			// closes after 3000 ms.
-			toolTip.Show(Program.Localizer.cyq(LangKeys.EvaSession.msg_tooltip_Invalid_Char) + (isInput == true ? " (Input)" : " (Output)"), textBox, 30, -textBox.Height * 3, 3000);
+			toolTip.Show(Program.Localizer.Translate(LangKeys.EvaSession.msg_tooltip_Invalid_Char) + (isInput == true ? " (Input)" : " (Output)"), textBox, 30, -textBox.Height * 3, 3000);
 			// Replacing Text moves the caret, so it is put back at the end of the cleaned text.
 			textBox.SelectionStart = cleaned.Length;
 		}
@@ -921,19 +905,19 @@ class ApplicationController
 			{
 				case XmlSettingsBase.EntryFileType.All:
 					
-					filter = filter + Program.Localizer.cyq(LangKeys.FileTypes.all) + "(.eva,.evo)|*.eva;*.evo;";
+					filter = filter + Program.Localizer.Translate(LangKeys.FileTypes.all) + "(.eva,.evo)|*.eva;*.evo;";
 					break;
 				case XmlSettingsBase.EntryFileType.Eva:
 					
-					filter = filter + Program.Localizer.cyq(LangKeys.FileTypes.eve) + "(.eva)|*.eva;";
+					filter = filter + Program.Localizer.Translate(LangKeys.FileTypes.eve) + "(.eva)|*.eva;";
 					break;
 				case XmlSettingsBase.EntryFileType.Evo:
 					
-					filter = filter + Program.Localizer.cyq(LangKeys.FileTypes.evo) + "(.evo)|*.evo;";
+					filter = filter + Program.Localizer.Translate(LangKeys.FileTypes.evo) + "(.evo)|*.evo;";
 					break;
 				case XmlSettingsBase.EntryFileType.Evp:
 					
-					filter = filter + Program.Localizer.cyq(LangKeys.FileTypes.evp) + "(.evp)|*.evp;";
+					filter = filter + Program.Localizer.Translate(LangKeys.FileTypes.evp) + "(.evp)|*.evp;";
 					break;
 			}
 			
@@ -944,7 +928,7 @@ class ApplicationController
 	
 	public void UpdateWindowTitle()
 	{
-		Configuration.Signatures.eym = Configuration.Header.FullPath + @"\EV.interface";
+		Configuration.Signatures.InterfacePath = Configuration.Header.FullPath + @"\EV.interface";
 	}
 	
 	/// <summary>
@@ -1035,7 +1019,7 @@ class ApplicationController
 		
 		if (showDialog)
 		{
-			MessageDialog.ShowError(Program.Localizer.cyq(LangKeys.EvaSession.msg_error_CommonError), message, exception);
+			MessageDialog.ShowError(Program.Localizer.Translate(LangKeys.EvaSession.msg_error_CommonError), message, exception);
 		}
 		
 	}
@@ -1077,7 +1061,7 @@ class ApplicationController
 	public void BrowseAndRunSetup()
 	{
 		System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
-		dialog.Title = Program.Localizer.cyq(LangKeys.MainForm.msg_dialog_RunSetup_Title);
+		dialog.Title = Program.Localizer.Translate(LangKeys.MainForm.msg_dialog_RunSetup_Title);
 		dialog.FileName = string.Empty;
 		dialog.InitialDirectory = string.Empty;
 		dialog.DefaultExt = string.Empty;

@@ -15,34 +15,34 @@ class BuildOptions : XmlSettingsBase
     private bool useLoggingVersion;
 
     /// <summary>Clean the sandbox (check box "is clean").</summary>
-    public bool eyr
+    public bool CleanSandbox
     {
         get { return cleanSandbox; }
         set { cleanSandbox = value; }
     }
 
     /// <summary>Clean the sandbox automatically.</summary>
-    public bool eys
+    public bool AutoCleanSandbox
     {
         get { return autoCleanSandbox; }
         set { autoCleanSandbox = value; }
     }
 
     /// <summary>Number of applications in the project; the wizard needs at least one.</summary>
-    public int eyv
+    public int ApplicationCount
     {
         get { return Program.Controller.DataSet.Applications.Rows.Count; }
     }
 
     /// <summary>Output path of the build.</summary>
-    public string exw
+    public string OutputPath
     {
         get { return outputPath; }
         set { outputPath = value; }
     }
 
     /// <summary>Project path that a build started during initialisation needs.</summary>
-    public string exx
+    public string ProjectPath
     {
         get { return projectPath; }
         set { projectPath = value; }

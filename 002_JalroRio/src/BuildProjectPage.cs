@@ -36,8 +36,8 @@ internal class BuildProjectPage : BaseControl
 
 	public override void OnContentReloaded()
 	{
-		buildPathBox.Text = Program.Controller.Configuration.evm.exw ?? string.Empty;
-		projectPathBox.Text = Program.Controller.Configuration.evm.exx ?? string.Empty;
+		buildPathBox.Text = Program.Controller.Configuration.BuildSettings.OutputPath ?? string.Empty;
+		projectPathBox.Text = Program.Controller.Configuration.BuildSettings.ProjectPath ?? string.Empty;
 		saveProjectCheck.Checked = projectPathBox.Text.Length > 0;
 		projectPathBox.Enabled = projectPathBrowse.Enabled = saveProjectCheck.Checked;
 	}
@@ -54,12 +54,12 @@ internal class BuildProjectPage : BaseControl
 
 	private void OnBuildPathChanged(object sender, EventArgs e)
 	{
-		Program.Controller.Configuration.evm.exw = buildPathBox.Text;
+		Program.Controller.Configuration.BuildSettings.OutputPath = buildPathBox.Text;
 	}
 
 	private void OnProjectPathChanged(object sender, EventArgs e)
 	{
-		Program.Controller.Configuration.evm.exx = saveProjectCheck.Checked ? projectPathBox.Text : string.Empty;
+		Program.Controller.Configuration.BuildSettings.ProjectPath = saveProjectCheck.Checked ? projectPathBox.Text : string.Empty;
 	}
 
 	private void OnSaveProjectChanged(object sender, EventArgs e)

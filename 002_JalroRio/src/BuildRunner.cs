@@ -79,7 +79,7 @@ class BuildRunner : BackgroundWorkerBase
         List<EvaDataSet.ApplicationsRow> entryPoints = new List<EvaDataSet.ApplicationsRow>();
         foreach (EvaDataSet.ApplicationsRow row in Program.Controller.DataSet.Applications.Rows)
         {
-            if (row.eps)
+            if (row.IsSelected)
                 entryPoints.Add(row);
         }
         if (entryPoints.Count == 0)
@@ -139,9 +139,9 @@ class BuildRunner : BackgroundWorkerBase
 
         ReportStatus(ProgressStage.Finish, 0, LangKeys.Worker_BuildOperator.Status_FinishWork);
         // The project path of the pre-build step saves the project beside the build.
-        if (!string.IsNullOrEmpty(configuration.evm.exx))
+        if (!string.IsNullOrEmpty(configuration.BuildSettings.ProjectPath))
         {
-            new ProjectFileWorker().SaveFile(Program.Controller.ReportBuilder.VirtualRoot, Program.Controller.ReportPrinter.Merged, Program.Controller.Exporter, Program.Controller.ReportBuilder.DriveList, Program.Controller.ReportPrinter.Store, configuration.evm.exx, XmlSettingsBase.EntryFileType.Evp);
+            new ProjectFileWorker().SaveFile(Program.Controller.ReportBuilder.VirtualRoot, Program.Controller.ReportPrinter.Merged, Program.Controller.Exporter, Program.Controller.ReportBuilder.DriveList, Program.Controller.ReportPrinter.Store, configuration.BuildSettings.ProjectPath, XmlSettingsBase.EntryFileType.Evp);
         }
         Program.Controller.LogMessage(Program.Localizer.GetString(LangKeys.EvaSession.log_BuildTime) + (DateTime.Now - start), true, Logger.LogSeverity.Info, StatusFormManager.StatusFormMode.StatusLogOnly, 0, true);
         ReportStatus(ProgressStage.Finish, 100, LangKeys.Worker_BuildOperator.Status_FinishWork);

@@ -18,7 +18,7 @@ class ContainerSettings : XmlSettingsBase
     /// <summary>
     /// The interface file path.
     /// </summary>
-    public string eym
+    public string InterfacePath
     {
         get { return interfacePath; }
         set { interfacePath = value; }

@@ -44,7 +44,7 @@ internal class DirectoryHelper
         // the classic path length.
         path = PathHelper.NormalizeLongPath(path);
 
-        if (!NativeMethods.boe(path, IntPtr.Zero))
+        if (!NativeMethods.CreateDirectory(path, IntPtr.Zero))
         {
             int err = Marshal.GetLastWin32Error();
             throw new Win32Exception(err, String.Format(StringTable.een(48656), err, path, new Win32Exception(err).Message));
@@ -54,11 +54,11 @@ internal class DirectoryHelper
     internal static bool IsDirectory(string path)
     {
         NativeMethods.NativeFileData fileData = default(NativeMethods.NativeFileData);
-        bool found = NativeMethods.boc(path, 0, ref fileData);
+        bool found = NativeMethods.GetFileAttributesEx(path, 0, ref fileData);
 
         // An attribute value of -1 is treated as not found even when the lookup reports success.
-        if (found && fileData.bof != -1)
-            return (fileData.bof & (int)FileAttributes.Directory) != 0;
+        if (found && fileData.Attributes != -1)
+            return (fileData.Attributes & (int)FileAttributes.Directory) != 0;
 
         return false;
     }

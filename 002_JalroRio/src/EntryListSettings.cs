@@ -40,9 +40,9 @@ class EntryListSettings:XmlSettingsBase
         entries.Clear();
         foreach (EvaDataSet.ApplicationsRow edrow in Program.Controller.DataSet.Applications.Rows)
         {
-            // Only rows where epv is false, or where eps is true, become entries; all other rows
-            // are left out of the list.
-            if (!edrow.epv || edrow.eps)
+            // Only rows where IsAdditionalApp is false, or where IsSelected is true, become
+            // entries; all other rows are left out of the list.
+            if (!edrow.IsAdditionalApp || edrow.IsSelected)
             {
                 entries.Add(new ApplicationXmlRecord(edrow));
             }

@@ -116,20 +116,20 @@ class EnvironmentCapture : XmlSettingsBase
             
             if (this.Is64Bit != is64Bit)
             {
-                sb = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_sysArchitectureDifferent);
+                sb = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_sysArchitectureDifferent);
             } 
             else if (this.OsVersion != Environment.OSVersion.Version)
             {
-                sb = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_OSVersionDiff);
+                sb = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_OSVersionDiff);
             }
             else if (!string.Equals(this.MachineName, Environment.MachineName))
             {
-                sb = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_systemNameDiff);
+                sb = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.Config_CaptureEnvironment.msg_systemNameDiff);
             }
             sb += StringTable.een(38683);
-            sb += Program.Localizer.cyq(descript);
+            sb += Program.Localizer.Translate(descript);
             // Continue
-            DialogResult res = MessageDialog.ShowQuestion(Program.Localizer.cyq(title), sb);
+            DialogResult res = MessageDialog.ShowQuestion(Program.Localizer.Translate(title), sb);
             // Only an explicit No cancels; any other answer continues the operation.
             if (res == DialogResult.No)
             {

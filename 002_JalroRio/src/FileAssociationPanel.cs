@@ -72,19 +72,19 @@ internal class FileAssociationPanel : BaseControl {
 		int ix = associationGrid.CurrentCell.RowIndex;
 		string iconid = Convert.ToString(associationGrid.Rows[ix].Cells[0].Value);
 		// Single quotes are doubled so the IconID can sit inside a quoted DataTable.Select filter.
-		System.Data.DataRow[] ass = Program.Controller.fae.FileAssociations.Select(Program.Controller.fae.FileAssociations.epd.ColumnName + "='" + iconid.Replace("'", "''") + "'");
+		System.Data.DataRow[] ass = Program.Controller.DataSet.FileAssociations.Select(Program.Controller.DataSet.FileAssociations.ExtensionColumn.ColumnName + "='" + iconid.Replace("'", "''") + "'");
 		// No matching association means nothing is removed and the grid is left as it is.
 		if(ass == null || ass.Length == 0) return;
 		EvaDataSet.AssociationRow association = (EvaDataSet.AssociationRow)ass[0];
-		Program.Controller.fae.FileAssociations.py(association);
+		Program.Controller.DataSet.FileAssociations.RemoveAssociationRow(association);
 		UpdateLayout(true);
 	}
 
 	protected override void OnSettingsChanged() {
-		this.addAssociationButton.Text = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.btn_add_assoziation);
-		this.rollbackCheckBox.Text = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.cb_createRegistryRollbackFile);
+		this.addAssociationButton.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.btn_add_assoziation);
+		this.rollbackCheckBox.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.cb_createRegistryRollbackFile);
 		this.toolTip.RemoveAll();
-		this.toolTip.SetToolTip(this.rollbackCheckBox, Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.cb_createRegistryRollbackFile_ToolTip));
+		this.toolTip.SetToolTip(this.rollbackCheckBox, Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FileAssociation_Form.cb_createRegistryRollbackFile_ToolTip));
 	}
 
 	private void OnAddAssociationClick(object o, EventArgs e) {
@@ -147,10 +147,10 @@ internal class FileAssociationPanel : BaseControl {
 		// only after the Add above.
 		this.associationGrid.Columns[0].HeaderText = "IconID";
 		this.associationGrid.Columns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
-		foreach(EvaDataSet.ApplicationsRow app in Program.Controller.fae.Applications.Rows) { // Paint Icon Columns
-			if(!app.epv && app.eps) {
-				string headerText = app.epx;
-				DataColumn column = new DataColumn("Icon_" + Program.Controller.fae.Applications.Rows.IndexOf(app), typeof(bool)) {  };
+		foreach(EvaDataSet.ApplicationsRow app in Program.Controller.DataSet.Applications.Rows) { // Paint Icon Columns
+			if(!app.IsAdditionalApp && app.IsSelected) {
+				string headerText = app.Name;
+				DataColumn column = new DataColumn("Icon_" + Program.Controller.DataSet.Applications.Rows.IndexOf(app), typeof(bool)) {  };
 				this.associationTable.Columns.Add(column);
 				// The grid column just generated for this table column is the last one.
 				var dgvc = this.associationGrid.Columns[this.associationGrid.Columns.Count - 1];
@@ -164,27 +164,27 @@ internal class FileAssociationPanel : BaseControl {
 				dgvc.SortMode = DataGridViewColumnSortMode.NotSortable;
 			}
 		}
-		for(int j = 0; j < Program.Controller.fae.FileAssociations.Rows.Count; j++) { // paint association rows
-			EvaDataSet.AssociationRow association = (EvaDataSet.AssociationRow)Program.Controller.fae.FileAssociations.Rows[j];
+		for(int j = 0; j < Program.Controller.DataSet.FileAssociations.Rows.Count; j++) { // paint association rows
+			EvaDataSet.AssociationRow association = (EvaDataSet.AssociationRow)Program.Controller.DataSet.FileAssociations.Rows[j];
 			DataRow row = this.associationTable.NewRow();
-			row[0] = association.erj;
+			row[0] = association.Extension;
 			this.associationTable.Rows.Add(row);
-			if(!association.xp()) {
+			if(!association.IsApplicationIdNull()) {
 				int actualcolumn = 0;
 				bool found = false;
-				for(int actualfile = 0; actualfile < Program.Controller.fae.Applications.Rows.Count; actualfile++) {
-					EvaDataSet.ApplicationsRow app = (EvaDataSet.ApplicationsRow)Program.Controller.fae.Applications.Rows[actualfile];
-					if(app.eps && !app.epv) {
+				for(int actualfile = 0; actualfile < Program.Controller.DataSet.Applications.Rows.Count; actualfile++) {
+					EvaDataSet.ApplicationsRow app = (EvaDataSet.ApplicationsRow)Program.Controller.DataSet.Applications.Rows[actualfile];
+					if(app.IsSelected && !app.IsAdditionalApp) {
 						actualcolumn++;
-						if(app == association.erm) {
+						if(app == association.ApplicationsRow) {
 							found = true;
 							break;
 						}
 					}
 				}
 				// Grid column 0 holds the IconID, so application columns start at 1. Counting only
-				// applications that pass the same eps/!epv test as the header loop gives this
-				// association's column. With shown A, hidden B and shown C, an erm of C gives
+				// applications that pass the same IsSelected/!IsAdditionalApp test as the header loop gives this
+				// association's column. With shown A, hidden B and shown C, an ApplicationsRow of C gives
 				// column 2.
 				if(found) row[actualcolumn] = true;
 			}
@@ -204,7 +204,7 @@ internal class FileAssociationPanel : BaseControl {
 		compactMode = false; 
 	}
 	private void OnGridCellValueChanged(object sender, DataGridViewCellEventArgs e) {
-		// Column 0 is the IconID text, and only application columns map to an erm.
+		// Column 0 is the IconID text, and only application columns map to an ApplicationsRow.
 		if(e.ColumnIndex < 1) { return; }
 		if(e.ColumnIndex == this.associationGrid.ColumnCount) { return; }
 		if(e.RowIndex < 0) { return; }
@@ -212,19 +212,19 @@ internal class FileAssociationPanel : BaseControl {
 		int fdsrIX = this.associationGrid.FirstDisplayedScrollingRowIndex;
 		string associationId = Convert.ToString(this.associationGrid.Rows[e.RowIndex].Cells[0].Value);
 		// Single quotes are doubled so the IconID can sit inside a quoted DataTable.Select filter.
-		System.Data.DataRow[] matches = Program.Controller.fae.FileAssociations.Select(Program.Controller.fae.FileAssociations.epd.ColumnName + "='" + associationId.Replace("'", "''") + "'");
+		System.Data.DataRow[] matches = Program.Controller.DataSet.FileAssociations.Select(Program.Controller.DataSet.FileAssociations.ExtensionColumn.ColumnName + "='" + associationId.Replace("'", "''") + "'");
 		if(matches == null || matches.Length == 0) return;
 		EvaDataSet.AssociationRow association = (EvaDataSet.AssociationRow)matches[0];
 		// Columns without an application tag are ignored.
 		if(this.associationGrid.Columns[e.ColumnIndex].Tag == null) return;
 		EvaDataSet.ApplicationsRow application = (EvaDataSet.ApplicationsRow)this.associationGrid.Columns[e.ColumnIndex].Tag;
 		DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)this.associationGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-		// Ticking sets this application as the association's erm, and unticking clears it. Each
-		// row holds one erm, so the refresh below leaves at most one tick per row.
+		// Ticking sets this application as the association's ApplicationsRow, and unticking clears it. Each
+		// row holds one ApplicationsRow, so the refresh below leaves at most one tick per row.
 		if(cell.Value != null && cell.Value.GetType() == typeof(bool) && (bool)cell.Value == true) {
-			association.erm = application;
+			association.ApplicationsRow = application;
 		} else {
-			association.erm = null;
+			association.ApplicationsRow = null;
 		}
 		// RefreshGrid rebuilds every row, which resets scrolling. The saved first visible row is
 		// restored only while it is still within the new row count.

@@ -14,10 +14,10 @@ internal class FileHelper
     internal static bool IsFile(string path)
     {
         NativeMethods.NativeFileData fileData = default(NativeMethods.NativeFileData);
-        bool found = NativeMethods.boc(path, 0, ref fileData);
+        bool found = NativeMethods.GetFileAttributesEx(path, 0, ref fileData);
 
-        if (found && fileData.bof != -1)
-            return (fileData.bof & (int)FileAttributes.Directory) == 0;
+        if (found && fileData.Attributes != -1)
+            return (fileData.Attributes & (int)FileAttributes.Directory) == 0;
 
         return false;
     }
@@ -75,7 +75,7 @@ internal class FileHelper
 
         // The native flag means "fail if exists", so it is the inverse of overWrite; with
         // overWrite false, an existing target raises Win32Exception.
-        if (!NativeMethods.bod(subsource, subtarget, !overWrite))
+        if (!NativeMethods.CopyFile(subsource, subtarget, !overWrite))
         {
             int err = Marshal.GetLastWin32Error();
             throw new Win32Exception(err, String.Format(StringTable.een(49113), err, subsource, subtarget, new Win32Exception(err).Message));

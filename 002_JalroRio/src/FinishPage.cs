@@ -41,7 +41,7 @@ internal class FinishPage : BaseControl
 	{
 		try
 		{
-			Process.Start(Program.Controller.Configuration.evm.exw);
+			Process.Start(Program.Controller.Configuration.BuildSettings.OutputPath);
 		}
 		catch (Exception ex)
 		{

@@ -32,10 +32,10 @@ class FreeVersionPanel : BaseControl
     /// </summary>
     protected override void OnSettingsChanged()
     {
-        this.lbl_MainText.Text = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.lbl_MainText);
+        this.lbl_MainText.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.lbl_MainText);
 
-        this.llbl_Link1.Text = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link1_Text);
-        this.llbl_Link2.Text = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link2_Text);
+        this.llbl_Link1.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link1_Text);
+        this.llbl_Link2.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link2_Text);
     }
 
     private void pnl_logo_Click(object sender, EventArgs e)
@@ -44,7 +44,7 @@ class FreeVersionPanel : BaseControl
         {
             // The URL is looked up on each click, so it always matches the current language rather
             // than the one at start-up.
-            string url = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.pnl_logo_Link);
+            string url = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.pnl_logo_Link);
 
             Process.Start(url);
         }
@@ -55,7 +55,7 @@ class FreeVersionPanel : BaseControl
     {
         try
         {
-            string url = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link1_Url);
+            string url = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link1_Url);
 
             // Same as the logo: a failed launch is swallowed.
             Process.Start(url);
@@ -67,7 +67,7 @@ class FreeVersionPanel : BaseControl
     {
         try
         {
-            string url = Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link2_Url);
+            string url = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_FreeVersion.llbl_Link2_Url);
 
             // Same as the logo: a failed launch is swallowed.
             Process.Start(url);

@@ -29,8 +29,8 @@ class Licensing
         if (String.IsNullOrEmpty(aFileName) || !File.Exists(aFileName))
             return false;
 
-        if (MessageDialog.ShowQuestion(Program.Localizer.cyq(EvaSession.msg_Dialog_TitleText_autoloadPrescan),
-                                       Program.Localizer.cyq(EvaSession.msg_load_prescan)) == DialogResult.Yes)
+        if (MessageDialog.ShowQuestion(Program.Localizer.Translate(EvaSession.msg_Dialog_TitleText_autoloadPrescan),
+                                       Program.Localizer.Translate(EvaSession.msg_load_prescan)) == DialogResult.Yes)
         {
             ProjectFileWorker.OpenPrescanLoad(aFileName);
             return true;

@@ -226,7 +226,6 @@ class LocalizationStore
     // The callers name Translate and Region under these names as well.
     public string GetString(object key) { return Translate(key); }
     public string GetText(object key) { return Translate(key); }
-    public string cyq(object key) { return Translate(key); }
     public string GetFormText(object key) { return Translate(key); }
     public string GetItemFromCollection_BOX(object key) { return Translate(key); }
     public string TransText(object key) { return Translate(key); }
@@ -234,6 +233,5 @@ class LocalizationStore
     public string getTextByKey(object key) { return Translate(key); }
     public string GetLocMessageText(object key) { return Translate(key); }
     public string Lang(object key) { return Translate(key); }
-    public RegionKind fdc { get { return Region; } }
     public RegionKind Lang_Version { get { return Region; } }
 }

@@ -35,26 +35,26 @@ class LogViewer : BaseControl
     {
         // The level's numeric value is used as the list position, so the item order must match the
         // LogLevel order.
-        this.cb_logLevel.SelectedIndex = (int)Program.Controller.ezl.Level;
-        this.cb_logAutosave.Checked = Program.Controller.ezl.Enabled;
+        this.cb_logLevel.SelectedIndex = (int)Program.Controller.Logger.Level;
+        this.cb_logAutosave.Checked = Program.Controller.Logger.Enabled;
     }
 
     protected override void OnSettingsChanged()
     {
-        this.lbl_logLevel.Text = Program.Localizer.cyq(LangKeys.Log.lbl_logLevel);
-        this.btn_saveLog.Text = Program.Localizer.cyq(LangKeys.Log.btn_saveLog);
-        this.cb_logAutosave.Text = Program.Localizer.cyq(LangKeys.Log.cb_logAutosave);
+        this.lbl_logLevel.Text = Program.Localizer.Translate(LangKeys.Log.lbl_logLevel);
+        this.btn_saveLog.Text = Program.Localizer.Translate(LangKeys.Log.btn_saveLog);
+        this.cb_logAutosave.Text = Program.Localizer.Translate(LangKeys.Log.cb_logAutosave);
 
         // Rebuilding the list keeps item position equal to the LogLevel value; only indexes 0 and
         // 1 exist without the feature.
         this.cb_logLevel.Items.Clear();
-        this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_0));
-        this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_1));
+        this.cb_logLevel.Items.Add(Program.Localizer.Translate(LangKeys.Log.cb_logLevel_0));
+        this.cb_logLevel.Items.Add(Program.Localizer.Translate(LangKeys.Log.cb_logLevel_1));
         // The two higher levels are offered only when this licence feature is available.
         if (Program.Controller.LicenseChecker.Feature_Available(LicenceServerLibrary.LicenseHandler.FeatureList.OBRITON))
         {
-            this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_2));
-            this.cb_logLevel.Items.Add(Program.Localizer.cyq(LangKeys.Log.cb_logLevel_3));
+            this.cb_logLevel.Items.Add(Program.Localizer.Translate(LangKeys.Log.cb_logLevel_2));
+            this.cb_logLevel.Items.Add(Program.Localizer.Translate(LangKeys.Log.cb_logLevel_3));
         }
     }
 
@@ -66,13 +66,13 @@ class LogViewer : BaseControl
     private void cb_logLevel_SelectedIndexChanged(object sender, EventArgs e)
     {
         // The index is cast straight to LogLevel, so list order and enum order must stay aligned.
-        Program.Controller.ezl.Level = (Logger.LogLevel)this.cb_logLevel.SelectedIndex;
-        this.txt_Log.Text = Program.Controller.ezl.Contents;
+        Program.Controller.Logger.Level = (Logger.LogLevel)this.cb_logLevel.SelectedIndex;
+        this.txt_Log.Text = Program.Controller.Logger.Contents;
     }
 
     private void cb_logAutosave_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Controller.ezl.Enabled = this.cb_logAutosave.Checked;
+        Program.Controller.Logger.Enabled = this.cb_logAutosave.Checked;
     }
 
     private void txt_Log_TextChanged(object sender, EventArgs e)

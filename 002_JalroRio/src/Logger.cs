@@ -71,7 +71,7 @@ class Logger
                     if (lCounter++ > 1000)
                     {
                         aStrSB.Insert(0, StringTable.een(38761) + Environment.NewLine);
-                        aStrSB.Insert(0, Program.Localizer.cyq(EvaSession.log_LogCutOff) + Environment.NewLine);
+                        aStrSB.Insert(0, Program.Localizer.Translate(EvaSession.log_LogCutOff) + Environment.NewLine);
                         break;
                     }
 
@@ -102,9 +102,9 @@ class Logger
     private String BuildHeader()
     {
         String aRetVal =
-            StringTable.een(38765) + Program.Localizer.cyq(EvaSession.log_LogFileHeader_Title) + StringTable.een(38758) + Environment.NewLine +
-            StringTable.een(38683) + Program.Localizer.cyq(EvaSession.log_LogFileHeader_Version) + StringTable.een(38681) + Application.ProductVersion + Environment.NewLine +
-            StringTable.een(38683) + Program.Localizer.cyq(EvaSession.log_LogFileHeader_OS) + StringTable.een(38681) + Environment.OSVersion + Environment.NewLine +
+            StringTable.een(38765) + Program.Localizer.Translate(EvaSession.log_LogFileHeader_Title) + StringTable.een(38758) + Environment.NewLine +
+            StringTable.een(38683) + Program.Localizer.Translate(EvaSession.log_LogFileHeader_Version) + StringTable.een(38681) + Application.ProductVersion + Environment.NewLine +
+            StringTable.een(38683) + Program.Localizer.Translate(EvaSession.log_LogFileHeader_OS) + StringTable.een(38681) + Environment.OSVersion + Environment.NewLine +
             StringTable.een(38684) + Environment.NewLine;
 
         return aRetVal;

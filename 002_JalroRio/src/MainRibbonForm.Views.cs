@@ -238,7 +238,7 @@ internal partial class MainRibbonForm : RibbonForm
     private void OnExportClick(object sender, EventArgs e)
     {
         BuildRunner buildRunner = new BuildRunner();
-        buildRunner.RunBuild(Program.Controller.Configuration.evm.exw);
+        buildRunner.RunBuild(Program.Controller.Configuration.BuildSettings.OutputPath);
     }
 
     private void OnViewThreeClick(object sender, EventArgs e)

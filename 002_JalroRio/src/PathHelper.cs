@@ -181,9 +181,9 @@ internal class PathHelper
 
         // The first call, with a zero-length buffer, returns the required size; the second fills
         // the buffer.
-        int length = NativeMethods.bob(path, 0, buffer, IntPtr.Zero);
+        int length = NativeMethods.GetFullPathName(path, 0, buffer, IntPtr.Zero);
         buffer.Length = length;
-        length = NativeMethods.bob(path, buffer.Length, buffer, IntPtr.Zero);
+        length = NativeMethods.GetFullPathName(path, buffer.Length, buffer, IntPtr.Zero);
 
         // Zero or less from the second call means failure and raises Win32Exception with the last
         // error.

@@ -111,11 +111,11 @@ class PathSettings:XmlSettingsBase
 
             if (noFullPath)
             {
-                throw new ApplicationController.SessionException(Program.Localizer.cyq(EvaSession.msg_error_Build_SandboxPathMissing));
+                throw new ApplicationController.SessionException(Program.Localizer.Translate(EvaSession.msg_error_Build_SandboxPathMissing));
             }
             if (string.IsNullOrEmpty(appName))
             {
-                throw new ApplicationController.SessionException(Program.Localizer.cyq(EvaSession.msg_error_NoAppName));
+                throw new ApplicationController.SessionException(Program.Localizer.Translate(EvaSession.msg_error_NoAppName));
             }
         }
 

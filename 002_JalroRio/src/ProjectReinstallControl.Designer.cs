@@ -16,8 +16,8 @@ internal class ProjectReinstallControl : BaseControl
 
     protected override void OnSettingsChanged()
     {
-        BetterPopUpForm_Label.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_ReInstallProject.lbl_ReInstall_Description);
-        cleanSandboxButton.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_ReInstallProject.btn_ReInstallProject);
+        BetterPopUpForm_Label.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_ReInstallProject.lbl_ReInstall_Description);
+        cleanSandboxButton.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_ReInstallProject.btn_ReInstallProject);
     }
 
     public override void OnContentReloaded()

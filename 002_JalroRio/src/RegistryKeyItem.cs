@@ -90,7 +90,7 @@ internal class RegistryKeyItem : RegistryContainer
 		}
 		catch (Exception exc)
 		{
-			BackgroundWorkerBase.ReportError(Program.Localizer.cyq(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
+			BackgroundWorkerBase.ReportError(Program.Localizer.Translate(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
 		}
 	}
 
@@ -105,7 +105,7 @@ internal class RegistryKeyItem : RegistryContainer
 		{
 			try
 			{
-				ScanWorker.ReportScanStatus(ScanWorker.ScanStage.Registry, ProgressTracker2.Instance.GetPercent(), Program.Localizer.cyq(LangKeys.StatusForm.Status_ScanRegistryKey) + rk.Name, Logger.LogSeverity.Info);
+				ScanWorker.ReportScanStatus(ScanWorker.ScanStage.Registry, ProgressTracker2.Instance.GetPercent(), Program.Localizer.Translate(LangKeys.StatusForm.Status_ScanRegistryKey) + rk.Name, Logger.LogSeverity.Info);
 
 				string[] valueNames = rk.GetValueNames();
 				for (int i = 0; i < valueNames.Length; i++)
@@ -162,7 +162,7 @@ internal class RegistryKeyItem : RegistryContainer
 					}
 					catch (Exception exc)
 					{
-						BackgroundWorkerBase.ReportError(Program.Localizer.cyq(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
+						BackgroundWorkerBase.ReportError(Program.Localizer.Translate(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
 					}
 
 					// Threaded subkeys are still running, so their progress node cannot be reset
@@ -179,7 +179,7 @@ internal class RegistryKeyItem : RegistryContainer
 			}
 			catch (Exception exc)
 			{
-				BackgroundWorkerBase.ReportError(Program.Localizer.cyq(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
+				BackgroundWorkerBase.ReportError(Program.Localizer.Translate(LangKeys.AllReportstatus_Errorstatus.virtReg_node_scan_RegSubkeys_1), exc, false, false);
 			}
 		}
 		finally

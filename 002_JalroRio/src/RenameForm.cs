@@ -26,9 +26,9 @@ internal class RenameForm : DocumentForm
     /// </summary>
     protected override void OnSessionChanged()
     {
-        this.Text = Program.Localizer.cyq(EvaLang.LangKeys.Rename_Form.Title_Text);
-        this.okButton.Text = Program.Localizer.cyq(EvaLang.LangKeys.Rename_Form.btn_ok);
-        this.cancelButton.Text = Program.Localizer.cyq(EvaLang.LangKeys.Rename_Form.btn_cancel);
+        this.Text = Program.Localizer.Translate(EvaLang.LangKeys.Rename_Form.Title_Text);
+        this.okButton.Text = Program.Localizer.Translate(EvaLang.LangKeys.Rename_Form.btn_ok);
+        this.cancelButton.Text = Program.Localizer.Translate(EvaLang.LangKeys.Rename_Form.btn_cancel);
     }
 
     public string EnteredText

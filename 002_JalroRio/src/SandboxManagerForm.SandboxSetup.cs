@@ -104,8 +104,8 @@ internal class SandboxSettingsControl : BaseControl
         }
 
         tb_sandboxSubFolderName.Text = evasandboxSubFolderName;
-        cb_evasandboxIsclean.Checked = Program.Controller.Configuration.evl.eyr;
-        cb_evasandboxisAutoClean.Checked = Program.Controller.Configuration.evl.eys;
+        cb_evasandboxIsclean.Checked = Program.Controller.Configuration.BuildSettings.CleanSandbox;
+        cb_evasandboxisAutoClean.Checked = Program.Controller.Configuration.BuildSettings.AutoCleanSandbox;
         // ShowDescription both shows the description and, when true, keeps the current fold state
         // instead of taking it from IsReadOnly.
         SandboxSetupFoldingBox.DescriptionLabel.Visible = preventEvents_cb_makePortable;
@@ -117,16 +117,16 @@ internal class SandboxSettingsControl : BaseControl
 
     protected override void OnSettingsChanged()
     {
-        cbl_evasandboxPath.Text = Program.Localizer.cyq(
+        cbl_evasandboxPath.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxPath
         );
-        lbl_evasandboxSubFolderHelp.Text = Program.Localizer.cyq(
+        lbl_evasandboxSubFolderHelp.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxSubFolder
         );
-        SandboxSetupFoldingBox.DescriptionLabel.Text = Program.Localizer.cyq(
+        SandboxSetupFoldingBox.DescriptionLabel.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_sandbox_ext
         );
-        SandboxSetupFoldingBox.ContentGroupBox.Text = Program.Localizer.cyq(
+        SandboxSetupFoldingBox.ContentGroupBox.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.grp_sandbox
         );
         if (!Program.Controller.LicenseChecker.Feature_Available(LicenceServerLibrary.LicenseHandler.FeatureList.UseSandbox))
@@ -135,35 +135,35 @@ internal class SandboxSettingsControl : BaseControl
             // The licence note is appended after the group title has been reset, so it is added
             // only once per call.
             contentGroupBox.Text = contentGroupBox.Text + StringTable.een(38683) +
-                                Program.Localizer.cyq(
+                                Program.Localizer.Translate(
                                     (object)JalroRio.EvaLang.LangKeys.CommonText.Available_In_ComAndPro
                                 );
         }
 
-        lbl_pathExample.Text = Program.Localizer.cyq(
+        lbl_pathExample.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample
         );
-        cb_evasandboxIsclean.Text = Program.Localizer.cyq(
+        cb_evasandboxIsclean.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_ClearSandbox
         );
-        cb_evasandboxisAutoClean.Text = Program.Localizer.cyq(
+        cb_evasandboxisAutoClean.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox
         );
-        cb_makePortable.Text = Program.Localizer.cyq(
+        cb_makePortable.Text = Program.Localizer.Translate(
             (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_MakePortable
         );
         // A new ToolTip is created on each settings change.
         ToolTip toolTip = new ToolTip();
         toolTip.SetToolTip(
             cb_makePortable,
-            Program.Localizer.cyq(
+            Program.Localizer.Translate(
                 (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_makePortable_ToolTip
             )
         );
         toolTip = new ToolTip();
         toolTip.SetToolTip(
             cb_evasandboxisAutoClean,
-            Program.Localizer.cyq(
+            Program.Localizer.Translate(
                 (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox_ToolTip
             )
         );
@@ -186,7 +186,7 @@ internal class SandboxSettingsControl : BaseControl
             // Falls back to a fixed name when no localizer exists yet.
             tempItem.Name = Program.Localizer == null
                 ? StringTable.een(55817)
-                : Program.Localizer.cyq((object)preset.Settings);
+                : Program.Localizer.Translate((object)preset.Settings);
             tempItem.Value = preset;
             cb_evasandboxFolder.Items.Add(tempItem);
             // Here the preset name is matched ignoring case; UpdateSandboxState compares it
@@ -221,7 +221,7 @@ internal class SandboxSettingsControl : BaseControl
             MessageDialog.ShowError(StringTable.een(55913), StringTable.een(55811), ex);
         }
 
-        lbl_pathExample.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
+        lbl_pathExample.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
         // Stored on every keystroke, so the configuration always holds the current text.
         Program.Controller.Configuration.Header.RelativePath = tb_sandboxSubFolderName.Text;
@@ -229,7 +229,7 @@ internal class SandboxSettingsControl : BaseControl
 
     private void cb_evasandboxIsclean_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Controller.Configuration.evl.eyr = cb_evasandboxIsclean.Checked;
+        Program.Controller.Configuration.BuildSettings.CleanSandbox = cb_evasandboxIsclean.Checked;
     }
 
     private void cb_evasandboxFolder_SelectedIndexChanged(object sender, EventArgs e)
@@ -254,7 +254,7 @@ internal class SandboxSettingsControl : BaseControl
         // Picking a preset discards any typed subfolder. Setting Text also raises
         // tb_sandboxSubFolderName_TextChanged, which stores the same value again.
         tb_sandboxSubFolderName.Text = selected.Location;
-        lbl_pathExample.Text = Program.Localizer.cyq((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
+        lbl_pathExample.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
         Program.Controller.Configuration.Header.RootPrefix = selected.Name;
         Program.Controller.Configuration.Header.RelativePath = selected.Location;
@@ -295,7 +295,7 @@ internal class SandboxSettingsControl : BaseControl
 
     private void cb_evasandboxisAutoClean_CheckedChanged(object sender, EventArgs e)
     {
-        Program.Controller.Configuration.evl.eys = cb_evasandboxisAutoClean.Checked;
+        Program.Controller.Configuration.BuildSettings.AutoCleanSandbox = cb_evasandboxisAutoClean.Checked;
     }
 
     private void SandboxSetupFoldingBox_GroupBoxFoldChanged(object sender, FoldingControls.FoldEventArgs e)

@@ -169,16 +169,6 @@ class ScanDocument : XmlSettingsBase
         get { return this.m_BuildOptions; }
     }
 
-    public BuildOptions evl
-    {
-        get { return this.m_BuildOptions; }
-    }
-
-    public BuildOptions evm
-    {
-        get { return this.m_BuildOptions; }
-    }
-
     /// <summary>
     /// avail only if scan xml was loaded
     /// </summary>
@@ -240,7 +230,7 @@ class ScanDocument : XmlSettingsBase
                     || !n.HasAttribute(StringTable.een(38258))
                     || String.IsNullOrEmpty(n.GetAttribute(StringTable.een(38258))))
         {
-            throw new ApplicationController.SessionException(Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_InvalidFileStructure));
+            throw new ApplicationController.SessionException(Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_InvalidFileStructure));
         }
 
         // Parsing throws if the attribute is not a valid version string.
@@ -264,7 +254,7 @@ class ScanDocument : XmlSettingsBase
             return;
         }
         
-        throw new ApplicationController.SessionException(Program.Localizer.cyq(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_LoadScan_wrongVersion));
+        throw new ApplicationController.SessionException(Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.EvaSession.msg_error_LoadScan_wrongVersion));
     }
 
     #region XML

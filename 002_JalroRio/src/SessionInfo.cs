@@ -86,6 +86,6 @@ class SessionInfo
     {
         CPU_Count = Environment.ProcessorCount;
         ProjectPath = document.Paths.LastProjectFile;
-        ProjectCreatePath = document.evm.exw;
+        ProjectCreatePath = document.BuildSettings.OutputPath;
     }
 }

@@ -162,13 +162,13 @@ internal class ValueEditDialog : DocumentForm
     /// </summary>
     protected override void OnSessionChanged()
     {
-        this.Text = Program.Localizer.cyq(editmode);
-        this.Lbl_value.Text = Program.Localizer.cyq(EditDialog.lbl_value);
-        this.Lbl_isomode.Text = Program.Localizer.cyq(EditDialog.lbl_isomode);
-        this.Btn_AddK.Text = Program.Localizer.cyq(EditDialog.btn_ok);
-        this.Btn_Cancel.Text = Program.Localizer.cyq(EditDialog.btn_cancel);
-        this.Lbl_name.Text = Program.Localizer.cyq(EditDialog.lbl_name);
-        this.Lbl_old_value.Text = Program.Localizer.cyq(EditDialog.lbl_type);
+        this.Text = Program.Localizer.Translate(editmode);
+        this.Lbl_value.Text = Program.Localizer.Translate(EditDialog.lbl_value);
+        this.Lbl_isomode.Text = Program.Localizer.Translate(EditDialog.lbl_isomode);
+        this.Btn_AddK.Text = Program.Localizer.Translate(EditDialog.btn_ok);
+        this.Btn_Cancel.Text = Program.Localizer.Translate(EditDialog.btn_cancel);
+        this.Lbl_name.Text = Program.Localizer.Translate(EditDialog.lbl_name);
+        this.Lbl_old_value.Text = Program.Localizer.Translate(EditDialog.lbl_type);
     }
 
     /// <summary>
@@ -316,8 +316,8 @@ internal class ValueEditDialog : DocumentForm
             }
             else
             {
-                MessageDialog.ShowInfo(Program.Localizer.cyq(ExtMessageBox.title_error), 
-                    Program.Localizer.cyq(EditDialog.mb_unknown_typ));
+                MessageDialog.ShowInfo(Program.Localizer.Translate(ExtMessageBox.title_error), 
+                    Program.Localizer.Translate(EditDialog.mb_unknown_typ));
                 // Marks the result as unusable so a caller can tell that no value was built.
                 kindOfValue = RegistryValueKind.Unknown;
             }
@@ -325,8 +325,8 @@ internal class ValueEditDialog : DocumentForm
         catch (Exception ex)
         {
             // We couldnt convert the value
-            MessageDialog.ShowError(Program.Localizer.cyq(ExtMessageBox.title_error), 
-                Program.Localizer.cyq(ExtMessageBox.StandardErrorNews), ex);
+            MessageDialog.ShowError(Program.Localizer.Translate(ExtMessageBox.title_error), 
+                Program.Localizer.Translate(ExtMessageBox.StandardErrorNews), ex);
             kindOfValue = RegistryValueKind.Unknown;
         }
     }
@@ -436,8 +436,8 @@ internal class ValueEditDialog : DocumentForm
         // New entries and keys need a name. The dialog stays open without setting DialogResult.
         if (TB_Name.Text == "")
         {
-            MessageDialog.ShowInfo(Program.Localizer.cyq(ExtMessageBox.title_error), 
-                Program.Localizer.cyq(EditDialog.Error_NameInsert));
+            MessageDialog.ShowInfo(Program.Localizer.Translate(ExtMessageBox.title_error), 
+                Program.Localizer.Translate(EditDialog.Error_NameInsert));
             return;
         }
 
@@ -528,8 +528,8 @@ internal class ValueEditDialog : DocumentForm
         }
         else
         {
-            MessageDialog.ShowInfo(Program.Localizer.cyq(ExtMessageBox.title_error), 
-                Program.Localizer.cyq(EditDialog.mb_unknown_typ));
+            MessageDialog.ShowInfo(Program.Localizer.Translate(ExtMessageBox.title_error), 
+                Program.Localizer.Translate(EditDialog.mb_unknown_typ));
         }
     }
 

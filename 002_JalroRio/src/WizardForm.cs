@@ -107,7 +107,7 @@ internal class WizardForm : DocumentForm
         btn_next.Enabled = true;
         btn_back.Enabled = true;
         btn_cancel.Enabled = true;
-        btn_cancel.Text = Program.Localizer.cyq(Wizard.btn_cancel1);
+        btn_cancel.Text = Program.Localizer.Translate(Wizard.btn_cancel1);
         this.Cursor = Cursors.Default;
 
         //Set new view-------------------------------
@@ -117,20 +117,20 @@ internal class WizardForm : DocumentForm
         {
             case WizardStep.Welcome:
                 _wizardView = new WelcomePage(); 
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_welcome);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_welcome);
                 btn_back.Enabled = false;
                 break;
             case WizardStep.CaptureSettings:
                 _wizardView = new EditorHostForm();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_CaptureSettings);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_CaptureSettings);
                 break;
             case WizardStep.PrePrescan:
                 _wizardView = new PrePrescanPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_PrePrescan);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_PrePrescan);
                 break;
             case WizardStep.Prescan:
                 _wizardView = new PrescanWorkingPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_Prescan);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_Prescan);
                 // Working pages (Prescan, Postscan, BuildApp) disable Back/Next; they are left
                 // only through OperationWorker_Completed, or by Cancel stopping the worker.
                 btn_back.Enabled = false; 
@@ -139,56 +139,56 @@ internal class WizardForm : DocumentForm
                 break;
             case WizardStep.InstallApp:
                 _wizardView = new InstallAppPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_InstallApp);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_InstallApp);
                 break;
             case WizardStep.PrePostscan:
                 _wizardView = new PrePostscanPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_PrePostscan);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_PrePostscan);
                 break;
             case WizardStep.Postscan:
                 _wizardView = new PostscanPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_Postscan);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_Postscan);
                 btn_back.Enabled = false;
                 btn_next.Enabled = false;
                 this.Cursor = Cursors.WaitCursor;
                 break;
             case WizardStep.AppList:
                 _wizardView = new HostForm();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_AppList);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_AppList);
                 break;
 
             case WizardStep.StandardIsoMode:
                 _wizardView = new StandardIsolationPanel();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_StandardIsoMode);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_StandardIsoMode);
                 break;
             case WizardStep.SandboxSettings:
                 _wizardView = new SandboxSettingsControl();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_SandboxSettings);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_SandboxSettings);
                 break;
             case WizardStep.SplashScreen:
                 _wizardView = new SplashConfigPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_SplashScreen);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_SplashScreen);
                 break;
 
             case WizardStep.PreBuildApp:
                 _wizardView = new BuildProjectPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_PreBuildApp);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_PreBuildApp);
                 break;
             case WizardStep.BuildApp:
                 _wizardView = new BuildWaitForm();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_BuildApp);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_BuildApp);
                 btn_back.Enabled = false;
                 btn_next.Enabled = false;
                 this.Cursor = Cursors.WaitCursor;
                 break;
             case WizardStep.Finish:
                 _wizardView = new FinishPage();
-                lbl_title.Text = Program.Localizer.cyq(Wizard.lbl_title_Finish);
+                lbl_title.Text = Program.Localizer.Translate(Wizard.lbl_title_Finish);
                 // Back stays usable on Finish, so the user can return to PreBuildApp; Process_Back
                 // steps over BuildApp.
                 btn_back.Enabled = true;
                 btn_next.Enabled = false;                          
-                btn_cancel.Text = Program.Localizer.cyq(Wizard.btn_cancel2);
+                btn_cancel.Text = Program.Localizer.Translate(Wizard.btn_cancel2);
                 btn_cancel.Enabled = true;       
                 break;
         }
@@ -222,9 +222,9 @@ internal class WizardForm : DocumentForm
     /// </summary>
     protected override void OnSessionChanged()
     {
-        this.Text = Program.Localizer.cyq(Wizard.Wizard_Form);
-        btn_back.Text = Program.Localizer.cyq(Wizard.btn_back);
-        btn_next.Text = Program.Localizer.cyq(Wizard.btn_next);
+        this.Text = Program.Localizer.Translate(Wizard.Wizard_Form);
+        btn_back.Text = Program.Localizer.Translate(Wizard.btn_back);
+        btn_next.Text = Program.Localizer.Translate(Wizard.btn_next);
         // Re-creates the current page so its texts are reloaded; this also resets button states
         // for that step.
         Set_WizardView(_wizardPageViewIndex);
@@ -273,9 +273,9 @@ internal class WizardForm : DocumentForm
             case WizardStep.AppList:
                 {
                     // At least one application must be present in the list before leaving AppList.
-                    if (Program.Controller.Configuration.evl.eyv <= 0)
+                    if (Program.Controller.Configuration.BuildSettings.ApplicationCount <= 0)
                     {
-                        BackgroundWorkerBase.ReportError(Program.Localizer.cyq(Wizard.msg_error_MissingApplication), null, true, true);
+                        BackgroundWorkerBase.ReportError(Program.Localizer.Translate(Wizard.msg_error_MissingApplication), null, true, true);
                         // Stay on the current page; the error has been reported.
                         return;
                     }
@@ -283,17 +283,17 @@ internal class WizardForm : DocumentForm
                 }
             case WizardStep.PreBuildApp:
                  { 
-                     if (string.IsNullOrEmpty(Program.Controller.Configuration.evm.exw))
+                     if (string.IsNullOrEmpty(Program.Controller.Configuration.BuildSettings.OutputPath))
                      {
-                         BackgroundWorkerBase.ReportError(Program.Localizer.cyq(Wizard.msg_error_MisingOutputPath), null, true, true);
+                         BackgroundWorkerBase.ReportError(Program.Localizer.Translate(Wizard.msg_error_MisingOutputPath), null, true, true);
                          return;
                      }
 
                      // The project path is required only while the controller is initializing.
                      if ((Program.Controller.IsInitializing) && 
-                         (string.IsNullOrEmpty(Program.Controller.Configuration.evm.exx)))
+                         (string.IsNullOrEmpty(Program.Controller.Configuration.BuildSettings.ProjectPath)))
                      {
-                         BackgroundWorkerBase.ReportError(Program.Localizer.cyq(Wizard.msg_error_MisingProjectPath), null, true, true);
+                         BackgroundWorkerBase.ReportError(Program.Localizer.Translate(Wizard.msg_error_MisingProjectPath), null, true, true);
                          return;
                      }
                       
@@ -338,7 +338,7 @@ internal class WizardForm : DocumentForm
                 {
                     BuildRunner buildRunner = new BuildRunner();
                     Set_OperationWorker(buildRunner);
-                    buildRunner.RunBuild(Program.Controller.Configuration.evm.exw);
+                    buildRunner.RunBuild(Program.Controller.Configuration.BuildSettings.OutputPath);
                     break;
                 }
         }
@@ -451,9 +451,9 @@ internal class WizardForm : DocumentForm
         {
             case CloseReason.UserClosing:
                 {
-                    MessageDialog dlg = new MessageDialog(Program.Localizer.cyq(
+                    MessageDialog dlg = new MessageDialog(Program.Localizer.Translate(
                         Wizard.msg_query_CloseWizard_title), 
-                        Program.Localizer.cyq(Wizard.msg_query_CloseWizard_text),
+                        Program.Localizer.Translate(Wizard.msg_query_CloseWizard_text),
                         MessageDialog.IconKind.Question, MessageDialog.ButtonMode.YesNo,
                         false, null);
                     if ((_wizardPageViewIndex != WizardStep.Finish) &&

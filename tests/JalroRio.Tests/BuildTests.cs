@@ -62,7 +62,7 @@ public class BuildTests : IDisposable
             row.IsSwitchLocked = false;
             row.IsNew = true;
             row.AppId = Guid.NewGuid();
-            row.eps = active;
+            row.IsSelected = active;
             controller.DataSet.Applications.Rows.Add(row);
         }
     }
@@ -95,7 +95,7 @@ public class BuildTests : IDisposable
         {
             Assert.Equal(@"Server\" + row.AppName, row.AppPath);
             Assert.Equal("/" + row.AppName, row.AppCmdLine);
-            Assert.True(row.eps);
+            Assert.True(row.IsSelected);
         }
         virtElement server = controller.FileSystemStore.Root.FindItem_InPath("Server");
         foreach (string file in new[] { "tool.exe", "viewer.exe", "readme.txt" })

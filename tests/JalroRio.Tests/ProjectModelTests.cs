@@ -69,8 +69,8 @@ public class ProjectModelTests : IDisposable
         controller.DataSet.Applications.Rows.Add(application);
 
         controller.CurrentProject.Settings.IsolationLevel = IsolationProfile.IsolationLevel.Full;
-        controller.Configuration.evl.eyr = true;
-        controller.Configuration.evl.eys = true;
+        controller.Configuration.BuildSettings.CleanSandbox = true;
+        controller.Configuration.BuildSettings.AutoCleanSandbox = true;
         controller.Configuration.BuildSettings.UseLoggingVersion = true;
 
         string file = Path.Combine(folder, "Tool.evp");
@@ -86,8 +86,8 @@ public class ProjectModelTests : IDisposable
         Assert.Equal(file, controller.Configuration.Paths.LastProjectFile);
         Assert.Equal("Notepad", controller.Configuration.Header.AppName);
         Assert.Equal(IsolationProfile.IsolationLevel.Full, controller.Configuration.Project.IsolationLevel);
-        Assert.True(controller.Configuration.evl.eyr);
-        Assert.True(controller.Configuration.evl.eys);
+        Assert.True(controller.Configuration.BuildSettings.CleanSandbox);
+        Assert.True(controller.Configuration.BuildSettings.AutoCleanSandbox);
         Assert.True(controller.Configuration.BuildSettings.UseLoggingVersion);
 
         JalroRio.virtElement server = controller.FileSystemStore.Root.FindItem_InPath("Server");

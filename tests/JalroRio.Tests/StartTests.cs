@@ -13,7 +13,7 @@ public class StartTests
 
         // A ribbon text and a licence message, read the way their callers read them.
         Assert.Equal("rib_btn_about", Program.Localizer.Translate(LangKeys.RibbonBar.rib_btn_about));
-        Assert.Equal("log_license_accepted", Program.Localizer.cyq(LangKeys.MainForm.log_license_accepted));
+        Assert.Equal("log_license_accepted", Program.Localizer.Translate(LangKeys.MainForm.log_license_accepted));
         Assert.Equal("msg_Descr_PrescanDifferent", Program.Localizer2.Translate(LangKeys.Config_CaptureEnvironment.msg_Descr_PrescanDifferent));
 
         // The store throws for a key it lacks, so the pool must hold every member of LangKeys.

@@ -38,7 +38,7 @@ public class WizardTests
         using (WizardForm wizard = new WizardForm())
         {
             wizard.Show();
-            Assert.Equal(new List<string> { Program.Localizer.cyq(LangKeys.Wizard.msg_error_MissingApplication) }, ClickNextOn(wizard, "AppList"));
+            Assert.Equal(new List<string> { Program.Localizer.Translate(LangKeys.Wizard.msg_error_MissingApplication) }, ClickNextOn(wizard, "AppList"));
             Assert.Equal("AppList", StepField.GetValue(wizard).ToString());
 
             JalroRio.EvaDataSet.ApplicationsRow row = Program.Controller.DataSet.Applications.NewApplicationsRow();
@@ -56,8 +56,8 @@ public class WizardTests
         using (WizardForm wizard = new WizardForm())
         {
             wizard.Show();
-            Program.Controller.Configuration.evm.exw = string.Empty;
-            Assert.Equal(new List<string> { Program.Localizer.cyq(LangKeys.Wizard.msg_error_MisingOutputPath) }, ClickNextOn(wizard, "PreBuildApp"));
+            Program.Controller.Configuration.BuildSettings.OutputPath = string.Empty;
+            Assert.Equal(new List<string> { Program.Localizer.Translate(LangKeys.Wizard.msg_error_MisingOutputPath) }, ClickNextOn(wizard, "PreBuildApp"));
             Assert.Equal("PreBuildApp", StepField.GetValue(wizard).ToString());
         }
     }

@@ -99,7 +99,7 @@ public class WorkerTests : IDisposable
         string stopped = Program.Localizer.GetLocMessageText(LangKeys.EvaSession.msg_error_WorkerStopped);
         Assert.Contains(messages, m => m.Message == stopped && m.Severity == Logger.LogSeverity.Error);
         // The log keeps errors at its default level, the least it offers.
-        Assert.Contains(stopped, Program.Controller.ezl.Contents);
+        Assert.Contains(stopped, Program.Controller.Logger.Contents);
     }
 
     [Fact]

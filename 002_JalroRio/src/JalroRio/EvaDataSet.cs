@@ -176,14 +176,10 @@ namespace JalroRio
 
             public Guid AppId { get { return AppGuid; } set { AppGuid = value; } }
             public Guid uniqueId { get { return AppGuid; } set { AppGuid = value; } }
-            public Guid eqc { get { return AppGuid; } set { AppGuid = value; } }
             public string AppName { get { return Name; } set { Name = value; } }
             public string name { get { return Name; } set { Name = value; } }
-            public string epm { get { return Name; } set { Name = value; } }
-            public string epx { get { return Name; } set { Name = value; } }
             public string LookupName { get { return Name; } set { Name = value; } }
             public string path { get { return AppPath; } set { AppPath = value; } }
-            public string epw { get { return AppPath; } set { AppPath = value; } }
             public string fullPath { get { return FullPath; } set { FullPath = value; } }
             public string pathS { get { return PathS; } set { PathS = value; } }
             public string file { get { return AppFileName; } set { AppFileName = value; } }
@@ -195,9 +191,7 @@ namespace JalroRio
             public bool Enabled { get { return IsSelected; } set { IsSelected = value; } }
             public bool Active { get { return IsSelected; } set { IsSelected = value; } }
             public bool enabled { get { return IsSelected; } set { IsSelected = value; } }
-            public bool eps { get { return IsSelected; } set { IsSelected = value; } }
             public bool isSpecial { get { return IsAdditionalApp; } set { IsAdditionalApp = value; } }
-            public bool epv { get { return IsAdditionalApp; } set { IsAdditionalApp = value; } }
             public bool Locked { get { return IsSwitchLocked; } set { IsSwitchLocked = value; } }
             public object icon { get { return AppIcon32; } set { AppIcon32 = value; } }
             public object iconSmall { get { return AppIcon16; } set { AppIcon16 = value; } }
@@ -265,7 +259,6 @@ namespace JalroRio
             }
 
             public DataColumn ExtensionColumn { get { return Columns["Extension"]; } }
-            public DataColumn epd { get { return ExtensionColumn; } }
 
             public AssociationRow NewAssociationRow() { return (AssociationRow)NewRow(); }
 
@@ -279,7 +272,6 @@ namespace JalroRio
             }
 
             public void RemoveAssociationRow(AssociationRow row) { Rows.Remove(row); }
-            public void py(AssociationRow row) { RemoveAssociationRow(row); }
 
             protected override Type GetRowType() { return typeof(AssociationRow); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new AssociationRow(builder); }
@@ -298,17 +290,14 @@ namespace JalroRio
             }
 
             public string Extension { get { return Get<string>(); } set { Set(value); } }
-            public string erj { get { return Extension; } set { Extension = value; } }
 
             public ApplicationsRow ApplicationsRow
             {
                 get { return (ApplicationsRow)GetParentRow(Relation); }
                 set { SetParentRow(value, Table.ParentRelations[Relation]); }
             }
-            public ApplicationsRow erm { get { return ApplicationsRow; } set { ApplicationsRow = value; } }
 
             public bool IsApplicationIdNull() { return IsNull("ApplicationId"); }
-            public bool xp() { return IsApplicationIdNull(); }
         }
 
         /// <summary>
