@@ -1030,7 +1030,7 @@ namespace VelreVex
 		/// <summary>
 		/// Rebuilds the list for nodeCurrent: folder rows first, then file rows. The path_string
 		/// slots must match the columns from InitListView: 0 marker or number, 1 name, 2 size, 3
-		/// creation time, 4 last write time, 5 and 6 the values taken from a.gw.
+		/// creation time, 4 last write time, 5 and 6 the values taken from PdfXShellExtension.GetPdfXState.
 		/// </summary>
 		protected void PopulateFiles(TreeNode nodeCurrent)
 		{
@@ -1069,24 +1069,24 @@ namespace VelreVex
 					path_string[3] = "";
 
 					bool isPDFXControlInstalled = false;
-					a.j targetPDFXConformance = a.j.kPDFXUnknown;
-					a.i rescueA;
+					PdfXShellExtension.PdfXConformance targetPDFXConformance = PdfXShellExtension.PdfXConformance.kPDFXUnknown;
+					PdfXShellExtension.PdfXRescue rescueA;
 					// Folders are passed as the converted path with true, files as the raw path
 					// with false. Column 5 gets one of two texts from isPDFXControlInstalled.
 					// Column 6 and the row icon come from the conformance value: icons 1 to 3 for
 					// the three listed levels, 0 for anything else. When the call returns false,
 					// both columns get fixed texts and the icon stays 0.
-					bool bla_default_os_shellextension_is_active = a.gw(getFullPathCwDestination(File_full_path), true, out isPDFXControlInstalled, out rescueA, out targetPDFXConformance);
+					bool bla_default_os_shellextension_is_active = PdfXShellExtension.GetPdfXState(getFullPathCwDestination(File_full_path), true, out isPDFXControlInstalled, out rescueA, out targetPDFXConformance);
 					if (bla_default_os_shellextension_is_active) 
 					{
 
 						path_string[5] = isPDFXControlInstalled ? l.kb(1844) : l.kb(1362);
 						switch (targetPDFXConformance)
 						{
-							case a.j.kPDFX1a2001: path_string[6] = l.kb(1847); i3 = 1; break;
-							case a.j.kPDFX1a2003: path_string[6] = l.kb(1854); i3 = 2; break;
-							case a.j.kPDFX32002: path_string[6] = l.kb(1864); i3 = 3; break;
-							case a.j.kPDFXUnknown: path_string[6] = l.kb(1869); break;
+							case PdfXShellExtension.PdfXConformance.kPDFX1a2001: path_string[6] = l.kb(1847); i3 = 1; break;
+							case PdfXShellExtension.PdfXConformance.kPDFX1a2003: path_string[6] = l.kb(1854); i3 = 2; break;
+							case PdfXShellExtension.PdfXConformance.kPDFX32002: path_string[6] = l.kb(1864); i3 = 3; break;
+							case PdfXShellExtension.PdfXConformance.kPDFXUnknown: path_string[6] = l.kb(1869); break;
 							default: path_string[6] = l.kb(1869); break;
 						}
 					}
@@ -1124,18 +1124,18 @@ namespace VelreVex
 					path_string[4] = formatDate(dtLastWriteFile); 
 
 					bool isPDFXControlInstalled = false;
-					a.j targetPDFXConformance = a.j.kPDFXUnknown;
-					a.i rescueval;
-					bool bla_default_os_shellextension_is_active = a.gw(file, false, out isPDFXControlInstalled, out rescueval, out targetPDFXConformance);
+					PdfXShellExtension.PdfXConformance targetPDFXConformance = PdfXShellExtension.PdfXConformance.kPDFXUnknown;
+					PdfXShellExtension.PdfXRescue rescueval;
+					bool bla_default_os_shellextension_is_active = PdfXShellExtension.GetPdfXState(file, false, out isPDFXControlInstalled, out rescueval, out targetPDFXConformance);
 					if (bla_default_os_shellextension_is_active)  
 					{
 						path_string[5] = isPDFXControlInstalled ? l.kb(1844) : l.kb(1362);
 						switch (targetPDFXConformance)
 						{
-							case a.j.kPDFX1a2001: path_string[6] = l.kb(1847); i3 = 1; break;
-							case a.j.kPDFX1a2003: path_string[6] = l.kb(1854); i3 = 2; break;
-							case a.j.kPDFX32002: path_string[6] = l.kb(1864); i3 = 3; break;
-							case a.j.kPDFXUnknown: path_string[6] = l.kb(1869); break;
+							case PdfXShellExtension.PdfXConformance.kPDFX1a2001: path_string[6] = l.kb(1847); i3 = 1; break;
+							case PdfXShellExtension.PdfXConformance.kPDFX1a2003: path_string[6] = l.kb(1854); i3 = 2; break;
+							case PdfXShellExtension.PdfXConformance.kPDFX32002: path_string[6] = l.kb(1864); i3 = 3; break;
+							case PdfXShellExtension.PdfXConformance.kPDFXUnknown: path_string[6] = l.kb(1869); break;
 							default: path_string[6] = l.kb(1869); break;
 						}
 					}

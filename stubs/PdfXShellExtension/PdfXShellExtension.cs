@@ -1,14 +1,14 @@
 // Stand-in for the PDF/X shell extension that Explorer asks about a file's PDF/X state.
 // That extension is another program and is not here, so it always answers that no
 // extension is active: not installed, conformance unknown.
-public class a
+public class PdfXShellExtension
 {
-	public enum i
+	public enum PdfXRescue
 	{
 		None
 	}
 
-	public enum j
+	public enum PdfXConformance
 	{
 		kPDFXUnknown,
 		kPDFX1a2001,
@@ -16,11 +16,11 @@ public class a
 		kPDFX32002
 	}
 
-	public static bool gw(string path, bool isFolder, out bool isPDFXControlInstalled, out i rescue, out j conformance)
+	public static bool GetPdfXState(string path, bool isFolder, out bool isPDFXControlInstalled, out PdfXRescue rescue, out PdfXConformance conformance)
 	{
 		isPDFXControlInstalled = false;
-		rescue = i.None;
-		conformance = j.kPDFXUnknown;
+		rescue = PdfXRescue.None;
+		conformance = PdfXConformance.kPDFXUnknown;
 		return false;
 	}
 }
