@@ -1091,8 +1091,8 @@ class ApplicationController
 			return image;
 		}
 		
-		double ratioX = (double)maxWidth / (double)width;
-		double ratioY = (double)maxHeight / (double)height;
+		double ratioX = maxWidth / (double)width;
+		double ratioY = maxHeight / (double)height;
 		double ratio;
 		// The smaller ratio keeps the aspect ratio within both limits. For 400x200 into 100x100,
 		// the ratios are 0.25 and 0.5, giving 100x50.

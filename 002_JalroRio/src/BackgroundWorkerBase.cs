@@ -12,7 +12,7 @@ abstract class BackgroundWorkerBase : BackgroundWorkerEx
     protected ProgressTracker progressTracker = new ProgressTracker();
 
     public BackgroundWorkerBase()
-        : base((StatusManager)StatusFormManager.GetInstance())
+        : base(StatusFormManager.GetInstance())
     {
         SupportCancellation = false;
         this.Worker_Completed += new EventHandler_WorkerCompleted(BackgroundWorkerExWindows_Worker_Completed);

@@ -34,7 +34,7 @@ internal abstract class FileSystemEntry : IsolatedElement
     tFileTimeLastAccessTime = 0L;
     tFileTimeLastWriteTime = 0L;
     tFileTimeLastRefresh = 0L;
-    iFileAttributes = (FileAttributes)0;
+    iFileAttributes = 0;
   }
 
   public Int64 CreationTime
@@ -281,7 +281,7 @@ internal abstract class FileSystemEntry : IsolatedElement
             {
               if (String.Compare(folderEntries[j].GetBaseFolder(true, true), tmpName, true) == 0)
               {
-                newdir = (FileSystemEntry)((ShellFolderRoot)item.Root).LoadItem(folderEntries[j].GetOutputFolder(false), true);
+                newdir = ((ShellFolderRoot)item.Root).LoadItem(folderEntries[j].GetOutputFolder(false), true);
                 break;
               }
             }
@@ -523,7 +523,7 @@ internal abstract class FileSystemEntry : IsolatedElement
             BackgroundWorkerBase.ReportError(String.Format(Program.Localizer.GetLangEntryFromKey(LangKeys.AllReportstatus_Errorstatus.virtFs_obj_SaveChildrenInFolder_2), findFilePath, targetFilePath), e, false, false);
             // A file that failed to copy is dropped from the tree, so later steps do not treat it
             // as saved.
-            itemTemp.Parent.DeleteItem((virtElement)itemTemp);
+            itemTemp.Parent.DeleteItem(itemTemp);
           }
         }
         else

@@ -31,11 +31,11 @@ internal class LicenseKeyForm : DocumentForm {
     }
 
     protected override void OnSessionChanged() {
-        Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.LicenseKey_Form);
-        lblLicenseKey.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.lbl_licenceKey);
-        btnOk.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.btn_ok);
-        btnExit.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.btn_exit);
-        btnProxy.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.btn_Proxy_Settings);
+        Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.LicenseKey_Form);
+        lblLicenseKey.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.lbl_licenceKey);
+        btnOk.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.btn_ok);
+        btnExit.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.btn_exit);
+        btnProxy.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.btn_Proxy_Settings);
     }
 
     public string LicenseKey {
@@ -67,11 +67,11 @@ internal class LicenseKeyForm : DocumentForm {
         string licenseKey = this.LicenseKey;
         if (!string.IsNullOrEmpty(licenseKey)) {
             if (licenseKey.Length != 25) {
-                MessageDialog.ShowCustom(Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.Msg_Title_KeyInvalid), Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.Msg_KeyTooShort), MessageDialog.IconKind.Warning, MessageDialog.ButtonMode.Ok, false, null);
+                MessageDialog.ShowCustom(Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.Msg_Title_KeyInvalid), Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.Msg_KeyTooShort), MessageDialog.IconKind.Warning, MessageDialog.ButtonMode.Ok, false, null);
                 return false;
             }
         } else {
-            MessageDialog.ShowCustom(Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.Msg_Title_KeyInvalid), Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.LicenseKey.Msg_KeyEmpty), MessageDialog.IconKind.Warning, MessageDialog.ButtonMode.Ok, false, null);
+            MessageDialog.ShowCustom(Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.Msg_Title_KeyInvalid), Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.LicenseKey.Msg_KeyEmpty), MessageDialog.IconKind.Warning, MessageDialog.ButtonMode.Ok, false, null);
             return false;
         }
         return true;

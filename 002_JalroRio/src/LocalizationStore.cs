@@ -108,10 +108,10 @@ class LocalizationStore
 
                     // A key element without this attribute throws NullReferenceException, and the
                     // load fails. A duplicate key name in the same region also throws.
-                    keyvaluelist.Add(((XmlNode)xmlKeyValue.Attributes["drawing.logic.basecontroller"]).Value, values);
+                    keyvaluelist.Add(xmlKeyValue.Attributes["drawing.logic.basecontroller"].Value, values);
                 }
 
-                regions.Add(((XmlNode)xmlRegion.Attributes["system.windows.system"]).Value, keyvaluelist);
+                regions.Add(xmlRegion.Attributes["system.windows.system"].Value, keyvaluelist);
             }
         }
         catch (Exception Ex)

@@ -307,7 +307,7 @@ internal partial class MainRibbonForm : RibbonForm
 		fsIsolationButton.SmallImage = Resources.BitmapResource22;
 		if (Program.Controller.ReportBuilder.CurrentItem != null)
 		{
-			((IsolatedElement)Program.Controller.ReportBuilder.CurrentItem).Isolation = IsolatedElement._IsolationMode.MERGED;
+			Program.Controller.ReportBuilder.CurrentItem.Isolation = IsolatedElement._IsolationMode.MERGED;
 			// Changing one element's isolation by hand means the project no longer follows a
 			// preset level, so the profile is marked Custom.
 			Program.Controller.Configuration.Profile.Level = IsolationProfile.IsolationLevel.Custom;
@@ -321,7 +321,7 @@ internal partial class MainRibbonForm : RibbonForm
 		fsIsolationButton.SmallImage = Resources.BitmapResource29;
 		if (Program.Controller.ReportBuilder.CurrentItem != null)
 		{
-			((IsolatedElement)Program.Controller.ReportBuilder.CurrentItem).Isolation = IsolatedElement._IsolationMode.WRITECOPY;
+			Program.Controller.ReportBuilder.CurrentItem.Isolation = IsolatedElement._IsolationMode.WRITECOPY;
 			Program.Controller.Configuration.Profile.Level = IsolationProfile.IsolationLevel.Custom;
 		}
 	}
@@ -333,7 +333,7 @@ internal partial class MainRibbonForm : RibbonForm
 		fsIsolationButton.SmallImage = Resources.BitmapResource20;
 		if (Program.Controller.ReportBuilder.CurrentItem != null)
 		{
-			((IsolatedElement)Program.Controller.ReportBuilder.CurrentItem).Isolation = IsolatedElement._IsolationMode.FULL;
+			Program.Controller.ReportBuilder.CurrentItem.Isolation = IsolatedElement._IsolationMode.FULL;
 			Program.Controller.Configuration.Profile.Level = IsolationProfile.IsolationLevel.Custom;
 		}
 	}

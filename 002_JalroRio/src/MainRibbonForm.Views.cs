@@ -321,7 +321,7 @@ internal partial class MainRibbonForm : RibbonForm
     {
         if (Program.Controller.ReportBuilder.CurrentElement != null)
         {
-            ShowIsolation(fsIsolationButton, ((IsolatedElement)Program.Controller.ReportBuilder.CurrentElement).Isolation, defaultIsolationButton, fileIsoWriteCopyButton, fileIsoFullButton);
+            ShowIsolation(fsIsolationButton, Program.Controller.ReportBuilder.CurrentElement.Isolation, defaultIsolationButton, fileIsoWriteCopyButton, fileIsoFullButton);
         }
         if (Program.Controller.ReportPrinter.CurrentKey != null)
         {

@@ -193,8 +193,8 @@ internal partial class MainRibbonForm : RibbonForm {
         // WRITECOPY isolation, and the matching ribbon button shows that mode; either step is
         // skipped when nothing is selected.
         if (Program.Controller.ReportBuilder.CurrentElement != null) {
-            ((IsolatedElement)Program.Controller.ReportBuilder.CurrentElement).Isolation = IsolatedElement._IsolationMode.WRITECOPY;
-            fsIsolationButton.Text = ((IsolatedElement)Program.Controller.ReportBuilder.CurrentElement).Isolation.ToString();
+            Program.Controller.ReportBuilder.CurrentElement.Isolation = IsolatedElement._IsolationMode.WRITECOPY;
+            fsIsolationButton.Text = Program.Controller.ReportBuilder.CurrentElement.Isolation.ToString();
         }
         if (Program.Controller.ReportPrinter.CurrentKey != null) {
             Program.Controller.ReportPrinter.CurrentKey.Isolation = IsolatedElement._IsolationMode.WRITECOPY;

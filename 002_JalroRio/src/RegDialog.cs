@@ -145,9 +145,9 @@ internal class ItemPickerDialog : DocumentForm
                 continue;
 
             if (this.checkBox.Checked)
-                exportXMLBuilder((TreeNode)subNode);
+                exportXMLBuilder(subNode);
             else
-                exportXMLBuilder((TreeNode)subNode);
+                exportXMLBuilder(subNode);
         }
 
         this.triState = checkBox.Checked;

@@ -151,7 +151,7 @@ internal class RegistryMirror {
         // The root's scope and isolation are set before merging, so the merge starts from a
         // System, WRITECOPY root.
         merged = new RegistryDocument();
-        ((IsolatedElement)merged).Scope = IsolatedElement.ItemScope.System;
+        merged.Scope = IsolatedElement.ItemScope.System;
         merged.Isolation = IsolatedElement._IsolationMode.WRITECOPY;
         RegistryContainer.MergeTree(primary, secondary, merged);
     }
@@ -206,7 +206,7 @@ internal class RegistryMirror {
             string[] pathArr = path.Split(System.IO.Path.DirectorySeparatorChar);
             item = parentElement.GetOrAddKey(pathArr[pathArr.Length - 1]);
         }
-        ((IsolatedElement)item).Scope = IsolatedElement.ItemScope.System;
+        item.Scope = IsolatedElement.ItemScope.System;
         item.Isolation = isolation;
         // With neither load flag set, nothing is read from the registry, and a missing key is not
         // an error.
@@ -223,8 +223,8 @@ internal class RegistryMirror {
             // type.
             foreach (string keyValue in registryKey.GetValueNames()) {
                 RegistryValueElement valueItem = item.GetOrAddValue(keyValue);
-                ((IsolatedElement)valueItem).Isolation = isolation;
-                ((IsolatedElement)valueItem).Scope = IsolatedElement.ItemScope.System;
+                valueItem.Isolation = isolation;
+                valueItem.Scope = IsolatedElement.ItemScope.System;
                 valueItem.Value2 = registryKey.GetValue(keyValue);
                 valueItem.ValueKind = registryKey.GetValueKind(keyValue);
             }
@@ -269,8 +269,8 @@ internal class RegistryMirror {
         Microsoft.Win32.RegistryKey registryKey = OpenKey(bpath);
         // An existing value with the same name is reused and overwritten, not duplicated.
         RegistryValueElement valueItem = ni.GetOrAddValue(keyName);
-        ((IsolatedElement)valueItem).Isolation = isolation;
-        ((IsolatedElement)valueItem).Scope = IsolatedElement.ItemScope.System;
+        valueItem.Isolation = isolation;
+        valueItem.Scope = IsolatedElement.ItemScope.System;
         // A key that cannot be opened leaves the value item in the tree, but with no data.
         if (registryKey == null) {
             return valueItem;

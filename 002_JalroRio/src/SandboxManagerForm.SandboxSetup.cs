@@ -34,7 +34,7 @@ internal class SandboxSettingsControl : BaseControl
     {
         get
         {
-            if ((object)SandboxSetupFoldingBox == null)
+            if (SandboxSetupFoldingBox == null)
             {
                 return false;
             }
@@ -43,7 +43,7 @@ internal class SandboxSettingsControl : BaseControl
         }
         set
         {
-            if ((object)SandboxSetupFoldingBox != null)
+            if (SandboxSetupFoldingBox != null)
             {
                 SandboxSetupFoldingBox.Folded = value;
             }
@@ -118,16 +118,16 @@ internal class SandboxSettingsControl : BaseControl
     protected override void OnSettingsChanged()
     {
         cbl_evasandboxPath.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxPath
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxPath
         );
         lbl_evasandboxSubFolderHelp.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxSubFolder
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_SandboxSubFolder
         );
         SandboxSetupFoldingBox.DescriptionLabel.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_sandbox_ext
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_sandbox_ext
         );
         SandboxSetupFoldingBox.ContentGroupBox.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.grp_sandbox
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.grp_sandbox
         );
         if (!Program.Controller.LicenseChecker.Feature_Available(LicenceServerLibrary.LicenseHandler.FeatureList.UseSandbox))
         {
@@ -136,35 +136,35 @@ internal class SandboxSettingsControl : BaseControl
             // only once per call.
             contentGroupBox.Text = contentGroupBox.Text + StringTable.een(38683) +
                                 Program.Localizer.Translate(
-                                    (object)JalroRio.EvaLang.LangKeys.CommonText.Available_In_ComAndPro
+                                    JalroRio.EvaLang.LangKeys.CommonText.Available_In_ComAndPro
                                 );
         }
 
         lbl_pathExample.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample
         );
         cb_evasandboxIsclean.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_ClearSandbox
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_ClearSandbox
         );
         cb_evasandboxisAutoClean.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox
         );
         cb_makePortable.Text = Program.Localizer.Translate(
-            (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_MakePortable
+            JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_MakePortable
         );
         // A new ToolTip is created on each settings change.
         ToolTip toolTip = new ToolTip();
         toolTip.SetToolTip(
             cb_makePortable,
             Program.Localizer.Translate(
-                (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_makePortable_ToolTip
+                JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_makePortable_ToolTip
             )
         );
         toolTip = new ToolTip();
         toolTip.SetToolTip(
             cb_evasandboxisAutoClean,
             Program.Localizer.Translate(
-                (object)JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox_ToolTip
+                JalroRio.EvaLang.LangKeys.UC_Sandbox.cb_AutoClearOldSandbox_ToolTip
             )
         );
         // The list is rebuilt on every settings change so the preset names follow the current
@@ -186,7 +186,7 @@ internal class SandboxSettingsControl : BaseControl
             // Falls back to a fixed name when no localizer exists yet.
             tempItem.Name = Program.Localizer == null
                 ? StringTable.een(55817)
-                : Program.Localizer.Translate((object)preset.Settings);
+                : Program.Localizer.Translate(preset.Settings);
             tempItem.Value = preset;
             cb_evasandboxFolder.Items.Add(tempItem);
             // Here the preset name is matched ignoring case; UpdateSandboxState compares it
@@ -221,7 +221,7 @@ internal class SandboxSettingsControl : BaseControl
             MessageDialog.ShowError(StringTable.een(55913), StringTable.een(55811), ex);
         }
 
-        lbl_pathExample.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
+        lbl_pathExample.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
         // Stored on every keystroke, so the configuration always holds the current text.
         Program.Controller.Configuration.Header.RelativePath = tb_sandboxSubFolderName.Text;
@@ -254,7 +254,7 @@ internal class SandboxSettingsControl : BaseControl
         // Picking a preset discards any typed subfolder. Setting Text also raises
         // tb_sandboxSubFolderName_TextChanged, which stores the same value again.
         tb_sandboxSubFolderName.Text = selected.Location;
-        lbl_pathExample.Text = Program.Localizer.Translate((object)JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
+        lbl_pathExample.Text = Program.Localizer.Translate(JalroRio.EvaLang.LangKeys.UC_Sandbox.lbl_pathExample) +
                                selected.Target + tb_sandboxSubFolderName.Text;
         Program.Controller.Configuration.Header.RootPrefix = selected.Name;
         Program.Controller.Configuration.Header.RelativePath = selected.Location;

@@ -214,7 +214,7 @@ internal class ValueEditDialog : DocumentForm
 
             // A new file or folder starts with the isolation mode of the virtual root rather than the first
             // list entry.
-            CB_Isolation.SelectedItem = ((IsolatedElement)Program.Controller.ReportBuilder.VirtualRoot).Isolation;
+            CB_Isolation.SelectedItem = Program.Controller.ReportBuilder.VirtualRoot.Isolation;
 
             // Keine Wertfelder
             Lbl_old_value.Visible = false;
@@ -345,7 +345,7 @@ internal class ValueEditDialog : DocumentForm
         CB_Type.SelectedItem = element.ValueKind;
         TB_Name.Text = element.Name;
         TB_Value.Text = element.FormatValue(true);
-        CB_Isolation.SelectedItem = ((IsolatedElement)element).Isolation;
+        CB_Isolation.SelectedItem = element.Isolation;
 
         if (element.ValueKind == RegistryValueKind.DWord)
         {
@@ -391,7 +391,7 @@ internal class ValueEditDialog : DocumentForm
         OnSessionChanged();
         Btn_AddK.Enabled = true;
         TB_Name.Text = folder.Name;
-        CB_Isolation.SelectedItem = ((IsolatedElement)folder).Isolation;
+        CB_Isolation.SelectedItem = folder.Isolation;
     }
 
     /// <summary>
@@ -404,7 +404,7 @@ internal class ValueEditDialog : DocumentForm
         OnSessionChanged();
         Btn_AddK.Enabled = true;
         TB_Name.Text = file.Name;
-        CB_Isolation.SelectedItem = ((IsolatedElement)file).Isolation;
+        CB_Isolation.SelectedItem = file.Isolation;
     }
 
     /// <summary>
