@@ -57,7 +57,7 @@ namespace VelreVex
                 b = new FileStream(destination_path_public, FileMode.CreateNew, FileAccess.Write);
                 do
                 {
-                    Length = source.Read(xBuff, 0, 1024 * 100);
+                    Length = source.Read(xBuff, 0, xBuff.Length);
                     if (Length > 0)
                     {
                         b.Write(xBuff, 0, Length);

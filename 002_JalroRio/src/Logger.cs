@@ -18,7 +18,7 @@ class Logger
         Error,
         Verbose,
         Information = Info,
-        // Completion messages go to the main window, whose status label takes values below 3.
+        // Completion messages go to the main window, whose status label takes values below Error.
         Complete = Info,
         // The per-folder scan messages are marked "ausführlich" (verbose) where they are raised.
         Detail = Verbose

@@ -234,9 +234,9 @@ internal partial class MainRibbonForm : RibbonForm {
 
 
     private void OnStatusChanged(object sender, ApplicationController.LogEventArgs args) {
-        // Only messages whose severity value is below 3 reach the status label; higher severities
-        // are left to other handlers.
-        if ((int)args.Severity < 3) {
+        // Only messages below Error reach the status label; higher severities are left to other
+        // handlers.
+        if (args.Severity < Logger.LogSeverity.Error) {
             SetStatusText(args.Message);
         }
     }
