@@ -1,4 +1,4 @@
-// Stand-in for the maker's web services (version check and usage upload) that 002_JalroRio
+// Stand-in for the maker's web services (version check and usage upload) that JalroRio
 // talks to: a small replacement server for this machine.
 using System;
 using System.Threading;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's web services (version check and usage upload) that 002_JalroRio
+// Stand-in for the maker's web services (version check and usage upload) that JalroRio
 // talks to: it answers the three SOAP methods of the program's clients on 127.0.0.1.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows system libraries (shell32, kernel32, advapi32, ntdll) that
- * 002_JalroRio calls through P/Invoke. It is not part of the program: Windows is the host the
+ * JalroRio calls through P/Invoke. It is not part of the program: Windows is the host the
  * program runs on, and this small library lets the program's own code run on Linux under Mono.
  * Mono maps the Windows library names to it with <dllmap> entries in the program's .config.
  *
