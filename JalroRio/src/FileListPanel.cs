@@ -103,55 +103,55 @@ internal class FileListPanel : BaseControl
 
     #region Commands of the ribbon
     /// <summary>Adds a virtual file to the selected folder.</summary>
-    public void ExecuteCommandOne()
+    public void AddVirtFile()
     {
         CreateWorker().AddVirtFile(SelectedFolderId());
     }
 
     /// <summary>Adds a file from disk at the place of its own path.</summary>
-    public void ExecuteCommandTwo()
+    public void AddRealFileLocal()
     {
         CreateWorker().AddRealFile();
     }
 
     /// <summary>Adds a file from disk to the selected folder.</summary>
-    public void ExecuteCommandThree()
+    public void AddRealFile()
     {
         CreateWorker().AddRealFileToVirtItem(SelectedFolderId());
     }
 
     /// <summary>Adds a virtual folder to the selected folder.</summary>
-    public void ExecuteCommandFour()
+    public void AddVirtFolder()
     {
         CreateWorker().AddVirtFolder(SelectedFolderId());
     }
 
     /// <summary>Adds a folder from disk at the place of its own path.</summary>
-    public void ExecuteCommandFive()
+    public void AddRealFolderLocal()
     {
         CreateWorker().AddRealFolder();
     }
 
     /// <summary>Adds a folder from disk to the selected folder.</summary>
-    public void ExecuteCommandSix()
+    public void AddRealFolder()
     {
         CreateWorker().AddRealFolderToVirtItem(SelectedFolderId());
     }
 
     /// <summary>Adds a virtual volume.</summary>
-    public void ExecuteCommandSeven()
+    public void AddVirtVolume()
     {
         CreateWorker().AddVirtualVolume();
     }
 
     /// <summary>Adds a virtual server.</summary>
-    public void ExecuteCommandEight()
+    public void AddVirtServer()
     {
         CreateWorker().AddVirtualServer();
     }
 
     /// <summary>Adds a special (uni) folder.</summary>
-    public void ExecuteCommandNine()
+    public void AddVirtUniFolder()
     {
         CreateWorker().AddUniFolder();
     }
@@ -340,15 +340,15 @@ internal class FileListPanel : BaseControl
 
     private void OnMenuItemClick(object sender, EventArgs e)
     {
-        if (sender == this.menuItem_AddVirtFile) ExecuteCommandOne();
-        else if (sender == this.menuItem_AddRealFileLocal) ExecuteCommandTwo();
-        else if (sender == this.menuItem_AddRealFile) ExecuteCommandThree();
-        else if (sender == this.menuItem_AddVirtFolder) ExecuteCommandFour();
-        else if (sender == this.menuItem_AddRealFolderLocal) ExecuteCommandFive();
-        else if (sender == this.menuItem_AddRealFolder) ExecuteCommandSix();
-        else if (sender == this.menuItem_Volume) ExecuteCommandSeven();
-        else if (sender == this.menuItem_Server) ExecuteCommandEight();
-        else if (sender == this.menuItem_UniFolder) ExecuteCommandNine();
+        if (sender == this.menuItem_AddVirtFile) AddVirtFile();
+        else if (sender == this.menuItem_AddRealFileLocal) AddRealFileLocal();
+        else if (sender == this.menuItem_AddRealFile) AddRealFile();
+        else if (sender == this.menuItem_AddVirtFolder) AddVirtFolder();
+        else if (sender == this.menuItem_AddRealFolderLocal) AddRealFolderLocal();
+        else if (sender == this.menuItem_AddRealFolder) AddRealFolder();
+        else if (sender == this.menuItem_Volume) AddVirtVolume();
+        else if (sender == this.menuItem_Server) AddVirtServer();
+        else if (sender == this.menuItem_UniFolder) AddVirtUniFolder();
         else if (sender == this.menuItem_Delete) DeleteSelectedItems();
         else if (sender == this.menuItem_Rename) RenameSelectedItem();
         else if (sender == this.menuItem_IsolationFull) SetIsolationMode(IsolatedElement._IsolationMode.FULL);

@@ -201,76 +201,76 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void EditorCommandOne(object e, EventArgs x)
+	private void AddVirtFileClicked(object e, EventArgs x)
 	{
 		// Exact type match: a subclass of FileListPanel would not receive these commands.
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandOne();
+			((FileListPanel)activeView).AddVirtFile();
 		}
 	}
 
-	private void EditorCommandTwo(object e, EventArgs x)
+	private void AddRealFileLocalClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandTwo();
+			((FileListPanel)activeView).AddRealFileLocal();
 		}
 	}
 
-	private void EditorCommandThree(object e, EventArgs x)
+	private void AddRealFileClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandThree();
+			((FileListPanel)activeView).AddRealFile();
 		}
 	}
 
-	private void EditorCommandFour(object e, EventArgs x)
+	private void AddVirtFolderClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandFour();
+			((FileListPanel)activeView).AddVirtFolder();
 		}
 	}
 
-	private void EditorCommandFive(object e, EventArgs x)
+	private void AddRealFolderLocalClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandFive();
+			((FileListPanel)activeView).AddRealFolderLocal();
 		}
 	}
 
-	private void EditorCommandSix(object e, EventArgs x)
+	private void AddRealFolderClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandSix();
+			((FileListPanel)activeView).AddRealFolder();
 		}
 	}
 
-	private void EditorCommandSeven(object e, EventArgs x)
+	private void AddVirtVolumeClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandSeven();
+			((FileListPanel)activeView).AddVirtVolume();
 		}
 	}
 
-	private void EditorCommandEight(object e, EventArgs x)
+	private void AddVirtServerClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandEight();
+			((FileListPanel)activeView).AddVirtServer();
 		}
 	}
 
-	private void EditorCommandNine(object e, EventArgs x)
+	private void AddVirtUniFolderClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(FileListPanel))
 		{
-			((FileListPanel)activeView).ExecuteCommandNine();
+			((FileListPanel)activeView).AddVirtUniFolder();
 		}
 	}
 
@@ -338,7 +338,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandOne(object e, EventArgs x)
+	private void AddVirtValueClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -346,7 +346,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandTwo(object e, EventArgs x)
+	private void AddLocalValueClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -354,7 +354,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandThree(object e, EventArgs x)
+	private void AddRealValueClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -362,7 +362,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandFour(object e, EventArgs x)
+	private void AddVirtKeyClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -370,7 +370,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandFive(object e, EventArgs x)
+	private void AddRealKeyFromFileClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -378,7 +378,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void SceneCommandSix(object e, EventArgs x)
+	private void AddRealKeyClicked(object e, EventArgs x)
 	{
 		if (activeView.GetType() == typeof(RegistryEditorPanel))
 		{
@@ -386,7 +386,7 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void ChangeSceneMode(object e, EventArgs x)
+	private void ChangeKeyIsolationMode(object e, EventArgs x)
 	{
 		// Same pattern as ChangeIsolationMode, but for registry keys in the registry editor.
 		Type type = activeView.GetType();
@@ -395,7 +395,7 @@ internal partial class MainRibbonForm : RibbonForm
 		{
 			return;
 		}
-		if (e == firstSceneButton)
+		if (e == oneElementIsoFullButton)
 		{
 			((RegistryEditorPanel)activeView).SetIsolationFull();
 		}
@@ -466,9 +466,9 @@ internal partial class MainRibbonForm : RibbonForm
 
 	private void ShowPropertyGrid(object e, EventArgs x)
 	{
-		// No editor panel is active while the grid is shown, so the editor and scene commands,
-		// which check activeView's type, do nothing. The SceneAction handlers cast without that
-		// check.
+		// No editor panel is active while the grid is shown, so the file system and registry add
+		// commands, which check activeView's type, do nothing. The predefined key handlers cast
+		// without that check.
 		activeView = null;
 		contentPanel.Controls.Clear();
 		PropertyGrid propertyGrid = new PropertyGrid();
@@ -500,72 +500,72 @@ internal partial class MainRibbonForm : RibbonForm
 		}
 	}
 
-	private void ShowPanelSix(object e, EventArgs x)
+	private void ShowEntryPointView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.General);
 	}
 
-	private void ShowPanelSeven(object e, EventArgs x)
+	private void ShowSandboxSettingsView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Startup);
 	}
 
-	private void ShowPanelEight(object e, EventArgs x)
+	private void ShowIsoProfilesView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Security);
 	}
 
-	private void ShowPanelNine(object e, EventArgs x)
+	private void ShowInterfaceView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Expiration);
 	}
 
-	private void ShowPanelTen(object e, EventArgs x)
+	private void ShowLogVersionView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Output);
 	}
 
-	private void ShowPanelTwelve(object e, EventArgs x)
+	private void ShowAppProtectionView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Build);
 	}
 
-	private void SceneActionOne(object e, EventArgs x)
+	private void AddPredefinedKey1Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreFirstClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey1Click(e, x);
 	}
 
-	private void SceneActionTwo(object e, EventArgs x)
+	private void AddPredefinedKey2Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreSecondClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey2Click(e, x);
 	}
 
-	private void SceneActionThree(object e, EventArgs x)
+	private void AddPredefinedKey3Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreThirdClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey3Click(e, x);
 	}
 
-	private void SceneActionFour(object e, EventArgs x)
+	private void AddPredefinedKey4Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreFourthClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey4Click(e, x);
 	}
 
-	private void SceneActionFive(object e, EventArgs x)
+	private void AddPredefinedKey5Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreFifthClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey5Click(e, x);
 	}
 
-	private void SceneActionSix(object e, EventArgs x)
+	private void AddPredefinedKey6Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreSixthClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey6Click(e, x);
 	}
 
-	private void SceneActionSeven(object e, EventArgs x)
+	private void AddPredefinedKey7Clicked(object e, EventArgs x)
 	{
-		((RegistryEditorPanel)activeView).OnRestoreSeventhClick(e, x);
+		((RegistryEditorPanel)activeView).OnAddPredefinedKey7Click(e, x);
 	}
 
-	private void ShowPanelEleven(object e, EventArgs x)
+	private void ShowConvertAppToProjView(object e, EventArgs x)
 	{
 		SwitchView(PanelKind.Advanced);
 	}

@@ -83,7 +83,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logViewButton = new RibbonButton();
         logCopyButton = new RibbonButton();
         oneElementRegPanel = new RibbonPanel();
-        firstSceneButton = new RibbonButton();
+        oneElementIsoFullButton = new RibbonButton();
         oneElementIsoWriteCopyButton = new RibbonButton();
         oneElementIsoMergeButton = new RibbonButton();
         regIsolationPanel = new RibbonPanel();
@@ -138,7 +138,7 @@ internal partial class MainRibbonForm : RibbonForm {
         entryPointButton.ToolTip = null;
         entryPointButton.ToolTipImage = null;
         entryPointButton.ToolTipTitle = null;
-        entryPointButton.Click += new EventHandler(ShowPanelSix);
+        entryPointButton.Click += new EventHandler(ShowEntryPointView);
         // sandboxSettingsButton
         sandboxSettingsButton.AltKey = null;
         sandboxSettingsButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -153,7 +153,7 @@ internal partial class MainRibbonForm : RibbonForm {
         sandboxSettingsButton.ToolTip = null;
         sandboxSettingsButton.ToolTipImage = null;
         sandboxSettingsButton.ToolTipTitle = null;
-        sandboxSettingsButton.Click += new EventHandler(ShowPanelSeven);
+        sandboxSettingsButton.Click += new EventHandler(ShowSandboxSettingsView);
         // isoProfilesButton
         isoProfilesButton.AltKey = null;
         isoProfilesButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -168,7 +168,7 @@ internal partial class MainRibbonForm : RibbonForm {
         isoProfilesButton.ToolTip = null;
         isoProfilesButton.ToolTipImage = null;
         isoProfilesButton.ToolTipTitle = null;
-        isoProfilesButton.Click += new EventHandler(ShowPanelEight);
+        isoProfilesButton.Click += new EventHandler(ShowIsoProfilesView);
         // createExeButton
         createExeButton.AltKey = null;
         createExeButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -529,7 +529,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtFileButton.ToolTip = null;
         addVirtFileButton.ToolTipImage = null;
         addVirtFileButton.ToolTipTitle = null;
-        addVirtFileButton.Click += new EventHandler(EditorCommandOne);
+        addVirtFileButton.Click += new EventHandler(AddVirtFileClicked);
         // addRealFileLocalButton
         addRealFileLocalButton.AltKey = null;
         addRealFileLocalButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -543,7 +543,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealFileLocalButton.ToolTip = null;
         addRealFileLocalButton.ToolTipImage = null;
         addRealFileLocalButton.ToolTipTitle = null;
-        addRealFileLocalButton.Click += new EventHandler(EditorCommandTwo);
+        addRealFileLocalButton.Click += new EventHandler(AddRealFileLocalClicked);
         // addRealFileButton
         addRealFileButton.AltKey = null;
         addRealFileButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -556,7 +556,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealFileButton.ToolTip = null;
         addRealFileButton.ToolTipImage = null;
         addRealFileButton.ToolTipTitle = null;
-        addRealFileButton.Click += new EventHandler(EditorCommandThree);
+        addRealFileButton.Click += new EventHandler(AddRealFileClicked);
         // separator1
         separator1.AltKey = null;
         separator1.Image = null;
@@ -580,7 +580,7 @@ internal partial class MainRibbonForm : RibbonForm {
         folderDropDownButton.ToolTip = null;
         folderDropDownButton.ToolTipImage = null;
         folderDropDownButton.ToolTipTitle = null;
-        folderDropDownButton.Click += new EventHandler(EditorCommandSix);
+        folderDropDownButton.Click += new EventHandler(AddRealFolderClicked);
         // addVirtFolderButton
         addVirtFolderButton.AltKey = null;
         addVirtFolderButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -594,7 +594,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtFolderButton.ToolTip = null;
         addVirtFolderButton.ToolTipImage = null;
         addVirtFolderButton.ToolTipTitle = null;
-        addVirtFolderButton.Click += new EventHandler(EditorCommandFour);
+        addVirtFolderButton.Click += new EventHandler(AddVirtFolderClicked);
         // addRealFolderLocalButton
         addRealFolderLocalButton.AltKey = null;
         addRealFolderLocalButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -608,7 +608,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealFolderLocalButton.ToolTip = null;
         addRealFolderLocalButton.ToolTipImage = null;
         addRealFolderLocalButton.ToolTipTitle = null;
-        addRealFolderLocalButton.Click += new EventHandler(EditorCommandFive);
+        addRealFolderLocalButton.Click += new EventHandler(AddRealFolderLocalClicked);
         // addRealFolderButton
         addRealFolderButton.AltKey = null;
         addRealFolderButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -621,7 +621,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealFolderButton.ToolTip = null;
         addRealFolderButton.ToolTipImage = null;
         addRealFolderButton.ToolTipTitle = null;
-        addRealFolderButton.Click += new EventHandler(EditorCommandSix);
+        addRealFolderButton.Click += new EventHandler(AddRealFolderClicked);
         // separator2
         separator2.AltKey = null;
         separator2.Image = null;
@@ -657,7 +657,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtVolumeButton.ToolTip = null;
         addVirtVolumeButton.ToolTipImage = null;
         addVirtVolumeButton.ToolTipTitle = null;
-        addVirtVolumeButton.Click += new EventHandler(EditorCommandSeven);
+        addVirtVolumeButton.Click += new EventHandler(AddVirtVolumeClicked);
         // addVirtServerButton
         addVirtServerButton.AltKey = null;
         addVirtServerButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -670,7 +670,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtServerButton.ToolTip = null;
         addVirtServerButton.ToolTipImage = null;
         addVirtServerButton.ToolTipTitle = null;
-        addVirtServerButton.Click += new EventHandler(EditorCommandEight);
+        addVirtServerButton.Click += new EventHandler(AddVirtServerClicked);
         // addVirtUniFolderButton
         addVirtUniFolderButton.AltKey = null;
         addVirtUniFolderButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -683,7 +683,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtUniFolderButton.ToolTip = null;
         addVirtUniFolderButton.ToolTipImage = null;
         addVirtUniFolderButton.ToolTipTitle = null;
-        addVirtUniFolderButton.Click += new EventHandler(EditorCommandNine);
+        addVirtUniFolderButton.Click += new EventHandler(AddVirtUniFolderClicked);
         // onlyElementIsoPanel
         onlyElementIsoPanel.ButtonMoreEnabled = false;
         onlyElementIsoPanel.ButtonMoreVisible = false;
@@ -842,7 +842,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtValueButton.ToolTip = null;
         addVirtValueButton.ToolTipImage = null;
         addVirtValueButton.ToolTipTitle = null;
-        addVirtValueButton.Click += new EventHandler(SceneCommandOne);
+        addVirtValueButton.Click += new EventHandler(AddVirtValueClicked);
         // addRealValueLocalButton
         addRealValueLocalButton.AltKey = null;
         addRealValueLocalButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -856,7 +856,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealValueLocalButton.ToolTip = null;
         addRealValueLocalButton.ToolTipImage = null;
         addRealValueLocalButton.ToolTipTitle = null;
-        addRealValueLocalButton.Click += new EventHandler(SceneCommandThree);
+        addRealValueLocalButton.Click += new EventHandler(AddRealValueClicked);
         // addRealValueButton
         addRealValueButton.AltKey = null;
         addRealValueButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -869,7 +869,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealValueButton.ToolTip = null;
         addRealValueButton.ToolTipImage = null;
         addRealValueButton.ToolTipTitle = null;
-        addRealValueButton.Click += new EventHandler(SceneCommandTwo);
+        addRealValueButton.Click += new EventHandler(AddLocalValueClicked);
         // separator3
         separator3.AltKey = null;
         separator3.Image = null;
@@ -906,7 +906,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addVirtKeyButton.ToolTip = null;
         addVirtKeyButton.ToolTipImage = null;
         addVirtKeyButton.ToolTipTitle = null;
-        addVirtKeyButton.Click += new EventHandler(SceneCommandFour);
+        addVirtKeyButton.Click += new EventHandler(AddVirtKeyClicked);
         // addRealKeyLocalButton
         addRealKeyLocalButton.AltKey = null;
         addRealKeyLocalButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -920,7 +920,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealKeyLocalButton.ToolTip = null;
         addRealKeyLocalButton.ToolTipImage = null;
         addRealKeyLocalButton.ToolTipTitle = null;
-        addRealKeyLocalButton.Click += new EventHandler(SceneCommandSix);
+        addRealKeyLocalButton.Click += new EventHandler(AddRealKeyClicked);
         // addRealKeyButton
         addRealKeyButton.AltKey = null;
         addRealKeyButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -933,7 +933,7 @@ internal partial class MainRibbonForm : RibbonForm {
         addRealKeyButton.ToolTip = null;
         addRealKeyButton.ToolTipImage = null;
         addRealKeyButton.ToolTipTitle = null;
-        addRealKeyButton.Click += new EventHandler(SceneCommandFive);
+        addRealKeyButton.Click += new EventHandler(AddRealKeyFromFileClicked);
         // separator4
         separator4.AltKey = null;
         separator4.Image = null;
@@ -973,7 +973,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logSaveButton.ToolTip = null;
         logSaveButton.ToolTipImage = null;
         logSaveButton.ToolTipTitle = null;
-        logSaveButton.Click += new EventHandler(SceneActionOne);
+        logSaveButton.Click += new EventHandler(AddPredefinedKey1Clicked);
         // logClearButton
         logClearButton.AltKey = null;
         logClearButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -986,7 +986,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logClearButton.ToolTip = null;
         logClearButton.ToolTipImage = null;
         logClearButton.ToolTipTitle = null;
-        logClearButton.Click += new EventHandler(SceneActionTwo);
+        logClearButton.Click += new EventHandler(AddPredefinedKey2Clicked);
         // logOpenButton
         logOpenButton.AltKey = null;
         logOpenButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -999,7 +999,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logOpenButton.ToolTip = null;
         logOpenButton.ToolTipImage = null;
         logOpenButton.ToolTipTitle = null;
-        logOpenButton.Click += new EventHandler(SceneActionThree);
+        logOpenButton.Click += new EventHandler(AddPredefinedKey3Clicked);
         // logExportButton
         logExportButton.AltKey = null;
         logExportButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -1012,7 +1012,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logExportButton.ToolTip = null;
         logExportButton.ToolTipImage = null;
         logExportButton.ToolTipTitle = null;
-        logExportButton.Click += new EventHandler(SceneActionFour);
+        logExportButton.Click += new EventHandler(AddPredefinedKey4Clicked);
         // logFilterButton
         logFilterButton.AltKey = null;
         logFilterButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -1025,7 +1025,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logFilterButton.ToolTip = null;
         logFilterButton.ToolTipImage = null;
         logFilterButton.ToolTipTitle = null;
-        logFilterButton.Click += new EventHandler(SceneActionFive);
+        logFilterButton.Click += new EventHandler(AddPredefinedKey5Clicked);
         // logViewButton
         logViewButton.AltKey = null;
         logViewButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -1038,7 +1038,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logViewButton.ToolTip = null;
         logViewButton.ToolTipImage = null;
         logViewButton.ToolTipTitle = null;
-        logViewButton.Click += new EventHandler(SceneActionSix);
+        logViewButton.Click += new EventHandler(AddPredefinedKey6Clicked);
         // logCopyButton
         logCopyButton.AltKey = null;
         logCopyButton.DropDownArrowDirection = RibbonArrowDirection.Left;
@@ -1051,30 +1051,30 @@ internal partial class MainRibbonForm : RibbonForm {
         logCopyButton.ToolTip = null;
         logCopyButton.ToolTipImage = null;
         logCopyButton.ToolTipTitle = null;
-        logCopyButton.Click += new EventHandler(SceneActionSeven);
+        logCopyButton.Click += new EventHandler(AddPredefinedKey7Clicked);
         // oneElementRegPanel
         oneElementRegPanel.ButtonMoreEnabled = false;
         oneElementRegPanel.ButtonMoreVisible = false;
-        oneElementRegPanel.Items.Add(firstSceneButton);
+        oneElementRegPanel.Items.Add(oneElementIsoFullButton);
         oneElementRegPanel.Items.Add(oneElementIsoWriteCopyButton);
         oneElementRegPanel.Items.Add(oneElementIsoMergeButton);
         oneElementRegPanel.Tag = null;
         oneElementRegPanel.Text = StringTable.een(43761);
-        // firstSceneButton
-        firstSceneButton.AltKey = null;
-        firstSceneButton.DropDownArrowDirection = RibbonArrowDirection.Down;
-        firstSceneButton.DropDownArrowSize = new Size(5, 3);
-        firstSceneButton.Enabled = false;
-        firstSceneButton.Image = (Image)resources.GetObject(StringTable.een(43674));
-        firstSceneButton.MaxSizeMode = RibbonElementSizeMode.Medium;
-        firstSceneButton.SmallImage = JalroRio.Properties.Resources.BitmapResource19;
-        firstSceneButton.Style = RibbonButtonStyle.Normal;
-        firstSceneButton.Tag = null;
-        firstSceneButton.Text = StringTable.een(37193);
-        firstSceneButton.ToolTip = null;
-        firstSceneButton.ToolTipImage = null;
-        firstSceneButton.ToolTipTitle = null;
-        firstSceneButton.Click += new EventHandler(ChangeSceneMode);
+        // oneElementIsoFullButton
+        oneElementIsoFullButton.AltKey = null;
+        oneElementIsoFullButton.DropDownArrowDirection = RibbonArrowDirection.Down;
+        oneElementIsoFullButton.DropDownArrowSize = new Size(5, 3);
+        oneElementIsoFullButton.Enabled = false;
+        oneElementIsoFullButton.Image = (Image)resources.GetObject(StringTable.een(43674));
+        oneElementIsoFullButton.MaxSizeMode = RibbonElementSizeMode.Medium;
+        oneElementIsoFullButton.SmallImage = JalroRio.Properties.Resources.BitmapResource19;
+        oneElementIsoFullButton.Style = RibbonButtonStyle.Normal;
+        oneElementIsoFullButton.Tag = null;
+        oneElementIsoFullButton.Text = StringTable.een(37193);
+        oneElementIsoFullButton.ToolTip = null;
+        oneElementIsoFullButton.ToolTipImage = null;
+        oneElementIsoFullButton.ToolTipTitle = null;
+        oneElementIsoFullButton.Click += new EventHandler(ChangeKeyIsolationMode);
         // oneElementIsoWriteCopyButton
         oneElementIsoWriteCopyButton.AltKey = null;
         oneElementIsoWriteCopyButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1089,7 +1089,7 @@ internal partial class MainRibbonForm : RibbonForm {
         oneElementIsoWriteCopyButton.ToolTip = null;
         oneElementIsoWriteCopyButton.ToolTipImage = null;
         oneElementIsoWriteCopyButton.ToolTipTitle = null;
-        oneElementIsoWriteCopyButton.Click += new EventHandler(ChangeSceneMode);
+        oneElementIsoWriteCopyButton.Click += new EventHandler(ChangeKeyIsolationMode);
         // oneElementIsoMergeButton
         oneElementIsoMergeButton.AltKey = null;
         oneElementIsoMergeButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1104,7 +1104,7 @@ internal partial class MainRibbonForm : RibbonForm {
         oneElementIsoMergeButton.ToolTip = null;
         oneElementIsoMergeButton.ToolTipImage = null;
         oneElementIsoMergeButton.ToolTipTitle = null;
-        oneElementIsoMergeButton.Click += new EventHandler(ChangeSceneMode);
+        oneElementIsoMergeButton.Click += new EventHandler(ChangeKeyIsolationMode);
         // regIsolationPanel
         regIsolationPanel.ButtonMoreEnabled = false;
         regIsolationPanel.ButtonMoreVisible = false;
@@ -1194,7 +1194,7 @@ internal partial class MainRibbonForm : RibbonForm {
         splashScreenButton.ToolTip = null;
         splashScreenButton.ToolTipImage = null;
         splashScreenButton.ToolTipTitle = null;
-        splashScreenButton.Click += new EventHandler(OnViewFourClick);
+        splashScreenButton.Click += new EventHandler(OnSplashScreenClick);
         // environmentVariablesButton
         environmentVariablesButton.AltKey = null;
         environmentVariablesButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1207,7 +1207,7 @@ internal partial class MainRibbonForm : RibbonForm {
         environmentVariablesButton.ToolTip = null;
         environmentVariablesButton.ToolTipImage = null;
         environmentVariablesButton.ToolTipTitle = null;
-        environmentVariablesButton.Click += new EventHandler(OnViewFiveClick);
+        environmentVariablesButton.Click += new EventHandler(OnEnvironmentVariablesClick);
         // interfaceButton
         interfaceButton.AltKey = null;
         interfaceButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1220,7 +1220,7 @@ internal partial class MainRibbonForm : RibbonForm {
         interfaceButton.ToolTip = null;
         interfaceButton.ToolTipImage = null;
         interfaceButton.ToolTipTitle = null;
-        interfaceButton.Click += new EventHandler(ShowPanelNine);
+        interfaceButton.Click += new EventHandler(ShowInterfaceView);
         // logVersionButton
         logVersionButton.AltKey = null;
         logVersionButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1233,7 +1233,7 @@ internal partial class MainRibbonForm : RibbonForm {
         logVersionButton.ToolTip = null;
         logVersionButton.ToolTipImage = null;
         logVersionButton.ToolTipTitle = null;
-        logVersionButton.Click += new EventHandler(ShowPanelTen);
+        logVersionButton.Click += new EventHandler(ShowLogVersionView);
         // appProtectionButton
         appProtectionButton.AltKey = null;
         appProtectionButton.DropDownArrowDirection = RibbonArrowDirection.Down;
@@ -1246,7 +1246,7 @@ internal partial class MainRibbonForm : RibbonForm {
         appProtectionButton.ToolTip = null;
         appProtectionButton.ToolTipImage = null;
         appProtectionButton.ToolTipTitle = null;
-        appProtectionButton.Click += new EventHandler(ShowPanelTwelve);
+        appProtectionButton.Click += new EventHandler(ShowAppProtectionView);
         // logPanel
         logPanel.ButtonMoreVisible = false;
         logPanel.Items.Add(extSettingsButton);
@@ -1264,7 +1264,7 @@ internal partial class MainRibbonForm : RibbonForm {
         extSettingsButton.ToolTip = null;
         extSettingsButton.ToolTipImage = null;
         extSettingsButton.ToolTipTitle = null;
-        extSettingsButton.Click += new EventHandler(OnViewThreeClick);
+        extSettingsButton.Click += new EventHandler(OnExtSettingsClick);
         // legacyPanel
         legacyPanel.Items.Add(exeFormatButton);
         legacyPanel.Items.Add(exeLaunchButton);
@@ -1332,7 +1332,7 @@ internal partial class MainRibbonForm : RibbonForm {
         convertAppToProjButton.ToolTip = null;
         convertAppToProjButton.ToolTipImage = null;
         convertAppToProjButton.ToolTipTitle = null;
-        convertAppToProjButton.Click += new EventHandler(ShowPanelEleven);
+        convertAppToProjButton.Click += new EventHandler(ShowConvertAppToProjView);
         // convertButton
         convertButton.AltKey = null;
         convertButton.DropDownArrowDirection = RibbonArrowDirection.Down;

@@ -160,7 +160,7 @@ internal partial class MainRibbonForm : RibbonForm
     /// </summary>
     private void OnRegistryValueFocusChanged(object sender, RegistryEditorPanel.ValueFocusEventArgs e)
     {
-        firstSceneButton.Enabled = e.Focused;
+        oneElementIsoFullButton.Enabled = e.Focused;
         oneElementIsoWriteCopyButton.Enabled = e.Focused;
         oneElementIsoMergeButton.Enabled = e.Focused;
     }
@@ -241,17 +241,17 @@ internal partial class MainRibbonForm : RibbonForm
         buildRunner.RunBuild(Program.Controller.Configuration.BuildSettings.OutputPath);
     }
 
-    private void OnViewThreeClick(object sender, EventArgs e)
+    private void OnExtSettingsClick(object sender, EventArgs e)
     {
         SwitchView(PanelKind.Log);
     }
 
-    private void OnViewFourClick(object sender, EventArgs e)
+    private void OnSplashScreenClick(object sender, EventArgs e)
     {
         SwitchView(PanelKind.Expert);
     }
 
-    private void OnViewFiveClick(object sender, EventArgs e)
+    private void OnEnvironmentVariablesClick(object sender, EventArgs e)
     {
         SwitchView(PanelKind.Environment);
     }

@@ -120,7 +120,7 @@ internal partial class MainRibbonForm : RibbonForm {
     private RibbonButton onlyElementIsoWriteCopyButton;
     private RibbonButton mergedIsolationMenuButton;
     private RibbonPanel oneElementRegPanel;
-    private RibbonButton firstSceneButton;
+    private RibbonButton oneElementIsoFullButton;
     private RibbonButton oneElementIsoWriteCopyButton;
     private RibbonButton oneElementIsoMergeButton;
     private RibbonButton logVersionButton;
@@ -446,7 +446,7 @@ internal partial class MainRibbonForm : RibbonForm {
         oneElementRegPanel.Text = Program.Localizer.Translate(LangKeys.RibbonBar.rib_pan_OneElementIsolation);
 
         ////Registry - Registry_Element_Isolation Buttons
-        firstSceneButton.Text = Program.Localizer.Translate(LangKeys.RibbonBar.rib_btn_OneElementIsolation_Full);
+        oneElementIsoFullButton.Text = Program.Localizer.Translate(LangKeys.RibbonBar.rib_btn_OneElementIsolation_Full);
         oneElementIsoWriteCopyButton.Text = Program.Localizer.Translate(LangKeys.RibbonBar.rib_btn_OneElementIsolation_WriteCopy);
         oneElementIsoMergeButton.Text = Program.Localizer.Translate(LangKeys.RibbonBar.rib_btn_OneElementIsolation_Merge);
     }

@@ -342,49 +342,49 @@ partial class RegistryEditorPanel
         this.toolStripMenuItem_Restore1.Name = "toolStripMenuItem_Restore1";
         this.toolStripMenuItem_Restore1.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore1.Text = "PredefinedKey1";
-        this.toolStripMenuItem_Restore1.Click += new System.EventHandler(this.OnRestoreFirstClick);
+        this.toolStripMenuItem_Restore1.Click += new System.EventHandler(this.OnAddPredefinedKey1Click);
         // 
         // toolStripMenuItem_Restore2
         // 
         this.toolStripMenuItem_Restore2.Name = "toolStripMenuItem_Restore2";
         this.toolStripMenuItem_Restore2.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore2.Text = "PredefinedKey2";
-        this.toolStripMenuItem_Restore2.Click += new System.EventHandler(this.OnRestoreSecondClick);
+        this.toolStripMenuItem_Restore2.Click += new System.EventHandler(this.OnAddPredefinedKey2Click);
         // 
         // toolStripMenuItem_Restore3
         // 
         this.toolStripMenuItem_Restore3.Name = "toolStripMenuItem_Restore3";
         this.toolStripMenuItem_Restore3.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore3.Text = "PredefinedKey3";
-        this.toolStripMenuItem_Restore3.Click += new System.EventHandler(this.OnRestoreThirdClick);
+        this.toolStripMenuItem_Restore3.Click += new System.EventHandler(this.OnAddPredefinedKey3Click);
         // 
         // toolStripMenuItem_Restore4
         // 
         this.toolStripMenuItem_Restore4.Name = "toolStripMenuItem_Restore4";
         this.toolStripMenuItem_Restore4.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore4.Text = "PredefinedKey4";
-        this.toolStripMenuItem_Restore4.Click += new System.EventHandler(this.OnRestoreFourthClick);
+        this.toolStripMenuItem_Restore4.Click += new System.EventHandler(this.OnAddPredefinedKey4Click);
         // 
         // toolStripMenuItem_Restore5
         // 
         this.toolStripMenuItem_Restore5.Name = "toolStripMenuItem_Restore5";
         this.toolStripMenuItem_Restore5.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore5.Text = "PredefinedKey5";
-        this.toolStripMenuItem_Restore5.Click += new System.EventHandler(this.OnRestoreFifthClick);
+        this.toolStripMenuItem_Restore5.Click += new System.EventHandler(this.OnAddPredefinedKey5Click);
         // 
         // toolStripMenuItem_Restore6
         // 
         this.toolStripMenuItem_Restore6.Name = "toolStripMenuItem_Restore6";
         this.toolStripMenuItem_Restore6.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore6.Text = "PredefinedKey6";
-        this.toolStripMenuItem_Restore6.Click += new System.EventHandler(this.OnRestoreSixthClick);
+        this.toolStripMenuItem_Restore6.Click += new System.EventHandler(this.OnAddPredefinedKey6Click);
         // 
         // toolStripMenuItem_Restore7
         // 
         this.toolStripMenuItem_Restore7.Name = "toolStripMenuItem_Restore7";
         this.toolStripMenuItem_Restore7.Size = new System.Drawing.Size(204, 22);
         this.toolStripMenuItem_Restore7.Text = "PredefinedKey7";
-        this.toolStripMenuItem_Restore7.Click += new System.EventHandler(this.OnRestoreSeventhClick);
+        this.toolStripMenuItem_Restore7.Click += new System.EventHandler(this.OnAddPredefinedKey7Click);
         // 
         // RegistryEditorPanel
         // 

@@ -828,31 +828,31 @@ internal partial class RegistryEditorPanel : BaseControl {
         refreshContent();
     }
 
-    public void OnRestoreFirstClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey1Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey1");
     }
 
-    public void OnRestoreSecondClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey2Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey2");
     }
 
-    public void OnRestoreThirdClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey3Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey3");
     }
 
-    public void OnRestoreFourthClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey4Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey4");
     }
 
-    public void OnRestoreFifthClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey5Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey5");
     }
 
-    public void OnRestoreSixthClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey6Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey6");
     }
 
-    public void OnRestoreSeventhClick(object sender, EventArgs e) {
+    public void OnAddPredefinedKey7Click(object sender, EventArgs e) {
         addPredefinedKey("PredefinedKey7");
     }
 

@@ -121,7 +121,7 @@ public class MainRibbonFormTests
             RibbonButton[] keyButtons = new[] { "addVirtValueButton", "addRealValueLocalButton", "addVirtKeyButton", "addRealKeyLocalButton" }
                 .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
             RibbonButton predefinedKeys = TestSupport.Field<RibbonButton>(form, "logButton");
-            RibbonButton[] isolationButtons = new[] { "firstSceneButton", "oneElementIsoWriteCopyButton", "oneElementIsoMergeButton" }
+            RibbonButton[] isolationButtons = new[] { "oneElementIsoFullButton", "oneElementIsoWriteCopyButton", "oneElementIsoMergeButton" }
                 .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
             Assert.All(keyButtons, button => Assert.False(button.Enabled));
             Assert.All(isolationButtons, button => Assert.False(button.Enabled));

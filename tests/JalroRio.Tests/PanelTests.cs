@@ -94,18 +94,18 @@ public class PanelTests
                 VirtTreeControl tree = TestSupport.Find<VirtTreeControl>(panel, "folderTree");
 
                 // Folders are added below a volume, so the volume comes first.
-                TestSupport.DialogsShownBy(panel.ExecuteCommandSeven, EnterName("D"));
+                TestSupport.DialogsShownBy(panel.AddVirtVolume, EnterName("D"));
                 Assert.True(WaitFor(() => root.FindItem_InPath("D") != null));
                 SelectFolder(panel, tree, root.FindItem_InPath("D"));
 
-                TestSupport.DialogsShownBy(panel.ExecuteCommandFour, EnterName("Data"));
+                TestSupport.DialogsShownBy(panel.AddVirtFolder, EnterName("Data"));
                 string folderPath = Path.Combine("D", "Data");
                 Assert.True(WaitFor(() => root.FindItem_InPath(folderPath) != null));
                 Assert.IsType<FolderNode>(root.FindItem_InPath(folderPath));
                 SelectFolder(panel, tree, root.FindItem_InPath(folderPath));
 
                 // The real folder is copied into the build folder and mirrored with its file.
-                TestSupport.DialogsShownBy(panel.ExecuteCommandSix, ChooseFolder(realFolder));
+                TestSupport.DialogsShownBy(panel.AddRealFolder, ChooseFolder(realFolder));
                 string filePath = Path.Combine(folderPath, "Docs", "readme.txt");
                 Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
                 Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
