@@ -150,7 +150,7 @@ internal partial class MainRibbonForm : RibbonForm
         addRealValueLocalButton.Enabled = isKey;
         addVirtKeyButton.Enabled = isKey;
         addRealKeyLocalButton.Enabled = isKey;
-        logButton.Enabled = e.SelectedKey is RegistryDocument;
+        predefinedKeyButton.Enabled = e.SelectedKey is RegistryDocument;
         // The default isolation items of the registry tab act on this key.
         Program.Controller.ReportPrinter.CurrentKey = e.SelectedKey as RegistryKeyItem;
     }

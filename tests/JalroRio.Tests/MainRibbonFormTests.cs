@@ -120,7 +120,7 @@ public class MainRibbonFormTests
             RegistryEditorPanel panel = Assert.IsType<RegistryEditorPanel>(ShownView(form));
             RibbonButton[] keyButtons = new[] { "addVirtValueButton", "addRealValueLocalButton", "addVirtKeyButton", "addRealKeyLocalButton" }
                 .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
-            RibbonButton predefinedKeys = TestSupport.Field<RibbonButton>(form, "logButton");
+            RibbonButton predefinedKeys = TestSupport.Field<RibbonButton>(form, "predefinedKeyButton");
             RibbonButton[] isolationButtons = new[] { "oneElementIsoFullButton", "oneElementIsoWriteCopyButton", "oneElementIsoMergeButton" }
                 .Select(name => TestSupport.Field<RibbonButton>(form, name)).ToArray();
             Assert.All(keyButtons, button => Assert.False(button.Enabled));
