@@ -12,14 +12,12 @@ internal class FileAssociationPanel : BaseControl {
 		InitializeComponent();
 		this.associationGrid.CellClick += OnGridCellClick;
 		this.associationGrid.KeyDown += OnGridKeyDown;
-		this.associationGrid.KeyPress += OnGridKeyPress;
 		this.associationGrid.RowContextMenuStripNeeded += OnRowContextMenuStripNeeded;
 	}
 	private ContextMenuStrip contextMenuStrip;
 	private ToolStripMenuItem removeAssociationMenuItem;
 	private DataTable associationTable;
 	bool compactMode = false; public bool CompactMode { get { return compactMode; } set { compactMode = value; } }
-	private bool deletePressed;
 	private System.ComponentModel.IContainer components;
 	private TableLayoutPanel tableLayoutPanel;
 	private DataGridView associationGrid;
@@ -106,17 +104,8 @@ internal class FileAssociationPanel : BaseControl {
 		RemoveSelectedAssociation();
 	}
 
-	private void OnGridKeyPress(object sender, KeyPressEventArgs e) {
-		// Delete raises no KeyPress, so it is acted on in KeyDown. The flag is cleared on every
-		// key press, so a stale Delete never removes a row later.
-		if(deletePressed) {
-			RemoveSelectedAssociation();
-		}
-		deletePressed = false;
-
-	}
-
 	private void OnGridKeyDown(object sender, KeyEventArgs e) {
+		// Delete raises no KeyPress, so it is acted on here.
 		if(e.KeyCode == Keys.Delete) {
 			RemoveSelectedAssociation();
 		}
