@@ -425,24 +425,6 @@ internal class ItemPickerDialog : DocumentForm
                 }
                 bounced = false;
             }
-            else
-            {
-                // After an uncheck, the walk stops as soon as any sibling on the way up is still
-                // checked or partial. The cascade to children below runs in either case.
-                bool stop = false;
-                while (tn.Parent != null && !stop)
-                {
-                    foreach (TreeNode subNode in tn.Parent.Nodes)
-                    {
-                        if (subNode.Checked || (NodeKind)subNode.Tag == NodeKind.Partial)
-                        {
-                            stop = true;
-                            break;
-                        }
-                    }
-                    tn = tn.Parent;
-                }
-            }
 
 
             // Runs at most once; with subnodes enabled, children follow the parent's check state
