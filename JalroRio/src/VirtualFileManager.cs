@@ -661,8 +661,8 @@ internal class VirtualFileManager
 		bool isMapped = FileSystemEntry.ResolveFolderPath(_virtualRoot, ref path, true);
 		if (isMapped)
 		{
-			// Assumes subPath contains a separator; without one, IndexOf returns -1 and Substring
-			// throws.
+			// The resolved path starts with the macro entry and ends with a separator.
+			subPath = path;
 			string firstPart = subPath.Substring(0, subPath.IndexOf(Path.DirectorySeparatorChar));
 			PathNode pathNode = (PathNode)_virtualRoot.FindItem(firstPart, new List<System.Type> { typeof(PathNode) });
 			if (pathNode == null)

@@ -83,6 +83,7 @@ public class PanelTests
         File.WriteAllText(Path.Combine(realFolder, "readme.txt"), "content");
         Program.Controller.Configuration.Thumbnails.SaveDirectory = captureFolder;
         ShellFolderRoot root = Program.Controller.ReportBuilder.VirtualRoot;
+        FolderPaths redirect = new FolderPaths();
         try
         {
             using (Form host = new Form())
@@ -110,10 +111,23 @@ public class PanelTests
                 Assert.True(WaitFor(() => root.FindItem_InPath(filePath) != null));
                 Assert.IsType<SizedNode>(root.FindItem_InPath(filePath));
                 Assert.True(File.Exists(Path.Combine(Program.Controller.Configuration.Project.BuildFolder, filePath)));
+
+                // A real folder below a redirected location goes under that location's entry.
+                string mappedFolder = Path.Combine(captureFolder, "mapped", "docs");
+                Directory.CreateDirectory(mappedFolder);
+                File.WriteAllText(Path.Combine(mappedFolder, "readme.txt"), "content");
+                redirect.SetBaseFolder(Path.GetDirectoryName(mappedFolder));
+                redirect.SetOutputFolder("redirected");
+                root.FolderEntries.Add(redirect);
+                TestSupport.DialogsShownBy(panel.AddRealFolderLocal, ChooseFolder(mappedFolder));
+                string mappedPath = Path.Combine("redirected", "docs", "readme.txt");
+                Assert.True(WaitFor(() => root.FindItem_InPath(mappedPath) != null));
+                Assert.IsType<SizedNode>(root.FindItem_InPath(mappedPath));
             }
         }
         finally
         {
+            root.FolderEntries.Remove(redirect);
             Directory.Delete(captureFolder, true);
         }
     }
