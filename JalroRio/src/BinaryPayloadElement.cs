@@ -106,7 +106,7 @@ class BinaryPayloadElement : ElementNode
         BinaryWriter sw = new BinaryWriter(ms, Encoding.Unicode);
         // A string payload is written as raw UTF-16 chars with no length prefix, so FromBytes
         // needs a terminator to find its end.
-        if ((string)obj != null)
+        if (obj is string)
             sw.Write(((string)obj).ToCharArray());
         // A zero char ends the text on read, followed by this constant. FromBytes stops at the
         // first zero char, so the marker and the chars that follow it are not returned by that loop.
